@@ -1,0 +1,111 @@
+using System;
+using Android.Runtime;
+
+namespace QuabeLia.BoundBeacon.Service.Scanner {
+
+	// Metadata.xml XPath interface reference: path="/api/package[@name='org.altbeacon.beacon.service.scanner']/interface[@name='CycledLeScanCallback']"
+	[global::Android.Runtime.Register ("org/altbeacon/beacon/service/scanner/CycledLeScanCallback", DoNotGenerateAcw=true)]
+	internal class ICycledLeScanCallbackInvoker : global::Java.Lang.Object, global::QuabeLia.BoundBeacon.Service.Scanner.ICycledLeScanCallback {
+		IntPtr class_ref;
+
+		static IntPtr java_class_ref = JNIEnv.FindClass ("org/altbeacon/beacon/service/scanner/CycledLeScanCallback");
+
+		protected override IntPtr ThresholdClass {
+			get { return class_ref; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return typeof (ICycledLeScanCallbackInvoker); }
+		}
+
+		public static ICycledLeScanCallback GetObject (IntPtr handle, JniHandleOwnership transfer)
+		{
+			return global::Java.Lang.Object.GetObject<ICycledLeScanCallback> (handle, transfer);
+		}
+
+		static IntPtr Validate (IntPtr handle)
+		{
+			if (!JNIEnv.IsInstanceOf (handle, java_class_ref))
+				throw new InvalidCastException (string.Format ("Unable to convert instance of type '{0}' to type '{1}'.",
+						JNIEnv.GetClassNameFromInstance (handle), "org.altbeacon.beacon.service.scanner.CycledLeScanCallback"));
+			return handle;
+		}
+
+		protected override void Dispose (bool disposing)
+		{
+			if (this.class_ref != IntPtr.Zero)
+				JNIEnv.DeleteGlobalRef (this.class_ref);
+			this.class_ref = IntPtr.Zero;
+			base.Dispose (disposing);
+		}
+
+		public ICycledLeScanCallbackInvoker (IntPtr handle, JniHandleOwnership transfer) : base (Validate (handle), transfer)
+		{
+			IntPtr local_ref = JNIEnv.GetObjectClass (Handle);
+			this.class_ref = JNIEnv.NewGlobalRef (local_ref);
+			JNIEnv.DeleteLocalRef (local_ref);
+		}
+
+		static Delegate cb_onCycleEnd;
+#pragma warning disable 0169
+		static Delegate GetOnCycleEndHandler ()
+		{
+			if (cb_onCycleEnd == null)
+				cb_onCycleEnd = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr>) n_OnCycleEnd);
+			return cb_onCycleEnd;
+		}
+
+		static void n_OnCycleEnd (IntPtr jnienv, IntPtr native__this)
+		{
+			global::QuabeLia.BoundBeacon.Service.Scanner.ICycledLeScanCallback __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.ICycledLeScanCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			__this.OnCycleEnd ();
+		}
+#pragma warning restore 0169
+
+		IntPtr id_onCycleEnd;
+		public void OnCycleEnd ()
+		{
+			if (id_onCycleEnd == IntPtr.Zero)
+				id_onCycleEnd = JNIEnv.GetMethodID (class_ref, "onCycleEnd", "()V");
+			JNIEnv.CallVoidMethod  (Handle, id_onCycleEnd);
+		}
+
+		static Delegate cb_onLeScan_Landroid_bluetooth_BluetoothDevice_IarrayB;
+#pragma warning disable 0169
+		static Delegate GetOnLeScan_Landroid_bluetooth_BluetoothDevice_IarrayBHandler ()
+		{
+			if (cb_onLeScan_Landroid_bluetooth_BluetoothDevice_IarrayB == null)
+				cb_onLeScan_Landroid_bluetooth_BluetoothDevice_IarrayB = JNINativeWrapper.CreateDelegate ((Action<IntPtr, IntPtr, IntPtr, int, IntPtr>) n_OnLeScan_Landroid_bluetooth_BluetoothDevice_IarrayB);
+			return cb_onLeScan_Landroid_bluetooth_BluetoothDevice_IarrayB;
+		}
+
+		static void n_OnLeScan_Landroid_bluetooth_BluetoothDevice_IarrayB (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, int p1, IntPtr native_p2)
+		{
+			global::QuabeLia.BoundBeacon.Service.Scanner.ICycledLeScanCallback __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.ICycledLeScanCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::Android.Bluetooth.BluetoothDevice p0 = global::Java.Lang.Object.GetObject<global::Android.Bluetooth.BluetoothDevice> (native_p0, JniHandleOwnership.DoNotTransfer);
+			byte[] p2 = (byte[]) JNIEnv.GetArray (native_p2, JniHandleOwnership.DoNotTransfer, typeof (byte));
+			__this.OnLeScan (p0, p1, p2);
+			if (p2 != null)
+				JNIEnv.CopyArray (p2, native_p2);
+		}
+#pragma warning restore 0169
+
+		IntPtr id_onLeScan_Landroid_bluetooth_BluetoothDevice_IarrayB;
+		public unsafe void OnLeScan (global::Android.Bluetooth.BluetoothDevice p0, int p1, byte[] p2)
+		{
+			if (id_onLeScan_Landroid_bluetooth_BluetoothDevice_IarrayB == IntPtr.Zero)
+				id_onLeScan_Landroid_bluetooth_BluetoothDevice_IarrayB = JNIEnv.GetMethodID (class_ref, "onLeScan", "(Landroid/bluetooth/BluetoothDevice;I[B)V");
+			IntPtr native_p2 = JNIEnv.NewArray (p2);
+			JValue* __args = stackalloc JValue [3];
+			__args [0] = new JValue (p0);
+			__args [1] = new JValue (p1);
+			__args [2] = new JValue (native_p2);
+			JNIEnv.CallVoidMethod  (Handle, id_onLeScan_Landroid_bluetooth_BluetoothDevice_IarrayB, __args);
+			if (p2 != null) {
+				JNIEnv.CopyArray (native_p2, p2);
+				JNIEnv.DeleteLocalRef (native_p2);
+			}
+		}
+
+	}
+}

@@ -1,0 +1,8 @@
+namespace briviNex.Maui.Settings
+{
+    public enum ReleaseType
+    {
+        dev, 
+        prod
+    }
+}

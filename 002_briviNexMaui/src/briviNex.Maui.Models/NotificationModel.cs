@@ -1,0 +1,7 @@
+namespace briviNex.Maui.Models;
+
+public enum PushNotificationActionType
+{
+    Notice,
+    Timetable
+}

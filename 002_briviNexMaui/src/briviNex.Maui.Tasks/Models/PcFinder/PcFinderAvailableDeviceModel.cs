@@ -1,0 +1,10 @@
+namespace briviNex.Maui.Models.Entities.PcFinder;
+
+public enum DeviceType
+{
+    Unknown,
+    Windows,
+    Mac,
+    Laptop,
+    MacBook
+}

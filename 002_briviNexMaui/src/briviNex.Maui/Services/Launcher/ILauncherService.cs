@@ -1,0 +1,6 @@
+namespace briviNex.Maui.Services.Launcher;
+
+public interface ILauncherService
+{
+    Task<bool> OpenAsync(Uri uri);
+}

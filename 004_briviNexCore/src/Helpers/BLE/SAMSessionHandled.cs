@@ -1,0 +1,177 @@
+using Autofac;
+using briviNex.Core.Interfaces;
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading.Tasks;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+
+namespace briviNex.Core.Helpers.BLE
+{
+    public class SAMSessionHandled
+    {
+        private static SAMSessionHandled _log;
+
+        private const string _folderName = "Beacons";
+
+        private Dictionary<string, DateTime> _sessionLog = new Dictionary<string, DateTime>();
+
+        private IConcurrencyQueue _concurrency = null;
+
+        // launch as a singleton : would need to be DI instantiated if app specific FW requires it
+        protected SAMSessionHandled()
+        {
+            _concurrency = AppContainer.Container.Resolve<IConcurrencyQueue>();
+
+            _sessionLog = new Dictionary<string, DateTime>();
+        }
+
+        protected Task Load()
+        {
+            return _concurrency.SingleFunctionLimitQueue(async () =>
+            {
+                string folder = Path.Combine(FileSystem.AppDataDirectory, _folderName);
+
+                if (!Directory.Exists(folder))
+                {
+                    Directory.CreateDirectory(folder);
+                }
+
+                string sessionCacheFilePath = Path.Combine(folder, "session-cache.json");
+
+                if (File.Exists(sessionCacheFilePath))
+                {
+                    try
+                    {
+                        using (var stream = File.Open(sessionCacheFilePath, FileMode.Open))
+                        {
+                            lock (_sessionLog)
+                            {
+                                using (var streamReader = new StreamReader(stream, Encoding.UTF8))
+                                {
+                                    string json = streamReader.ReadToEnd();
+                                    _sessionLog = JsonConvert.DeserializeObject<Dictionary<string, DateTime>>(json);
+                                }
+                            }
+                        }
+                    }
+
+                    catch(Exception)
+                    {
+                        // if we cannot access the file we will assume there is nothing in it
+                    }
+                }
+
+                // defensive
+                else
+                {
+                    lock (_sessionLog)
+                    {
+                        _sessionLog = new Dictionary<string, DateTime>();
+                    }
+                }
+            },
+            1);
+        }
+
+        public Task ClearCache()
+        {
+            lock (_sessionLog)
+            {
+                _sessionLog = new Dictionary<string, DateTime>();
+            }
+
+            var task = _concurrency.SingleFunctionLimitQueue(async () =>
+            {
+                if (Directory.Exists(Path.Combine(FileSystem.AppDataDirectory, _folderName)))
+                {
+                    Directory.Delete(Path.Combine(FileSystem.AppDataDirectory, _folderName), true);
+                }
+
+                _log = null;
+            },
+            1);
+
+            return task;
+        }
+
+        protected Task Save()
+        {
+            return _concurrency.SingleFunctionLimitQueue(async () =>
+            {
+                string folder = Path.Combine(FileSystem.AppDataDirectory, _folderName);
+
+                string json;
+
+                lock (_sessionLog)
+                {
+                    json = JsonConvert.SerializeObject(_sessionLog);
+                }
+
+                try
+                {
+                    using (var stream = File.Create(Path.Combine(folder, "session-cache.json")))
+                    {
+                        lock (_sessionLog)
+                        {
+                            using (var streamWriter = new StreamWriter(stream))
+                            {
+                                streamWriter.Write(json);
+                                streamWriter.Flush();
+                            }
+                        }
+                    }
+                }
+                catch (Exception fileEx)
+                {
+                    // some iOS versions seem to throw this when storing or retrieving from cache, fail silently
+                    Console.Write(fileEx.Message);
+                }
+            },
+            1);
+        }
+
+        public async Task Add(string sessionRef, DateTime expires)
+        {
+            lock (_sessionLog)
+            {
+                _sessionLog.Remove(sessionRef);
+
+                _sessionLog.Add(sessionRef, expires);
+            }
+
+            // this increased IO spamming for testing android stuff, complicates performance profiling 
+            if (Device.RuntimePlatform == Device.UWP && Device.Idiom == TargetIdiom.Phone)
+            {
+                await Save();
+            }
+        }
+
+        public bool HasNotified(string sessionRef)
+        {
+            lock (_sessionLog)
+            {
+                return _sessionLog.ContainsKey(sessionRef);
+            }
+        }
+
+        public static async Task<SAMSessionHandled> Log()
+        {
+            if (_log == null)
+            {
+                _log = new SAMSessionHandled();
+
+                if (Device.RuntimePlatform == Device.UWP && Device.Idiom == TargetIdiom.Phone)
+                {
+                    await _log.Load();
+                }
+            }
+
+            return _log;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Xamarin.Forms;
+
+namespace briviNex.Core.Interfaces
+{
+    public interface IWebViewDelegate
+    {
+        void SetWebViewSource(HtmlWebViewSource source);
+    }
+}

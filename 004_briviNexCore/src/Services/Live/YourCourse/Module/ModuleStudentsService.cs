@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading.Tasks;
+using briviNex.Core.Helpers;
+using briviNex.Core.Models.Entities;
+using briviNex.Core.Models.Entities.YourCourse;
+using briviNex.Core.Services.Live;
+using briviNex.Core.Services.Interfaces.YourCourse.Module;
+using Akavache.Sqlite3;
+using briviNex.Core.Services.Interfaces;
+
+namespace briviNex.Core.Services.Live.YourCourse.Module
+{
+    public class ModuleStudentsService : BaseGetService<List<YourCourseStudent>>, IModuleStudentsService
+    {
+        public string ModuleId { private get; set; }
+        public string Occurrence { private get; set; }
+        public string PeriodSlot { private get; set; }
+
+        public override Task<HttpResponseMessage> SendRequest()
+        {
+            Url = $"https://portal.university.example/api/users/{AppSettings.UserLoginId}/yourcourse/modules/{Uri.EscapeUriString(ModuleId)}/students?prk={UserPrivateKey}&pk={UserPublicKey}&occurrence={Uri.EscapeUriString(Occurrence)}&periodslot={Uri.EscapeUriString(PeriodSlot)}";
+            return base.SendRequest();
+        }
+
+        public override string MessageType => YourCourseModuleStudentsServiceMessageType;
+    }
+}

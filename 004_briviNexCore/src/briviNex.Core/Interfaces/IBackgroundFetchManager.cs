@@ -1,0 +1,12 @@
+namespace briviNex.Core.Interfaces
+{
+    #region BackgroundFetchManager
+
+    public interface IBackgroundFetchManager
+    {
+        void RunBackgroundTasks();
+
+    }
+
+    #endregion
+}

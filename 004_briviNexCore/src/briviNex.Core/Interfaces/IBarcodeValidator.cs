@@ -1,0 +1,7 @@
+namespace briviNex.Core.Interfaces
+{
+    public interface IBarcodeValidator
+    {
+        string ValidateBarcode(string barcodeData);
+    }
+}

@@ -1,0 +1,10 @@
+namespace briviNex.Core.Interfaces
+{
+    public interface IBaseViewModel
+    {
+        bool IsLoading { get; set; }
+        void OnAppearing();
+        void OnDisappearing();
+    }
+
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace briviNex.Core.Interfaces
+{
+    public interface ICompetitionManager : IBaseManager
+    {
+        Task<bool> EnterCompetition();
+    }
+}

@@ -1,0 +1,7 @@
+namespace briviNex.Core.Interfaces
+{
+    public interface IFileHelper
+    {
+        void OpenFile(string path);
+    }
+}

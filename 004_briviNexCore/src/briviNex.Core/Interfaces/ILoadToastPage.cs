@@ -1,0 +1,9 @@
+namespace briviNex.Core.Interfaces
+{
+    public interface ILoadToastPage
+    {
+        void LoadingToastIn();
+        void LoadingToastOut();
+    }
+
+}

@@ -1,0 +1,10 @@
+using System.Threading.Tasks;
+
+namespace briviNex.Core.Interfaces
+{
+	public interface ILoginManager
+	{
+		void Login(string username, string password);
+		Task Logout();
+	}
+}

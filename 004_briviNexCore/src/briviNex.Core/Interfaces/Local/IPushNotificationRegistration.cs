@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace briviNex.Core.Interfaces
+{
+    public interface IPushNotificationRegistration
+    {
+        Task RequestNewRegistration();
+    }
+}

@@ -1,0 +1,19 @@
+using briviNex.Core.Helpers;
+using briviNex.Core.Models.Entities.Help;
+using briviNex.Core.Services.Live;
+using System.Collections.Generic;
+
+namespace briviNex.Core.Management.Services
+{
+    public class SAMRegisterGetService : BaseGetService<List<IAskEnquiry>>
+    {
+        public string SessionRef { get; set; }
+
+        public SAMRegisterGetService()
+        {
+            Url = "https://sam.university.example/api/v1/v1/staff/" + AppSettings.UserLoginId + "/sessions/" + SessionRef + "?pk=" + AppSettings.UserPublicKey + "&prk=" + AppSettings.UserPrivateKey;
+        }
+
+        public override string MessageType => SAMRegisterGetServiceMessageType;
+    }
+}

@@ -1,0 +1,7 @@
+namespace briviNex.Core.Services.Interfaces.Contacts
+{
+    public interface IPersonalContactRemoveService : IBaseService<string>
+    {
+        string ContactId { get; set; }
+    }
+}

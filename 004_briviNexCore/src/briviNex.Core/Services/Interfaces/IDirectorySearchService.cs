@@ -1,0 +1,10 @@
+using briviNex.Core.Models.Entities;
+using System.Collections.Generic;
+
+namespace briviNex.Core.Services.Interfaces
+{
+    public interface IDirectorySearchService : IBaseService<List<UserProfile> >
+    {
+        string Query { get; set; }
+    }
+}

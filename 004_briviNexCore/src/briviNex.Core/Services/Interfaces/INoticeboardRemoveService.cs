@@ -1,0 +1,7 @@
+namespace briviNex.Core.Services.Interfaces
+{
+    public interface INoticeboardRemoveService : IBaseService<string>
+    {
+        string NoticeId { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace briviNex.Core.Services.Interfaces.YourCourse.Course
+{
+    public interface IAddCourseBookmarkService : IBaseService<string>
+    {
+        string CourseCode { set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace briviNex.Core.Services.Interfaces.YourCourse.Student
+{
+    public interface IRemoveStudentBookmarkService : IBaseService<string>
+    {
+        string StudentId { set; }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace briviNex.Core.Services.Live
+{
+    public abstract class BaseDeleteService<T> : BaseService<T>
+    {
+        public override async Task<HttpResponseMessage> SendRequest()
+        {
+            using (var client = new HttpClient(HttpHandler))
+            {
+                var result = await client.DeleteAsync(Url);
+
+                return result;
+            }
+        }
+    }
+}

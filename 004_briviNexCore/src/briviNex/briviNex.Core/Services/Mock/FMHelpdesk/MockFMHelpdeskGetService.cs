@@ -1,0 +1,27 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using briviNex.Core.Models.Entities.Help;
+using briviNex.Core.Services.Interfaces.FMHelpdesk;
+
+namespace briviNex.Core.Services.Mock.FMHelpdesk
+{
+    public class MockFMHelpdeskGetService : MockBaseService<List<FMHelpdeskEnquiry>>, IFMHelpdeskGetService
+    {
+        public override async Task<List<FMHelpdeskEnquiry>> LoadMockData()
+        {
+            try
+            {
+                var data = await MockDataHelper.GetMockData<FMHelpdeskEnquiry>(AppendUserPrefixFilename("RMEstatesData.json"));
+                return data;
+            }
+            catch
+            {
+                var data = await MockDataHelper.GetMockData<FMHelpdeskEnquiry>(PrefixFilename("RMEstatesData.json"));
+                return data;
+            }
+        }
+
+        public override string MessageType => "uk.ac.melvorix.ac.service.fmhelpdeskget";
+
+    }
+}

@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading.Tasks;
+using briviNex.Core.Helpers;
+using briviNex.Core.Models.Entities.SAM;
+using briviNex.Core.Services.Interfaces.SAM;
+
+namespace briviNex.Core.Services.Live.SAM
+{
+    public class SAMSessionGetService : BaseGetService<List<StudentAttendance>>, ISAMSessionGetService
+    {
+        public string SessionRef { get; set; }
+
+        public override Task<HttpResponseMessage> SendRequest()
+        {
+            Url  = $"https://attendance.example/api/v1/staff/{AppSettings.UserLoginId}/sessions/{SessionRef}?pk={UserPublicKey}&prk={UserPrivateKey}";
+            return base.SendRequest();
+        }
+
+        public override string MessageType => SAMSessionGetServiceMessageType;
+    }
+}

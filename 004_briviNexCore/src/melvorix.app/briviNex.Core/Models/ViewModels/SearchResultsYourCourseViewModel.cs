@@ -1,0 +1,6 @@
+namespace briviNex.Core.Models.ViewModels
+{
+    public class SearchResultsYourCourseViewModel:BaseViewModel
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace briviNex.UI.Views
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+	public partial class UpdateItemCell : ViewCell
+	{
+		public UpdateItemCell()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace briviNex.UI.Views.YourCourse
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ModuleItemCell : ViewCell
+    {
+        public ModuleItemCell() => InitializeComponent();
+    }
+}
