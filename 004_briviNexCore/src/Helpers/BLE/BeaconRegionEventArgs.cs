@@ -1,4 +1,4 @@
-using briviNex.Core.Models.Enums;
+using static briviNex.Core.Models.Enums;
 
 namespace briviNex.Core.Helpers.BLE
 {

@@ -10,7 +10,9 @@ namespace briviNex.Core.Models
             Upcoming,
             Empty,
             Competition,
-            AppUpdate
+            AppUpdate,
+            Session,
+            UpcomingSession
         }
     }
 }

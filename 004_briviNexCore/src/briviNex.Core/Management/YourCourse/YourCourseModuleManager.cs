@@ -3,7 +3,7 @@ using briviNex.Core.Helpers;
 using briviNex.Core.Interfaces;
 using briviNex.Core.Models.Entities.YourCourse;
 using briviNex.Core.Models.General;
-using briviNex.Core.Models.Enums;
+using static briviNex.Core.Models.Enums;
 using briviNex.Core.Services.Interfaces.YourCourse;
 using briviNex.Core.Services.Interfaces.YourCourse.Module;
 using System.Threading.Tasks;

@@ -2,7 +2,7 @@ using System;
 
 namespace briviNex.Core.Models.General
 {
-    using briviNex.Core.Models.Enums;
+    using static briviNex.Core.Models.Enums;
 
     public class YourDayItem
     {

@@ -2,7 +2,7 @@ namespace briviNex.Core.Models.General.YourCourse
 {
     using briviNex.Core.Interfaces;
     using briviNex.Core.Models.Entities;
-    using briviNex.Core.Models.Enums;
+    using static briviNex.Core.Models.Enums;
 
     /// <summary>
     /// Course search result for the Your Course course search

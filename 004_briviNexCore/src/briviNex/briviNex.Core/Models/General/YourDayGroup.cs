@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 
-using briviNex.Core.Models.Enums;
+using static briviNex.Core.Models.Enums;
 
 namespace briviNex.Core.Models.General
 {

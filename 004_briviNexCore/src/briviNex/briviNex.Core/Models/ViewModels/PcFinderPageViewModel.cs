@@ -12,6 +12,7 @@ using briviNex.Core.Services;
 using briviNex.Resources;
 using Newtonsoft.Json;
 using Xamarin.Forms;
+using Device = Xamarin.Forms.Device;
 
 namespace briviNex.Core.Models.ViewModels {
 	public class PcFinderPageViewModel : BaseViewModel {

@@ -10,7 +10,7 @@ using Xamarin.Forms;
 
 using briviNex.Core.Helpers;
 using briviNex.Core.Interfaces;
-using briviNex.Core.Models.Enums;
+using static briviNex.Core.Models.Enums;
 using briviNex.Core.Models.General;
 using briviNex.Core.Models.Entities;
 using briviNex.Core.Models.Entities.SAM;

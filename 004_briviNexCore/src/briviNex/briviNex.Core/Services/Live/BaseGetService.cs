@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using briviNex.Core.Exceptions;
 using briviNex.Core.Helpers;
 using Xamarin.Forms;
-using briviNex.Core.Models.Enums;
+using static briviNex.Core.Models.Enums;
 using briviNex.Core.Models.Messages;
 using briviNex.Core.Utils;
 using Autofac;

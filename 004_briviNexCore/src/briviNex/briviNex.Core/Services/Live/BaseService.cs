@@ -8,7 +8,7 @@ using Autofac;
 using briviNex.Core.Exceptions;
 using briviNex.Core.Helpers;
 using briviNex.Core.Interfaces;
-using briviNex.Core.Models.Enums;
+using static briviNex.Core.Models.Enums;
 using briviNex.Core.Models.General;
 using briviNex.Core.Models.Messages;
 using briviNex.Core.Services.Interfaces;
@@ -201,7 +201,7 @@ namespace briviNex.Core.Services.Live
 
         public virtual void Complete()
         {
-            MessagingCenter.Send(new ServiceResultMessage<T>(hasError: HasError, data: Data, sender: this), MessageType);
+            MessagingCenter.Send(new ServiceResultMessage<T>(hasError: HasError, data: Data, service: this), MessageType);
         }
 
         protected HttpClientHandler HttpHandler => new HttpClientHandler { UseCookies = false };

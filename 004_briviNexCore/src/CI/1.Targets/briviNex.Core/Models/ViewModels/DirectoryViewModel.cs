@@ -12,7 +12,7 @@ using briviNex.Core.Models.Filters;
 using briviNex.Core.Models.General;
 using Xamarin.Forms;
 
-using static briviNex.Core.Enums;
+using static briviNex.Core.Models.Enums;
 
 #pragma warning disable AvoidAsyncVoid // Avoid async void
 

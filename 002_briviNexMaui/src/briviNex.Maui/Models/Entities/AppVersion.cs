@@ -1,0 +1,5 @@
+namespace briviNex.Maui.Models.Entities;
+
+public class AppVersion
+{
+}

@@ -1,0 +1,9 @@
+namespace briviNex.Maui.Models.Entities;
+
+public class RequestProviderResult
+{
+}
+
+public class RequestProviderResult<T>
+{
+}

@@ -1,0 +1,5 @@
+namespace briviNex.Maui.Models.General.YourCourse;
+
+public class YourCourseDashboard
+{
+}

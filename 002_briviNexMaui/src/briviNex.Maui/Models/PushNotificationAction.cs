@@ -1,0 +1,5 @@
+namespace briviNex.Maui.Models;
+
+public class PushNotificationAction
+{
+}

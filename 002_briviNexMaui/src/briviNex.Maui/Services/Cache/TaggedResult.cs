@@ -1,0 +1,5 @@
+namespace briviNex.Maui.Services.Cache;
+
+public class TaggedResult<T>
+{
+}

@@ -1,0 +1,6 @@
+namespace briviNex.Core.Interfaces
+{
+    public interface IDirectorySearchManager : IBaseSearchManager
+    {
+    }
+}

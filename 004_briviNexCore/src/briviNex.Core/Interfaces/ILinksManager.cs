@@ -1,0 +1,8 @@
+using briviNex.Core.Models.Entities;
+
+namespace briviNex.Core.Interfaces
+{
+    public interface ILinksManager : IBaseMultipleManager<Link>
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using briviNex.Core.Models.General;
+
+namespace briviNex.Core.Interfaces
+{
+    public interface IYourDayManager : IBaseSingleManager<YourDay>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using briviNex.Core.Models.Entities.Help;
+using System.Collections.Generic;
+
+namespace briviNex.Core.Services.Interfaces.FMHelpdesk
+{
+    public interface IFMHelpdeskFormDataAllSitesService : IBaseService<List<FMHelpdeskSite>>
+    {
+    }
+}

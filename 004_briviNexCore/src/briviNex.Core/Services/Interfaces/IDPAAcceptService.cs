@@ -1,0 +1,6 @@
+namespace briviNex.Core.Services.Interfaces
+{
+    public interface IDPAAcceptService : IBaseService<string>
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using briviNex.Core.Models.Entities;
+
+namespace briviNex.Core.Services.Interfaces
+{
+    public interface ILibraryService : IBaseService<Library>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using briviNex.Core.Models.Entities.SAM;
+using System.Collections.Generic;
+
+namespace briviNex.Core.Services.Interfaces.SAM
+{
+    public interface ISAMSessionService : IBaseService<List<SAMSession>>
+    {
+    }
+}

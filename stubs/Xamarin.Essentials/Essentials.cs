@@ -1,0 +1,158 @@
+// Stand-in for Xamarin.Essentials: the app data folder (BRIVINEX_DATA points it elsewhere), Preferences kept in
+// a JSON file there, VersionTracking for real, and a vibration motor that does nothing.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.Json;
+
+namespace Xamarin.Essentials
+{
+    public static class FileSystem
+    {
+        public static string AppDataDirectory
+        {
+            get
+            {
+                var folder = Environment.GetEnvironmentVariable("BRIVINEX_DATA");
+                if (string.IsNullOrEmpty(folder))
+                    folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "briviNex");
+                Directory.CreateDirectory(folder);
+                return folder;
+            }
+        }
+    }
+
+    public static class Preferences
+    {
+        static readonly object gate = new object();
+
+        static string FilePath => Path.Combine(FileSystem.AppDataDirectory, "preferences.json");
+
+        static Dictionary<string, string> Load()
+        {
+            var path = FilePath;
+            return File.Exists(path)
+                ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(path)) ?? new Dictionary<string, string>()
+                : new Dictionary<string, string>();
+        }
+
+        static string Read(string key)
+        {
+            lock (gate)
+                return Load().TryGetValue(key, out var value) ? value : null;
+        }
+
+        static void Write(string key, string value)
+        {
+            lock (gate)
+            {
+                var all = Load();
+                if (value == null)
+                    all.Remove(key);
+                else
+                    all[key] = value;
+                File.WriteAllText(FilePath, JsonSerializer.Serialize(all));
+            }
+        }
+
+        public static bool ContainsKey(string key) => Read(key) != null;
+
+        public static void Remove(string key) => Write(key, null);
+
+        public static void Clear()
+        {
+            lock (gate)
+                File.Delete(FilePath);
+        }
+
+        public static string Get(string key, string defaultValue) => Read(key) ?? defaultValue;
+
+        public static bool Get(string key, bool defaultValue) => Read(key) is string v ? bool.Parse(v) : defaultValue;
+
+        public static int Get(string key, int defaultValue) => Read(key) is string v ? int.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
+
+        public static long Get(string key, long defaultValue) => Read(key) is string v ? long.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
+
+        public static double Get(string key, double defaultValue) => Read(key) is string v ? double.Parse(v, CultureInfo.InvariantCulture) : defaultValue;
+
+        public static DateTime Get(string key, DateTime defaultValue) => Read(key) is string v ? DateTime.FromBinary(long.Parse(v, CultureInfo.InvariantCulture)) : defaultValue;
+
+        public static void Set(string key, string value) => Write(key, value);
+
+        public static void Set(string key, bool value) => Write(key, value.ToString());
+
+        public static void Set(string key, int value) => Write(key, value.ToString(CultureInfo.InvariantCulture));
+
+        public static void Set(string key, long value) => Write(key, value.ToString(CultureInfo.InvariantCulture));
+
+        public static void Set(string key, double value) => Write(key, value.ToString("R", CultureInfo.InvariantCulture));
+
+        public static void Set(string key, DateTime value) => Write(key, value.ToBinary().ToString(CultureInfo.InvariantCulture));
+    }
+
+    public static class AppInfo
+    {
+        /// <summary>The running program's version: the entry assembly's, as the package's version is on a phone.</summary>
+        public static string VersionString
+        {
+            get
+            {
+                var assembly = Assembly.GetEntryAssembly();
+                var version = assembly?.GetCustomAttribute<AssemblyInformationalVersionAttribute>()?.InformationalVersion?.Split('+')[0];
+                return version ?? assembly?.GetName().Version?.ToString(3) ?? "1.0.0";
+            }
+        }
+    }
+
+    public static class VersionTracking
+    {
+        const string versionsKey = "VersionTracking.Versions";
+        static List<string> versions;
+        static bool isFirstLaunchForCurrentVersion;
+
+        public static void Track()
+        {
+            if (versions != null)
+                return;
+            versions = Preferences.Get(versionsKey, "").Split('|', StringSplitOptions.RemoveEmptyEntries).ToList();
+            isFirstLaunchForCurrentVersion = !versions.Contains(CurrentVersion);
+            if (isFirstLaunchForCurrentVersion)
+            {
+                versions.Add(CurrentVersion);
+                Preferences.Set(versionsKey, string.Join("|", versions));
+            }
+        }
+
+        public static string CurrentVersion => AppInfo.VersionString;
+
+        public static string PreviousVersion
+        {
+            get
+            {
+                Track();
+                var index = versions.LastIndexOf(CurrentVersion);
+                return index > 0 ? versions[index - 1] : null;
+            }
+        }
+
+        public static bool IsFirstLaunchForCurrentVersion
+        {
+            get
+            {
+                Track();
+                return isFirstLaunchForCurrentVersion;
+            }
+        }
+    }
+
+    public static class Vibration
+    {
+        /// <summary>The phone's motor: there is none here.</summary>
+        public static void Vibrate(TimeSpan duration)
+        {
+        }
+    }
+}

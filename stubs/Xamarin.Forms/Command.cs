@@ -1,0 +1,41 @@
+// Stand-in for Xamarin.Forms' Command: an ICommand over delegates.
+using System;
+using System.Windows.Input;
+
+namespace Xamarin.Forms
+{
+    public class Command : ICommand
+    {
+        readonly Action<object> execute;
+        readonly Func<object, bool> canExecute;
+
+        public Command(Action<object> execute, Func<object, bool> canExecute = null)
+        {
+            this.execute = execute ?? throw new ArgumentNullException(nameof(execute));
+            this.canExecute = canExecute;
+        }
+
+        public Command(Action execute, Func<bool> canExecute = null)
+            : this(o => execute(), canExecute == null ? null : (Func<object, bool>)(o => canExecute()))
+        {
+            if (execute == null)
+                throw new ArgumentNullException(nameof(execute));
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(object parameter) => canExecute == null || canExecute(parameter);
+
+        public void Execute(object parameter) => execute(parameter);
+
+        public void ChangeCanExecute() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+    }
+
+    public sealed class Command<T> : Command
+    {
+        public Command(Action<T> execute, Func<T, bool> canExecute = null)
+            : base(o => execute((T)o), canExecute == null ? null : (Func<object, bool>)(o => canExecute((T)o)))
+        {
+        }
+    }
+}
