@@ -18,7 +18,7 @@ namespace briviNex.Core.Services.Mock.SAM
             };
             var current = DateTime.Now;
 			current = current.AddMinutes(10);
-			response.ExpiryTime = current.ToString();
+			response.ExpiryTime = current.ToString("dd/MM/yyyy HH:mm", System.Globalization.CultureInfo.InvariantCulture);
             response.SessionId = "";
 			response.SessionName = "Mock Session";
 			response.SessionRef = "";
