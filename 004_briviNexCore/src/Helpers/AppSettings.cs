@@ -55,6 +55,22 @@ namespace briviNex.Core.Helpers
             set => Preferences.Set(nameof(InTestMode), value);
         }
 
+        /// <summary>
+        /// The server every Live request goes to instead of the university's hosts (e.g. http://127.0.0.1:5080):
+        /// its scheme, host and port replace theirs. Empty (or BRIVINEX_SERVER unset) for the university's own hosts.
+        /// </summary>
+        public static string ServerUrl
+        {
+            get => Preferences.Get(nameof(ServerUrl), Environment.GetEnvironmentVariable("BRIVINEX_SERVER") ?? "");
+            set => Preferences.Set(nameof(ServerUrl), value);
+        }
+
+        /// <summary>
+        /// The URL with ServerUrl's scheme, host and port, keeping its path and query; the URL itself when ServerUrl is empty.
+        /// </summary>
+        public static string OnServer(string url) =>
+            string.IsNullOrEmpty(ServerUrl) || !Uri.TryCreate(url, UriKind.Absolute, out var uri) ? url : ServerUrl.TrimEnd('/') + uri.PathAndQuery;
+
         public static int ForcedDelay
         {
             get => Preferences.Get(nameof(ForcedDelay), 0);

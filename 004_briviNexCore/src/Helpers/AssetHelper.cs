@@ -45,7 +45,7 @@ namespace briviNex.Core.Helpers
                     {
                         using (var client = new HttpClient { Timeout = TimeSpan.FromSeconds(15) })
                         {
-                            var bytes = await client.GetByteArrayAsync(url);
+                            var bytes = await client.GetByteArrayAsync(AppSettings.OnServer(url));
                             Directory.CreateDirectory(folder);
                             File.WriteAllBytes(path, bytes);
                         }

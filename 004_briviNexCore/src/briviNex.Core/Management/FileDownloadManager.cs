@@ -69,7 +69,7 @@ namespace briviNex.Core.Management
 
                 try
                 {
-                    HttpResponseMessage response = await client.GetAsync(fileUri);
+                    HttpResponseMessage response = await client.GetAsync(Helpers.AppSettings.OnServer(fileUri));
                     if (response.IsSuccessStatusCode) //Write only if success
                     {
                         var timestampedFileName = $"{DateTime.Now:yyyy-MM-dd}_{fileName}";

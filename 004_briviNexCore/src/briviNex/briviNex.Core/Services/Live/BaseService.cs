@@ -98,7 +98,8 @@ namespace briviNex.Core.Services.Live
 
         #region Properties
         public bool ResetApplication { get; set; }
-        public string Url { get; set; }
+        public string Url { get => AppSettings.OnServer(url); set => url = value; }
+        private string url;
         public bool HasError { get; set; }
         protected T Data { get; set; }
 
