@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -121,6 +122,34 @@ namespace briviNex.Tests
             var timetable = await Fetch<ITimetableService, Timetable>(s => { s.Start = tuesday; s.End = tuesday.AddDays(5); });
 
             Assert.Equal(new[] { 8, 9, 10, 11 }, timetable.Data.Events.Select(e => e.Start.Day).Distinct());
+        }
+    
+
+        [Fact]
+        public async Task A_directory_search_finds_only_the_people_who_match_the_query()
+        {
+            await SignIn("student1", "Password1");
+
+            var found = await Fetch<IDirectorySearchService, List<UserProfile>>(s => s.Query = "carter");
+            var none = await Fetch<IDirectorySearchService, List<UserProfile>>(s => s.Query = "nobody");
+
+            Assert.Equal(new[] { "staff1" }, found.Data.Select(p => p.LoginID));
+            Assert.Empty(none.Data);
+        }
+
+        [Fact]
+        public async Task A_removed_notice_is_gone_from_the_next_noticeboard_and_feed()
+        {
+            await SignIn("student2", "Password1");
+
+            var removed = await Fetch<INoticeboardRemoveService, string>(s => s.NoticeId = "90211-notice");
+            var board = await Fetch<INoticeboardService, List<Notice>>();
+            var feed = await Fetch<IYourDayService, YourDay>();
+
+            Assert.False(removed.HasError);
+            Assert.NotEmpty(board.Data);
+            Assert.DoesNotContain(board.Data, n => n.Ref == "90211");
+            Assert.DoesNotContain(feed.Data.UrgentNotices, n => n.Ref == "90211");
         }
     }
 }
