@@ -58,8 +58,6 @@ namespace briviNex.Server
             return app.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>().Addresses.First();
         }
 
-        public Task StopAsync() => app.StopAsync();
-
         async Task Handle(HttpContext context)
         {
             var request = context.Request;
@@ -106,7 +104,7 @@ namespace briviNex.Server
             await context.Response.WriteAsync(text);
         }
 
-        Reply Login(Call c)
+        object Login(Call c)
         {
             var name = c.Form?["Username"].ToString().Trim();
             var user = Load("Valid-Logins.json").AsArray().FirstOrDefault(u =>
@@ -116,14 +114,14 @@ namespace briviNex.Server
 
             var (pk, prk) = (NewKey(), NewKey());
             keys[pk] = (prk, S(user, "Username"));
-            return new Reply(200, new JsonObject
+            return new JsonObject
             {
                 ["LoginId"] = S(user, "Username"),
                 ["DisplayName"] = S(user, "Name"),
                 ["PersonType"] = S(user, "PersonType"),
                 ["PublicKey"] = pk,
                 ["PrivateKey"] = prk
-            }.ToJsonString(json));
+            };
         }
 
         static string NewKey() => Convert.ToHexString(RandomNumberGenerator.GetBytes(16)).ToLowerInvariant();
@@ -159,6 +157,9 @@ namespace briviNex.Server
 
         static JsonArray Where(JsonNode list, Func<JsonNode, bool> keep) =>
             new JsonArray(list.AsArray().Where(keep).Select(n => n.DeepClone()).ToArray());
+
+        static JsonArray Slice(JsonNode list, int skip, int take) =>
+            new JsonArray(list.AsArray().Skip(skip).Take(take).Select(n => n.DeepClone()).ToArray());
 
         /// <summary>The records with every word of the query in one of the fields; none for an empty query.</summary>
         static JsonArray Search(JsonNode list, string query, params string[] fields) =>

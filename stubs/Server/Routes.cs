@@ -17,8 +17,7 @@ namespace briviNex.Server
             Post("/api/login", Login, open: true);
             Get("/api/app/currentversions", c => Load("AppVersions.json"), open: true);
             Get("/api/notification/notice/{ref}", c => Load("NoticeboardData.json").AsArray().FirstOrDefault(n => S(n, "Ref") == c["ref"]), open: true);
-            Get("/corporate/rest/1.0/api/news", c => new JsonArray(Load("PublicNews.json").AsArray()
-                .Take(int.TryParse(c.Query["total"], out var total) ? total : 25).Select(n => n.DeepClone()).ToArray()), open: true);
+            Get("/corporate/rest/1.0/api/news", c => Slice(Load("PublicNews.json"), 0, int.TryParse(c.Query["total"], out var total) ? total : 25), open: true);
             foreach (var (path, file) in new[] { ("contacts/faculty", "FacultyContactsData.json"), ("contacts/general", "GeneralContactsData.json"), ("campuses", "CampusInfo.json") })
                 Get("/corporate/rest/1.0/api/" + path, c => Load(file), open: true);
             Get("/pcfinder/rest/3.0/api/availability", c => Load("PcFinderData.AllBuildings.json"), open: true);
@@ -58,7 +57,7 @@ namespace briviNex.Server
                 var size = int.TryParse(c.Query["numberofresults"], out var n) ? n : 50;
                 var page = int.TryParse(c.Query["page"], out var p) ? p : 1;
                 var found = Search(Load("SummonSearch.json"), c.Query["query"], "Title", "Authors", "Abstracts", "ContentType");
-                return new JsonArray(found.Skip((page - 1) * size).Take(size).Select(x => x.DeepClone()).ToArray());
+                return Slice(found, (page - 1) * size, size);
             });
             Post("/api/users/{id}/contacts", c =>
             {
@@ -191,9 +190,9 @@ namespace briviNex.Server
             var building = Find(Load($"FMHelpdeskFormData.BuildingsData.{Field("SiteId")}.json"), "BuildingID", Field("BuildingId"));
             var floor = Find(Load($"FMHelpdeskFormData.FloorsData.{Field("BuildingId")}.json"), "FloorID", Field("FloorId"));
             var room = Find(Load($"FMHelpdeskFormData.RoomsData.{Field("FloorId")}.json"), "RoomID", Field("RoomId"));
-            var category = Load("FMHelpdeskFormData.PickListCategories.json").AsArray()
-                .FirstOrDefault(n => Find(Load($"FMHelpdeskFormData.PickListItems.{S(n, "PickListCategoryID")}.json"), "PickListItemID", Field("PickListItemId")) != null);
-            var item = Find(Load($"FMHelpdeskFormData.PickListItems.{S(category, "PickListCategoryID")}.json"), "PickListItemID", Field("PickListItemId"));
+            var (category, item) = Load("FMHelpdeskFormData.PickListCategories.json").AsArray()
+                .Select(n => (n, Find(Load($"FMHelpdeskFormData.PickListItems.{S(n, "PickListCategoryID")}.json"), "PickListItemID", Field("PickListItemId"))))
+                .FirstOrDefault(pair => pair.Item2 != null);
             if (site == null || building == null || item == null || string.IsNullOrWhiteSpace(Field("FaultDescription")))
                 return new Reply(400, "a site, a building, a fault and a description are needed");
 
