@@ -15,9 +15,11 @@ using briviNex.Core.Helpers.Extensions;
 using Android.Support.V4.Content;
 using Android.Support.V4.App;
 using briviNex.Core.Helpers.BLE;
-using briviNex.Core.Models.Enums;
+using static briviNex.Core.Models.Enums;
 using briviNex.Core.Helpers;
 using Plugin.Permissions.Abstractions;
+
+[assembly: Xamarin.Forms.Dependency(typeof(briviNex.Droid.Helpers.BLEHelper))]
 
 namespace briviNex.Droid.Helpers
 {

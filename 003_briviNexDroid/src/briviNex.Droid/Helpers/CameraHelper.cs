@@ -8,6 +8,8 @@ using Android.Util;
 using briviNex.Core.Interfaces;
 using briviNex.Core.Models.General;
 
+[assembly: Xamarin.Forms.Dependency(typeof(briviNex.Droid.Helpers.CameraHelper))]
+
 namespace briviNex.Droid.Helpers
 {
     [Android.Runtime.Preserve(AllMembers = true)]

@@ -10,6 +10,8 @@ using Java.IO;
 using Xamarin.Forms;
 using File = System.IO.File;
 
+[assembly: Xamarin.Forms.Dependency(typeof(briviNex.Droid.Helpers.FileHelper))]
+
 namespace briviNex.Droid.Helpers
 {
     public class FileHelper : IFileHelper

@@ -6,6 +6,8 @@ using System;
 using System.IO;
 using System.Xml.Serialization;
 
+[assembly: Xamarin.Forms.Dependency(typeof(briviNex.Droid.Helpers.Notifications.LocalNotificationsHelper))]
+
 namespace briviNex.Droid.Helpers.Notifications
 {
     public class LocalNotificationsHelper : ILocalNotifications

@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 using Java.Security;
 using Autofac;
 using System;
-using briviNex.Core.Models.Enums;
+using static briviNex.Core.Models.Enums;
 using Android.Media;
 using Android.Runtime;
 using System.Net;
@@ -20,6 +20,8 @@ using Microsoft.Azure.NotificationHubs;
 using Android.Gms.Extensions;
 using Firebase.Iid;
 using Java.IO;
+
+[assembly: Xamarin.Forms.Dependency(typeof(briviNex.Droid.Helpers.PushNotifications.FirebaseService))]
 
 namespace briviNex.Droid.Helpers.PushNotifications
 {

@@ -1,0 +1,286 @@
+// Stand-in for Mono.Android's Android.App and Android.App.Job (activities, services, the application context,
+// alarms, notifications, dialogs, the job scheduler): plain objects with no system behind them. An alarm sends its
+// pending intent at its time while the program runs (a broadcast reaches its receiver class); jobs, channels,
+// notifications and dialogs are accepted and dropped; the manifest attributes are only read by the build.
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Runtime;
+
+namespace Android.App
+{
+    public class Application : ContextWrapper
+    {
+        public static Context Context { get; } = new Application();
+
+        public override Context ApplicationContext => this;
+    }
+
+    public abstract class Service : ContextWrapper
+    {
+        protected Service()
+        {
+        }
+
+        protected Service(IntPtr javaReference, JniHandleOwnership transfer)
+            : base(javaReference, transfer)
+        {
+        }
+
+        public abstract IBinder OnBind(Intent intent);
+    }
+
+    public class Activity : ContextWrapper
+    {
+        public Intent Intent { get; set; } = new Intent();
+
+        public Android.Views.Window Window { get; } = new Android.Views.Window();
+
+        protected virtual void OnCreate(Bundle savedInstanceState)
+        {
+        }
+
+        protected virtual void OnStart()
+        {
+        }
+
+        protected virtual void OnRestart()
+        {
+        }
+
+        protected virtual void OnResume()
+        {
+        }
+
+        protected virtual void OnPause()
+        {
+        }
+
+        protected virtual void OnStop()
+        {
+        }
+
+        protected virtual void OnNewIntent(Intent intent)
+        {
+        }
+
+        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults)
+        {
+        }
+    }
+
+    [Flags]
+    public enum PendingIntentFlags
+    {
+        OneShot = 1073741824,
+        UpdateCurrent = 134217728
+    }
+
+    public sealed class PendingIntent : Java.Lang.Object
+    {
+        readonly Intent intent;
+        readonly bool broadcast;
+
+        PendingIntent(Intent intent, bool broadcast)
+        {
+            this.intent = intent;
+            this.broadcast = broadcast;
+        }
+
+        internal string Key => intent.Component?.FullName + "|" + intent.Action;
+
+        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(intent, false);
+
+        public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(intent, true);
+
+        /// <summary>Delivers a broadcast to the receiver class its intent names; an activity has no screen to start on.</summary>
+        public void Send()
+        {
+            if (broadcast && intent.Component != null && Activator.CreateInstance(intent.Component) is BroadcastReceiver receiver)
+                receiver.OnReceive(Application.Context, intent);
+        }
+    }
+
+    public enum AlarmType
+    {
+        RtcWakeup = 0
+    }
+
+    /// <summary>Sends a pending intent at its time (milliseconds since 1970, UTC) while the program runs.</summary>
+    public class AlarmManager : Java.Lang.Object
+    {
+        static readonly Dictionary<string, Timer> alarms = new Dictionary<string, Timer>();
+
+        public void Set(AlarmType type, long triggerAtMillis, PendingIntent operation)
+        {
+            Cancel(operation);
+            var due = Math.Max(0, triggerAtMillis - DateTimeOffset.UtcNow.ToUnixTimeMilliseconds());
+            lock (alarms)
+                alarms[operation.Key] = new Timer(_ =>
+                {
+                    Cancel(operation);
+                    operation.Send();
+                }, null, due, Timeout.Infinite);
+        }
+
+        public void Cancel(PendingIntent operation)
+        {
+            lock (alarms)
+                if (alarms.Remove(operation.Key, out var timer))
+                    timer.Dispose();
+        }
+    }
+
+    public class Notification : Java.Lang.Object
+    {
+        public Bundle Extras { get; set; } = new Bundle();
+    }
+
+    public enum NotificationImportance
+    {
+        High = 4
+    }
+
+    public sealed class NotificationChannel : Java.Lang.Object
+    {
+        public NotificationChannel(string id, string name, NotificationImportance importance)
+        {
+        }
+    }
+
+    public class NotificationManager : Java.Lang.Object
+    {
+        public static NotificationManager FromContext(Context context) => new NotificationManager();
+
+        public void CreateNotificationChannel(NotificationChannel channel)
+        {
+        }
+
+        public void Notify(int id, Notification notification)
+        {
+        }
+    }
+
+    public class Dialog : Java.Lang.Object
+    {
+        public void Show()
+        {
+        }
+    }
+
+    public class AlertDialog : Dialog
+    {
+        public class Builder : Java.Lang.Object
+        {
+            public Builder(Context context)
+            {
+            }
+
+            public Builder SetMessage(string message) => this;
+
+            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => this;
+
+            public AlertDialog Create() => new AlertDialog();
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ActivityAttribute : Attribute
+    {
+        public string Label { get; set; }
+
+        public string Icon { get; set; }
+
+        public string RoundIcon { get; set; }
+
+        public string Theme { get; set; }
+
+        public bool MainLauncher { get; set; }
+
+        public ConfigChanges ConfigurationChanges { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ServiceAttribute : Attribute
+    {
+        public string Name { get; set; }
+
+        public bool Exported { get; set; }
+
+        public string Permission { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class BroadcastReceiverAttribute : Attribute
+    {
+        public bool Enabled { get; set; }
+
+        public bool Exported { get; set; }
+
+        public string Label { get; set; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class IntentFilterAttribute : Attribute
+    {
+        public IntentFilterAttribute(string[] actions)
+        {
+            Actions = actions;
+        }
+
+        public string[] Actions { get; }
+    }
+}
+
+namespace Android.App.Job
+{
+    public enum NetworkType
+    {
+        Unmetered = 2
+    }
+
+    public sealed class JobParameters : Java.Lang.Object
+    {
+    }
+
+    public sealed class JobInfo : Java.Lang.Object
+    {
+        public sealed class Builder : Java.Lang.Object
+        {
+            public Builder(int jobId, ComponentName jobService)
+            {
+            }
+
+            public Builder SetMinimumLatency(long minLatencyMillis) => this;
+
+            public Builder SetOverrideDeadline(long maxExecutionDelayMillis) => this;
+
+            public Builder SetPersisted(bool isPersisted) => this;
+
+            public Builder SetRequiredNetworkType(NetworkType networkType) => this;
+
+            public JobInfo Build() => new JobInfo();
+        }
+    }
+
+    public class JobScheduler : Java.Lang.Object
+    {
+        public int Schedule(JobInfo job) => 1;
+    }
+
+    public abstract class JobService : Service
+    {
+        public sealed override IBinder OnBind(Intent intent) => null;
+
+        public abstract bool OnStartJob(JobParameters @params);
+
+        public abstract bool OnStopJob(JobParameters @params);
+
+        public void JobFinished(JobParameters @params, bool wantsReschedule)
+        {
+        }
+    }
+}

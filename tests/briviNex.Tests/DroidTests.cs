@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading.Tasks;
+using Android.Runtime;
+using Autofac;
+using briviNex.Core;
+using briviNex.Core.Helpers;
+using briviNex.Core.Interfaces;
+using briviNex.Core.Management;
+using briviNex.Core.Services.Interfaces.SAM;
+using briviNex.Droid.Helpers;
+using briviNex.Droid.Helpers.Notifications;
+using QuabeLia.BoundBeacon;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using Xunit;
+
+namespace briviNex.Tests
+{
+    public class DroidTests
+    {
+        static void InitForms()
+        {
+            // Forms.Init scans the loaded assemblies, as MainActivity's start does with briviNex.Droid loaded.
+            Assert.NotNull(typeof(AppLinker).Assembly);
+            Forms.Init(new FormsAppCompatActivity(), null);
+        }
+
+        [Fact]
+        public void Forms_init_registers_the_android_helpers_that_core_asks_the_dependency_service_for()
+        {
+            InitForms();
+
+            Assert.IsType<AppLinker>(DependencyService.Get<IAppLinker>());
+            Assert.IsType<LocalNotificationsHelper>(DependencyService.Get<ILocalNotifications>());
+            Assert.IsType<BLEHelper>(DependencyService.Get<IBLEHelper>());
+            Assert.IsType<CameraHelper>(DependencyService.Get<ICameraHelper>());
+            Assert.IsType<FileHelper>(DependencyService.Get<IFileHelper>());
+            Assert.IsType<PlatformHelper>(DependencyService.Get<IPlatformHelper>());
+        }
+
+        [Fact]
+        public async Task A_scheduled_notification_is_shown_by_the_alarm_handler_at_its_time_unless_cancelled()
+        {
+            var output = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(TextWriter.Synchronized(output));
+            try
+            {
+                var notifications = new LocalNotificationsHelper();
+                notifications.Show("Attendance Monitoring", "Attendance Recorded for CS4001", 7, DateTime.Now.AddMilliseconds(300));
+                notifications.Show("Attendance Monitoring", "Cancelled session", 8, DateTime.Now.AddMilliseconds(300));
+                notifications.Cancel(8);
+
+                Assert.DoesNotContain("CS4001", output.ToString());
+                await TestEnvironment.Until(() => output.ToString().Contains("Attendance Monitoring: Attendance Recorded for CS4001"));
+                await Task.Delay(300);
+                Assert.DoesNotContain("Cancelled session", output.ToString());
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+        }
+
+        [Fact]
+        public async Task A_beacon_the_radio_ranges_reaches_the_beacon_manager_which_queues_its_attendance()
+        {
+            AppSettings.InTestMode = true;
+            new AppSetup().Init();
+            InitForms();
+            var queue = new RecordingQueue();
+            var container = AppContainer.Container;
+            new BLEBeaconManager(queue, container.Resolve<ICacheManager>(), container.Resolve<INotificationManager>());
+            var radio = (BLEHelper)DependencyService.Get<IBLEHelper>();
+
+            radio.DidRangeBeaconsInRegion(new List<Beacon> { new RangedBeacon("b9407f30-f5f8-466e-aff9-25556b57fe6d", 4, 7) }, new Region("session", null, null, null));
+
+            await TestEnvironment.Until(() => queue.Queued.Count > 0);
+            var post = Assert.IsAssignableFrom<ISAMPostBeaconService>(Assert.Single(queue.Queued));
+            Assert.Equal(("b9407f30-f5f8-466e-aff9-25556b57fe6d", 4, 7), (post.BeaconInfo.UUID, post.BeaconInfo.Major, post.BeaconInfo.Minor));
+            AppSettings.InTestMode = false;
+        }
+
+        /// <summary>A beacon as the radio reports it: the binding's peer with its identifiers.</summary>
+        class RangedBeacon : Beacon
+        {
+            readonly Identifier[] ids;
+
+            public RangedBeacon(string uuid, int major, int minor)
+            {
+                ids = new Identifier[] { new Id(uuid, 0), new Id(major.ToString(), major), new Id(minor.ToString(), minor) };
+            }
+
+            public override Identifier Id1 => ids[0];
+
+            public override Identifier Id2 => ids[1];
+
+            public override Identifier Id3 => ids[2];
+
+            class Id : Identifier
+            {
+                readonly string text;
+                readonly int value;
+
+                public Id(string text, int value) : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+                {
+                    this.text = text;
+                    this.value = value;
+                }
+
+                public override int ToInt() => value;
+
+                public override string ToString() => text;
+            }
+        }
+
+        /// <summary>Keeps what the beacon manager queues instead of sending it.</summary>
+        class RecordingQueue : IConcurrencyQueue
+        {
+            public List<Core.Services.Interfaces.IService> Queued { get; } = new List<Core.Services.Interfaces.IService>();
+
+            public Task SingleFunctionLimitQueue(Func<Task> function, int priority = 1) => function();
+
+            public Task MultipleFunctionLimitQueue(Func<Task> function, int priority = 1) => function();
+
+            public void QueueForegroundCachingService(Core.Services.Interfaces.IService service) => Queued.Add(service);
+
+            public void QueueBackgroundCachingService(Core.Services.Interfaces.IService service) => Queued.Add(service);
+
+            public void QueueForegroundNoneCachingService(Core.Services.Interfaces.IService service) => Queued.Add(service);
+
+            public void QueueBackgroundNoneCachingService(Core.Services.Interfaces.IService service) => Queued.Add(service);
+
+            public Core.Services.Interfaces.IService[] ServiceQueue => Queued.ToArray();
+
+            public bool HasQueuedServiceOfType(string messageType) => false;
+        }
+    }
+}
