@@ -90,7 +90,7 @@ namespace Android.App
             this.broadcast = broadcast;
         }
 
-        internal string Key => intent.Component?.FullName + "|" + intent.Action;
+        internal string Key => intent.ComponentType?.FullName + "|" + intent.Action;
 
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(intent, false);
 
@@ -99,7 +99,7 @@ namespace Android.App
         /// <summary>Delivers a broadcast to the receiver class its intent names; an activity has no screen to start on.</summary>
         public void Send()
         {
-            if (broadcast && intent.Component != null && Activator.CreateInstance(intent.Component) is BroadcastReceiver receiver)
+            if (broadcast && intent.ComponentType != null && Activator.CreateInstance(intent.ComponentType) is BroadcastReceiver receiver)
                 receiver.OnReceive(Application.Context, intent);
         }
     }

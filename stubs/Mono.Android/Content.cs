@@ -13,6 +13,7 @@ namespace Android.Content
     public abstract class Context : Java.Lang.Object
     {
         public const string AlarmService = "alarm";
+        public const string JobSchedulerService = "jobscheduler";
         public const string LocationService = "location";
         public const string NotificationService = "notification";
 
@@ -41,7 +42,7 @@ namespace Android.Content
                     return new Android.Locations.LocationManager();
                 case NotificationService:
                     return new NotificationManager();
-                case "jobscheduler":
+                case JobSchedulerService:
                     return new JobScheduler();
                 default:
                     return null;
@@ -138,7 +139,7 @@ namespace Android.Content
 
         public Intent(Context packageContext, Type type)
         {
-            Component = type;
+            ComponentType = type;
         }
 
         public string Action { get; private set; }
@@ -147,7 +148,7 @@ namespace Android.Content
 
         public string Type { get; private set; }
 
-        public Type Component { get; }
+        internal Type ComponentType { get; }
 
         public ActivityFlags Flags { get; private set; }
 
