@@ -9,9 +9,7 @@ namespace Android.Runtime
     public enum JniHandleOwnership
     {
         DoNotTransfer = 0,
-        TransferLocalRef = 1,
-        DoNotRegister = 16,
-        TransferGlobalRef = 2
+        TransferLocalRef = 1
     }
 
     public interface IJavaObject : IDisposable
