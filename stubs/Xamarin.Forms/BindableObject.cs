@@ -1,5 +1,5 @@
 // Stand-in for Xamarin.Forms' BindableObject and BindableProperty: values kept per property, change notification,
-// and a BindingContext that a parent hands down to its children.
+// a BindingContext that a parent hands down to its children, and the bindings set on it (see Binding.cs).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -31,6 +31,11 @@ namespace Xamarin.Forms
         public BindingMode DefaultBindingMode { get; private set; }
         internal BindingPropertyChangedDelegate PropertyChanged { get; private set; }
 
+        public static BindableProperty CreateAttached(string propertyName, Type returnType, Type declaringType, object defaultValue = null,
+            BindingMode defaultBindingMode = BindingMode.OneWay, Func<BindableObject, object, bool> validateValue = null,
+            BindingPropertyChangedDelegate propertyChanged = null)
+            => Create(propertyName, returnType, declaringType, defaultValue, defaultBindingMode, validateValue, propertyChanged);
+
         public static BindableProperty Create(string propertyName, Type returnType, Type declaringType, object defaultValue = null,
             BindingMode defaultBindingMode = BindingMode.OneWay, Func<BindableObject, object, bool> validateValue = null,
             BindingPropertyChangedDelegate propertyChanged = null)
@@ -52,6 +57,7 @@ namespace Xamarin.Forms
     public abstract class BindableObject : INotifyPropertyChanged
     {
         readonly Dictionary<BindableProperty, object> values = new Dictionary<BindableProperty, object>();
+        readonly Dictionary<string, BindingExpression> bindings = new Dictionary<string, BindingExpression>();
         object bindingContext;
 
         public event PropertyChangedEventHandler PropertyChanged;
@@ -82,7 +88,33 @@ namespace Xamarin.Forms
             OnPropertyChanged(property.PropertyName);
         }
 
-        protected virtual void OnBindingContextChanged() => BindingContextChanged?.Invoke(this, EventArgs.Empty);
+        public void SetBinding(BindableProperty targetProperty, BindingBase binding)
+            => SetBinding(BindingTarget.For(this, targetProperty), (Binding)binding);
+
+        public void RemoveBinding(BindableProperty property)
+        {
+            if (bindings.TryGetValue(property.PropertyName, out var old))
+                old.Detach();
+            bindings.Remove(property.PropertyName);
+        }
+
+        internal void SetBinding(BindingTarget target, Binding binding)
+        {
+            if (bindings.TryGetValue(target.Name, out var old))
+                old.Detach();
+            var expression = new BindingExpression(this, target, binding);
+            bindings[target.Name] = expression;
+            expression.Apply();
+        }
+
+        internal object BindingSourceFor(Binding binding) => binding.Source ?? BindingContext;
+
+        protected virtual void OnBindingContextChanged()
+        {
+            foreach (var binding in new List<BindingExpression>(bindings.Values))
+                binding.Apply();
+            BindingContextChanged?.Invoke(this, EventArgs.Empty);
+        }
 
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
             => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));

@@ -60,10 +60,13 @@ namespace Xamarin.Forms
             set
             {
                 parent = value;
-                if (value != null && BindingContext == null)
+                if (value != null && (BindingContext == null || InheritedContext))
                     InheritBindingContext(value.BindingContext);
             }
         }
+
+        public string StyleId { get; set; }
+        public string ClassId { get; set; }
 
         public IReadOnlyList<Element> LogicalChildren => logicalChildren;
 
@@ -105,25 +108,128 @@ namespace Xamarin.Forms
         }
     }
 
-    public class VisualElement : Element
+    public class VisualElement : Element, IAnimatable
     {
         public static readonly BindableProperty IsVisibleProperty = BindableProperty.Create(nameof(IsVisible), typeof(bool), typeof(VisualElement), true);
+        public static readonly BindableProperty IsEnabledProperty = BindableProperty.Create(nameof(IsEnabled), typeof(bool), typeof(VisualElement), true);
+        public static readonly BindableProperty BackgroundColorProperty = BindableProperty.Create(nameof(BackgroundColor), typeof(Color), typeof(VisualElement), Color.Default);
+        public static readonly BindableProperty OpacityProperty = BindableProperty.Create(nameof(Opacity), typeof(double), typeof(VisualElement), 1d);
+        public static readonly BindableProperty TranslationXProperty = BindableProperty.Create(nameof(TranslationX), typeof(double), typeof(VisualElement), 0d);
+        public static readonly BindableProperty TranslationYProperty = BindableProperty.Create(nameof(TranslationY), typeof(double), typeof(VisualElement), 0d);
+        public static readonly BindableProperty WidthRequestProperty = BindableProperty.Create(nameof(WidthRequest), typeof(double), typeof(VisualElement), -1d);
+        public static readonly BindableProperty HeightRequestProperty = BindableProperty.Create(nameof(HeightRequest), typeof(double), typeof(VisualElement), -1d);
 
         public bool IsVisible
         {
             get => (bool)GetValue(IsVisibleProperty);
             set => SetValue(IsVisibleProperty, value);
         }
+
+        public bool IsEnabled
+        {
+            get => (bool)GetValue(IsEnabledProperty);
+            set => SetValue(IsEnabledProperty, value);
+        }
+
+        public Color BackgroundColor
+        {
+            get => (Color)GetValue(BackgroundColorProperty);
+            set => SetValue(BackgroundColorProperty, value);
+        }
+
+        public double Opacity
+        {
+            get => (double)GetValue(OpacityProperty);
+            set => SetValue(OpacityProperty, value);
+        }
+
+        public double TranslationX
+        {
+            get => (double)GetValue(TranslationXProperty);
+            set => SetValue(TranslationXProperty, value);
+        }
+
+        public double TranslationY
+        {
+            get => (double)GetValue(TranslationYProperty);
+            set => SetValue(TranslationYProperty, value);
+        }
+
+        public double WidthRequest
+        {
+            get => (double)GetValue(WidthRequestProperty);
+            set => SetValue(WidthRequestProperty, value);
+        }
+
+        public double HeightRequest
+        {
+            get => (double)GetValue(HeightRequestProperty);
+            set => SetValue(HeightRequestProperty, value);
+        }
+
+        public double Rotation { get; set; }
+        public double Scale { get; set; } = 1;
+        public double X { get; private set; }
+        public double Y { get; private set; }
+        public double Width { get; private set; }
+        public double Height { get; private set; }
+        public Rectangle Bounds => new Rectangle(X, Y, Width, Height);
+        public ResourceDictionary Resources { get; set; }
+
+        public event EventHandler SizeChanged;
+
+        /// <summary>Gives the element its place; there is no renderer, so a page and its content take the whole of it.</summary>
+        public void Layout(Rectangle bounds)
+        {
+            X = bounds.X;
+            Y = bounds.Y;
+            var changed = Width != bounds.Width || Height != bounds.Height;
+            Width = bounds.Width;
+            Height = bounds.Height;
+            if (changed)
+            {
+                OnSizeAllocated(Width, Height);
+                SizeChanged?.Invoke(this, EventArgs.Empty);
+            }
+            foreach (var child in LogicalChildren)
+                if (child is VisualElement visual && !(child is Page))
+                    visual.Layout(new Rectangle(0, 0, bounds.Width, bounds.Height));
+        }
+
+        protected virtual void OnSizeAllocated(double width, double height)
+        {
+        }
+
+        public bool Focus() => true;
     }
 
     public class View : VisualElement
     {
+        public static readonly BindableProperty MarginProperty = BindableProperty.Create(nameof(Margin), typeof(Thickness), typeof(View), default(Thickness));
+
+        public Thickness Margin
+        {
+            get => (Thickness)GetValue(MarginProperty);
+            set => SetValue(MarginProperty, value);
+        }
+
+        public LayoutOptions HorizontalOptions { get; set; } = LayoutOptions.Fill;
+        public LayoutOptions VerticalOptions { get; set; } = LayoutOptions.Fill;
+
+        public IList<IGestureRecognizer> GestureRecognizers { get; } = new ObservableCollection<IGestureRecognizer>();
     }
 
     public abstract class Layout : View
     {
+        public Thickness Padding { get; set; }
+        public bool IsClippedToBounds { get; set; }
+
+        public void ForceLayout()
+        {
+        }
     }
 
+    [ContentProperty(nameof(Children))]
     public abstract class Layout<T> : Layout where T : View
     {
         protected Layout()
@@ -144,10 +250,19 @@ namespace Xamarin.Forms
         public IList<T> Children { get; }
     }
 
-    public class StackLayout : Layout<View>
+    public enum StackOrientation
     {
+        Vertical,
+        Horizontal
     }
 
+    public class StackLayout : Layout<View>
+    {
+        public StackOrientation Orientation { get; set; }
+        public double Spacing { get; set; } = 6;
+    }
+
+    [ContentProperty(nameof(Content))]
     public class ContentView : Layout
     {
         public static readonly BindableProperty ContentProperty = BindableProperty.Create(nameof(Content), typeof(View), typeof(ContentView), null,
@@ -165,8 +280,23 @@ namespace Xamarin.Forms
         }
     }
 
+    [ContentProperty(nameof(Text))]
     public class Label : View
     {
+        public static readonly BindableProperty TextColorProperty = BindableProperty.Create(nameof(TextColor), typeof(Color), typeof(Label), Color.Default);
+
+        public Color TextColor
+        {
+            get => (Color)GetValue(TextColorProperty);
+            set => SetValue(TextColorProperty, value);
+        }
+
+        public double FontSize { get; set; }
+        public string FontFamily { get; set; }
+        public LineBreakMode LineBreakMode { get; set; }
+        public TextAlignment HorizontalTextAlignment { get; set; }
+        public TextAlignment VerticalTextAlignment { get; set; }
+
         public static readonly BindableProperty TextProperty = BindableProperty.Create(nameof(Text), typeof(string), typeof(Label));
         public static readonly BindableProperty FontAttributesProperty = BindableProperty.Create(nameof(FontAttributes), typeof(FontAttributes), typeof(Label));
 
@@ -183,19 +313,29 @@ namespace Xamarin.Forms
         }
     }
 
-    public class ListView : View
+    public class WebNavigatingEventArgs : EventArgs
     {
-        public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(nameof(ItemsSource), typeof(IEnumerable), typeof(ListView));
-
-        public IEnumerable ItemsSource
+        public WebNavigatingEventArgs(string url)
         {
-            get => (IEnumerable)GetValue(ItemsSourceProperty);
-            set => SetValue(ItemsSourceProperty, value);
+            Url = url;
         }
+
+        public string Url { get; }
+        public bool Cancel { get; set; }
     }
 
     public class WebView : View
     {
+        public event EventHandler<WebNavigatingEventArgs> Navigating;
+
+        /// <summary>What a tap on a link in the page would do: raises Navigating, and says whether the view would go there.</summary>
+        public bool Navigate(string url)
+        {
+            var args = new WebNavigatingEventArgs(url);
+            Navigating?.Invoke(this, args);
+            return !args.Cancel;
+        }
+
         public static readonly BindableProperty SourceProperty = BindableProperty.Create(nameof(Source), typeof(WebViewSource), typeof(WebView));
 
         public WebViewSource Source
