@@ -1,5 +1,5 @@
 // Stand-in for Xamarin.Essentials: the app data folder (BRIVINEX_DATA points it elsewhere), Preferences kept in
-// a JSON file there, VersionTracking for real, and a vibration motor that does nothing.
+// a JSON file there, VersionTracking for real, an Android 10 phone, and a browser and vibration motor that do nothing.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -146,6 +146,54 @@ namespace Xamarin.Essentials
                 return isFirstLaunchForCurrentVersion;
             }
         }
+    }
+
+    public enum BrowserLaunchMode
+    {
+        SystemPreferred,
+        External
+    }
+
+    /// <summary>There is no browser: the pages asked for are kept, in order.</summary>
+    public static class Browser
+    {
+        public static IList<string> OpenedUris { get; } = new List<string>();
+
+        public static System.Threading.Tasks.Task OpenAsync(string uri, BrowserLaunchMode launchMode)
+        {
+            OpenedUris.Add(uri);
+            return System.Threading.Tasks.Task.CompletedTask;
+        }
+    }
+
+    public struct DevicePlatform
+    {
+        readonly string name;
+
+        DevicePlatform(string name)
+        {
+            this.name = name;
+        }
+
+        public static DevicePlatform Android { get; } = new DevicePlatform("Android");
+        public static DevicePlatform iOS { get; } = new DevicePlatform("iOS");
+
+        public static bool operator ==(DevicePlatform a, DevicePlatform b) => a.name == b.name;
+
+        public static bool operator !=(DevicePlatform a, DevicePlatform b) => a.name != b.name;
+
+        public override bool Equals(object obj) => obj is DevicePlatform other && other.name == name;
+
+        public override int GetHashCode() => name?.GetHashCode() ?? 0;
+
+        public override string ToString() => name;
+    }
+
+    /// <summary>The device is an Android 10 phone.</summary>
+    public static class DeviceInfo
+    {
+        public static DevicePlatform Platform => DevicePlatform.Android;
+        public static Version Version { get; } = new Version(10, 0);
     }
 
     public static class Vibration

@@ -28,6 +28,11 @@ namespace Xamarin.Forms
         public static readonly Color Orange = FromRgb(255, 165, 0);
         public static readonly Color DarkOrange = FromRgb(255, 140, 0);
         public static readonly Color Red = FromRgb(255, 0, 0);
+        public static readonly Color LightSkyBlue = FromRgb(135, 206, 250);
+        public static readonly Color DarkGray = FromRgb(169, 169, 169);
+
+        /// <summary>The platform's accent colour (Android's default).</summary>
+        public static readonly Color Accent = FromRgb(255, 64, 129);
 
         public static Color FromRgb(int r, int g, int b) => new Color(r / 255.0, g / 255.0, b / 255.0);
 

@@ -61,5 +61,9 @@ namespace Xamarin.Forms
         public static void StartTimer(TimeSpan interval, Func<bool> callback) => PlatformServices.StartTimer(interval, callback);
 
         public static void OpenUri(Uri uri) => PlatformServices.OpenUriAction(uri);
+
+        /// <summary>Android's text sizes for the named sizes.</summary>
+        public static double GetNamedSize(NamedSize size, Type targetElementType)
+            => size == NamedSize.Micro ? 10 : size == NamedSize.Small ? 12 : size == NamedSize.Large ? 22 : size == NamedSize.Medium ? 17 : 14;
     }
 }

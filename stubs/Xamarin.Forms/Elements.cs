@@ -37,6 +37,8 @@ namespace Xamarin.Forms
         public double Top { get; set; }
         public double Right { get; set; }
         public double Bottom { get; set; }
+
+        public static implicit operator Thickness(double uniformSize) => new Thickness(uniformSize);
     }
 
     public class ToggledEventArgs : EventArgs
@@ -171,8 +173,8 @@ namespace Xamarin.Forms
         public double Scale { get; set; } = 1;
         public double X { get; private set; }
         public double Y { get; private set; }
-        public double Width { get; private set; }
-        public double Height { get; private set; }
+        public double Width { get; private set; } = -1;
+        public double Height { get; private set; } = -1;
         public Rectangle Bounds => new Rectangle(X, Y, Width, Height);
         public ResourceDictionary Resources { get; set; }
 

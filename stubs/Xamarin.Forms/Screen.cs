@@ -212,7 +212,7 @@ namespace Xamarin.Forms
         }
 
         static bool IsShown(object element)
-            => !(element is VisualElement visual) || visual.IsVisible && visual.Opacity > 0 &&
+            => !(element is VisualElement visual) || visual.IsVisible && visual.Opacity > 0 && visual.HeightRequest != 0 && visual.WidthRequest != 0 &&
                Math.Abs(visual.TranslationX) < ScreenWidth && Math.Abs(visual.TranslationY) < ScreenHeight;
 
         /// <summary>The elements on screen, in order, with the list rows' contents.</summary>

@@ -407,8 +407,16 @@ namespace Xamarin.Forms
                 var resources = (ResourceDictionary)property.GetValue(instance) ?? new ResourceDictionary();
                 scopes.Add(resources);
                 foreach (var child in element.Elements())
-                    AddContent(resources, CreateValue(child), child);
-                property.SetValue(instance, resources);
+                {
+                    var value = CreateValue(child);
+                    if (value is ResourceDictionary inner)
+                        foreach (var pair in inner)
+                            resources[pair.Key] = pair.Value;
+                    else
+                        AddContent(resources, value, child);
+                }
+                if (property.CanWrite)
+                    property.SetValue(instance, resources);
                 return;
             }
             var values = element.Elements().Select(CreateValue).ToList();

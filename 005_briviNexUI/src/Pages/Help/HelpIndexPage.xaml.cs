@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using Autofac;
 using briviNex.Core;
 using briviNex.Core.Interfaces;
-using briviNex.Core.Models.Enums;
+using static briviNex.Core.Models.Enums;
 using briviNex.Core.Models.ViewModels;
 using briviNex.UI.Pages.Help.FMhelp;
 using briviNex.UI.Pages.Help.IAsk;

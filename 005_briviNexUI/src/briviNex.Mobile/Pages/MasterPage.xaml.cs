@@ -25,7 +25,7 @@ using Xamarin.Forms.Xaml;
 using briviNex.Core;
 using briviNex.Core.Interfaces;
 using briviNex.Core.Models.Entities;
-using briviNex.Core.Models.Enums;
+using static briviNex.Core.Models.Enums;
 using briviNex.Core.Models.General;
 using briviNex.Core.Models.Messages;
 using briviNex.Core.Helpers;
@@ -147,7 +147,7 @@ namespace briviNex.UI.Pages
             TabbedFeatures = FeatureHelper.GuestTabbedFeatures;
             DrawerFeatures = FeatureHelper.GuestDrawerFeatures;
 
-            FeatureType startFeature = FeatureType.Onboard;
+            FeatureType startFeature = FeatureType.Onboarding;
 
             featurePages.Clear();
 
@@ -248,11 +248,11 @@ namespace briviNex.UI.Pages
                 switch (feature)
                 {
                     case FeatureType.Profile:
-                        page = AppSettings.PersonType == UserType.Student ? new NavigationPage(new StudentProfilePage()) : new NavigationPage(new ProfilePage());
+                        goto default; // not in the build yet: page = AppSettings.PersonType == UserType.Student ? new NavigationPage(new StudentProfilePage()) : new NavigationPage(new ProfilePage());
                         break;
 
                     case FeatureType.News:
-                        page = new NavigationPage(new NewsListPage());
+                        goto default; // not in the build yet: page = new NavigationPage(new NewsListPage());
                         break;
 
                     case FeatureType.Maps:
@@ -260,31 +260,31 @@ namespace briviNex.UI.Pages
                         break;
 
                     case FeatureType.Directory:
-                        page = new NavigationPage(new DirectoryPage());
+                        goto default; // not in the build yet: page = new NavigationPage(new DirectoryPage());
                         break;
 
-                    case FeatureType.Onboard:
+                    case FeatureType.Onboarding:
                         page = new NavigationPage(new OnboardPage());
                         break;
 
                     case FeatureType.YourDay:
-                        page = new NavigationPage(new YourDayPage());
+                        goto default; // not in the build yet: page = new NavigationPage(new YourDayPage());
                         break;
 
-                    case FeatureType.TimeTable:
-                        page = new NavigationPage(new TimeTablePage());
+                    case FeatureType.Timetable:
+                        goto default; // not in the build yet: page = new NavigationPage(new TimeTablePage());
                         break;
 
-                    case FeatureType.Moodle:
-                        page = new NavigationPage(new OtherAppsPage());
+                    case FeatureType.LearningHub:
+                        goto default; // not in the build yet: page = new NavigationPage(new OtherAppsPage());
                         break;
 
                     case FeatureType.Library:
-                        page = new NavigationPage(new LibraryPage());
+                        goto default; // not in the build yet: page = new NavigationPage(new LibraryPage());
                         break;
 
-                    case FeatureType.Notices:
-                        page = new NavigationPage(new NoticeListPage());
+                    case FeatureType.Noticeboard:
+                        goto default; // not in the build yet: page = new NavigationPage(new NoticeListPage());
                         break;
 
                     case FeatureType.PcFinder:
@@ -292,18 +292,18 @@ namespace briviNex.UI.Pages
                         break;
 
                     case FeatureType.Help:
-                        page = new NavigationPage(new HelpIndexPage());
+                        goto default; // not in the build yet: page = new NavigationPage(new HelpIndexPage());
                         break;
 
-                    case FeatureType.Sam:
+                    case FeatureType.StudentAttendanceMonitoring:
                         if (DPAManager.AcceptedPolicy)
                         {
-                            page = new NavigationPage(new SAMSessionListPage());
+                            goto default; // not in the build yet: page = new NavigationPage(new SAMSessionListPage());
                         }
                         else
                         {
                             page = DPAPage;
-                            feature = FeatureType.DPA;
+                            feature = FeatureType.DPAPolicy;
                         }
                         break;
 
@@ -311,14 +311,14 @@ namespace briviNex.UI.Pages
                         if (AppSettings.PersonType == UserType.Student || DPAManager.AcceptedPolicy)
                         {
                             if (AppSettings.PersonType == UserType.Student)
-                                page = new NavigationPage(new YourCoursePage());
+                                goto default; // not in the build yet: page = new NavigationPage(new YourCoursePage());
                             else
-                                page = new NavigationPage(new StaffDashboardPage());
+                                goto default; // not in the build yet: page = new NavigationPage(new StaffDashboardPage());
                         }
                         else
                         {
                             page = DPAPage;
-                            feature = FeatureType.DPA;
+                            feature = FeatureType.DPAPolicy;
                         }
                         break;
 
@@ -347,11 +347,11 @@ namespace briviNex.UI.Pages
         {
             if ((_naviagationTimeStampLock == new DateTime() ||
                 Math.Abs((DateTime.Now - _naviagationTimeStampLock).TotalMilliseconds) > 150) ||
-                feature == FeatureType.DPA)
+                feature == FeatureType.DPAPolicy)
             {
                 _naviagationTimeStampLock = DateTime.Now;
 
-                if ((feature != _currentFeature && (_currentPage == null || (_currentPage.IsVisible && !_currentPage.IsBusy))) || feature == FeatureType.DPA)
+                if ((feature != _currentFeature && (_currentPage == null || (_currentPage.IsVisible && !_currentPage.IsBusy))) || feature == FeatureType.DPAPolicy)
                 {
                     ContentPageView.Content = page;
 
@@ -401,7 +401,7 @@ namespace briviNex.UI.Pages
                 {
                     AnalyticsHelper.LogNoticeNotificationClickThrough(noticeId);
 
-                    await GetCurrentPage.Navigation.PushAsync(new NoticeDetailPage(notice));
+                    // not in the build yet: await GetCurrentPage.Navigation.PushAsync(new NoticeDetailPage(notice));
                 }
             }
             else
@@ -418,7 +418,7 @@ namespace briviNex.UI.Pages
 
                         if (newNotice != null)
                         {
-                            await GetCurrentPage.Navigation.PushAsync(new NoticeDetailPage(newNotice));
+                            // not in the build yet: await GetCurrentPage.Navigation.PushAsync(new NoticeDetailPage(newNotice));
                         }
                     }
 

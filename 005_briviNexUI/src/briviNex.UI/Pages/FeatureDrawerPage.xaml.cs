@@ -70,7 +70,7 @@ namespace briviNex.UI.Pages
 			if (Master != null) Master.ContentPageChanged += FeatureDrawerPage_ContentPageChanged;
 			UpdateItems();
 			MessagingCenter.Subscribe<Core.Models.Messages.LogInOutMessage>(this, "LogInOut", SetUserName);
-			if(AppSettings.PersonType != Core.Models.Enums.PersonType.Unknown) LoadUserData();
+			if(AppSettings.PersonType != Core.Models.Enums.UserType.Guest) LoadUserData();
         }
 
 		protected override void OnDisappearing()
@@ -162,7 +162,7 @@ namespace briviNex.UI.Pages
 						(FeatureItems.Children.ElementAtOrDefault(Items.IndexOf(currentItem)) as TabButtonView)?.Highlight();
 					}
 				}	
-				if (AppSettings.PersonType != Core.Models.Enums.PersonType.Unknown) LoadUserData();
+				if (AppSettings.PersonType != Core.Models.Enums.UserType.Guest) LoadUserData();
 			}
 			catch (ArgumentOutOfRangeException e)
 			{
@@ -172,7 +172,7 @@ namespace briviNex.UI.Pages
 
 		private async void ProfileBanner_Tapped(object sender, EventArgs e)
 		{
-			await Master.NavigateToAsync(Core.Models.Enums.FeatureType.MyAccount);
+			await Master.NavigateToAsync(Core.Models.Enums.FeatureType.Profile);
 		}
 
 		private async void SettingsLink_Tapped(object sender, EventArgs e)

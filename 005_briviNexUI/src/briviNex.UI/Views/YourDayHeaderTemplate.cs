@@ -1,5 +1,5 @@
 using System;
-using briviNex.Core.Models.Enums;
+using static briviNex.Core.Models.Enums;
 using briviNex.Core.Models.General;
 using Xamarin.Forms;
 

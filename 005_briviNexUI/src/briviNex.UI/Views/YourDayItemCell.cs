@@ -4,7 +4,7 @@ using FFImageLoading.Forms;
 using FFImageLoading.Transformations;
 using FFImageLoading.Work;
 using briviNex.Core.Helpers.Converters;
-using briviNex.Core.Models.Enums;
+using static briviNex.Core.Models.Enums;
 using briviNex.Core.Models.General;
 using Xamarin.Forms;
 
@@ -126,7 +126,7 @@ namespace briviNex.UI.Views
                     }
                     _circle.Source = "greensquare.jpg";
                 }
-                if (item.Type == YourDayItemType.Alerts)
+                if (item.Type == YourDayItemType.Notice)
                 {
                     var format = item.Date.Year == DateTime.Now.Year ? "dd MMMM" : "dd MMMM yyyy";
                     _date.Text = $"{item.Date.ToString(format)}{(item.IsOutlook ? " (Outlook Event)" : "")}";

@@ -1,5 +1,5 @@
 using System;
-using briviNex.Core.Models.Enums;
+using static briviNex.Core.Models.Enums;
 using briviNex.Core.Models.General;
 using Xamarin.Forms;
 
@@ -31,7 +31,7 @@ namespace briviNex.UI.Views
                 {
                     return CompetitionTemplate;
                 }
-                if (type == YourDayItemType.Update)
+                if (type == YourDayItemType.AppUpdate)
                 {
                     return UpdateTemplate;
                 }

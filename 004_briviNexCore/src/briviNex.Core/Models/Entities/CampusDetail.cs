@@ -11,6 +11,7 @@ namespace briviNex.Core.Models.Entities
         public string City { get; set; }
         public string PostCode { get; set; }
         public string ImageUrl { get; set; }
+        public string Url { get; set; }
         public List<CampusLocation> Locations { get; set; } = new List<CampusLocation>();
     }
 

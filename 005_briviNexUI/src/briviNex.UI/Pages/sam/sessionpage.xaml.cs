@@ -2,7 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using MELVORIX.Segmented.Control;
-using briviNex.Core.Enums;
+using static briviNex.Core.Models.Enums;
 using briviNex.Core.Helpers;
 using briviNex.Core.Interfaces;
 using briviNex.Core.Models.Entities.SAM;

@@ -1,6 +1,6 @@
 using System;
 using briviNex.Core.Interfaces;
-using briviNex.Core.Models.Enums;
+using static briviNex.Core.Models.Enums;
 using Xamarin.Forms;
 
 namespace briviNex.UI.Views.YourCourse
@@ -17,11 +17,11 @@ namespace briviNex.UI.Views.YourCourse
             {
                 switch (((IYourCourseSearchResult)item).Type)
                 {
-                    case YourCourseSearchType.COURSE:
+                    case YourCourseSearchType.Course:
                         return CourseTemplate;
-                    case YourCourseSearchType.MODULE:
+                    case YourCourseSearchType.Module:
                         return ModuleTemplate;
-                    case YourCourseSearchType.STUDENT:
+                    case YourCourseSearchType.Student:
                         return StudentTemplate;
                     default:
                         break;

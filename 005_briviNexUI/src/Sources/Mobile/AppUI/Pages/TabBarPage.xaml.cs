@@ -5,7 +5,7 @@ using Autofac;
 using briviNex.Core;
 using briviNex.Core.Helpers;
 using briviNex.Core.Interfaces;
-using briviNex.Core.Models.Enums;
+using static briviNex.Core.Models.Enums;
 using briviNex.Core.Models.General;
 using briviNex.UI.Views;
 using Xamarin.Forms;
@@ -110,7 +110,7 @@ namespace briviNex.UI.Pages
                 }
 
                 if (Master != null && !Master.IsFeatureAlwaysVisible &&
-                    AppSettings.PersonType != PersonType.Guest)
+                    AppSettings.PersonType != UserType.Guest)
                 {
                     var tab = new TabButtonView();
                     tab.BackgroundColor = TabButtonsGrid.BackgroundColor;

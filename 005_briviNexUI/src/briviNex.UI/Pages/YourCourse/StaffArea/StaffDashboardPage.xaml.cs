@@ -43,13 +43,13 @@ namespace briviNex.UI.Pages.YourCourse.StaffArea
             switch (ViewModel.CurrentSelection)
             {
                 case "Courses":
-                    yourCourseSearchType = Core.Models.Enums.YourCourseSearchType.Courses;
+                    yourCourseSearchType = Core.Models.Enums.YourCourseSearchType.Course;
                     break;
                 case "Modules":
-                    yourCourseSearchType = Core.Models.Enums.YourCourseSearchType.Modules;
+                    yourCourseSearchType = Core.Models.Enums.YourCourseSearchType.Module;
                     break;
                 default:
-                    yourCourseSearchType = Core.Models.Enums.YourCourseSearchType.Students;
+                    yourCourseSearchType = Core.Models.Enums.YourCourseSearchType.Student;
                     break;
             }
 

@@ -8,7 +8,7 @@ using briviNex.Core.Helpers;
 using briviNex.Core.Interfaces;
 using briviNex.Core.Models.Entities;
 using briviNex.Core.Models.Entities.SAM;
-using briviNex.Core.Models.Enums;
+using static briviNex.Core.Models.Enums;
 using briviNex.Core.Models.General;
 using briviNex.Core.Models.ViewModels;
 using briviNex.Core.Helpers.Extensions;
@@ -58,13 +58,13 @@ namespace briviNex.UI.Pages.YourDay
 					case YourDayItemType.Competition:
 					    await Navigation.PushAsync(new CompetitionPage());
 					    break;
-					case YourDayItemType.Update:
+					case YourDayItemType.AppUpdate:
 						await Navigation.PushAsync(new ReleaseNotesPage());
 						break;
 					case YourDayItemType.Library:
 						await Navigation.PushAsync(new LibraryPage());
 						break;
-					case YourDayItemType.ClassToday:
+					case YourDayItemType.Session:
 					    
                         string moduleOccurrenceKey = ((YourDayItem) e.Item).Key;
 					    if (((YourDayItem)e.Item).IsOutlook)
@@ -86,7 +86,7 @@ namespace briviNex.UI.Pages.YourDay
 					                await Navigation.PushAsync(new TimeTablePage());
 					            }
 					        }
-					        if (AppSettings.PersonType == UserType.Lecturer)
+					        if (AppSettings.PersonType == UserType.Staff)
 					        {
 					            await Navigation.PushAsync(new TimeTablePage());
 					        }
@@ -96,7 +96,7 @@ namespace briviNex.UI.Pages.YourDay
 					        await Navigation.PushAsync(new TimeTablePage());
 					    }
 						break;
-					case YourDayItemType.ClassNext:
+					case YourDayItemType.UpcomingSession:
 					    if (((YourDayItem)e.Item).IsOutlook)
 					        break;
 						await Navigation.PushAsync(new TimeTablePage(eventDate));

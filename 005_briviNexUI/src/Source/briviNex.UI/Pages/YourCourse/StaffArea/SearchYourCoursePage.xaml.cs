@@ -1,5 +1,5 @@
 using briviNex.Core.Models.Entities.YourCourse;
-using briviNex.Core.Models.Enums;
+using static briviNex.Core.Models.Enums;
 using briviNex.Core.Models.General.YourCourse;
 using briviNex.Core.Models.ViewModels;
 using Xamarin.Forms;

@@ -1,0 +1,24 @@
+// Namespaces the pages import that hold no type (a using of an empty namespace from another assembly does not compile).
+namespace briviNex.UI.Helpers { }
+namespace briviNex.UI.Services { }
+namespace briviNex.UI.ViewModels { }
+namespace briviNex.UI.Pages.Moodle { }
+namespace briviNex.UI.Pages.Help.IT { }
+namespace briviNex.Core.Utilities { }
+namespace briviNex.Core.Utils { }
+namespace briviNex.Core.Managers { }
+namespace briviNex.Core.Messages { }
+namespace briviNex.Core.Models.Contexts { }
+namespace briviNex.Core.Services.Authentication { }
+namespace briviNex.Core.DataAccess.Managers { }
+namespace briviNex.Core.Helpers.Constants { }
+namespace Xamarin.Forms.PlatformConfiguration { }
+namespace Xamarin.Forms.PlatformConfiguration.iOSSpecific { }
+namespace Xamarin.Forms.PlatformConfiguration.AndroidSpecific { }
+// Namespaces whose pages are not in the build yet (see briviNex.UI.csproj).
+namespace briviNex.UI.Pages.SAM { }
+namespace briviNex.UI.Pages.Noticeboard { }
+namespace briviNex.UI.Pages.YourCourse.StaffArea { }
+namespace briviNex.UI.Pages.News { }
+namespace briviNex.UI.Pages.Directory { }
+namespace briviNex.UI.Pages.YourDay { }
