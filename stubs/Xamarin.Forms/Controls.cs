@@ -701,8 +701,31 @@ namespace Xamarin.Forms
         public Color SeparatorColor { get; set; }
         public SeparatorVisibility SeparatorVisibility { get; set; }
         public ListViewCachingStrategy CachingStrategy { get; set; }
-        public object Header { get; set; }
-        public object Footer { get; set; }
+        object header;
+        object footer;
+
+        /// <summary>A header or footer view shares the list's BindingContext, as in Xamarin.Forms.</summary>
+        public object Header
+        {
+            get => header;
+            set
+            {
+                RemoveLogicalChild(header as Element);
+                header = value;
+                AddLogicalChild(header as Element);
+            }
+        }
+
+        public object Footer
+        {
+            get => footer;
+            set
+            {
+                RemoveLogicalChild(footer as Element);
+                footer = value;
+                AddLogicalChild(footer as Element);
+            }
+        }
 
         public event EventHandler<ItemTappedEventArgs> ItemTapped;
         public event EventHandler<SelectedItemChangedEventArgs> ItemSelected;

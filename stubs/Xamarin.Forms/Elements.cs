@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
+using System.Linq;
 
 namespace Xamarin.Forms
 {
@@ -239,6 +240,9 @@ namespace Xamarin.Forms
             var children = new ObservableCollection<T>();
             children.CollectionChanged += (s, e) =>
             {
+                if (e.Action == NotifyCollectionChangedAction.Reset)
+                    foreach (var child in LogicalChildren.OfType<T>().Where(c => !children.Contains(c)).ToList())
+                        RemoveLogicalChild(child);
                 if (e.OldItems != null)
                     foreach (T child in e.OldItems)
                         RemoveLogicalChild(child);

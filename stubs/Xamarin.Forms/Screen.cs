@@ -13,13 +13,14 @@ using System.Threading;
 
 namespace Xamarin.Forms
 {
-    public class Screen : SynchronizationContext, IPlatformServices
+    public class Screen : SynchronizationContext, IPlatformServices, IDisposable
     {
         public const double ScreenWidth = 400;
         public const double ScreenHeight = 800;
 
         readonly Application app;
         readonly System.IO.TextWriter output;
+        readonly IPlatformServices previousServices;
         readonly Queue<(Action Work, bool IsTimer)> queue = new Queue<(Action, bool)>();
         readonly List<Uri> openedUris = new List<Uri>();
         List<Page> shownPages = new List<Page>();
@@ -28,8 +29,12 @@ namespace Xamarin.Forms
         {
             this.app = app;
             this.output = output;
+            previousServices = Device.PlatformServices;
             Device.PlatformServices = this;
         }
+
+        /// <summary>Hands the main thread back to whatever served it before the screen.</summary>
+        public void Dispose() => Device.PlatformServices = previousServices;
 
         /// <summary>How long the queue must stay quiet before the screen prints, and the most a settle may take.</summary>
         public TimeSpan Quiet { get; set; } = TimeSpan.FromMilliseconds(300);
@@ -227,7 +232,7 @@ namespace Xamarin.Forms
             if (!(element is Element e) || !IsShown(element))
                 yield break;
             yield return e;
-            var children = element is ListView list ? list.Rows.Cast<object>() : Children(element);
+            var children = element is ListView list ? new[] { list.Header }.Concat(list.Rows).Concat(new[] { list.Footer }) : Children(element);
             foreach (var child in children)
                 foreach (var shown in Walk(child))
                     yield return shown;
@@ -235,7 +240,14 @@ namespace Xamarin.Forms
 
         static string Id(Element e) => e.AutomationId ?? e.StyleId;
 
+        /// <summary>An icon font's glyphs (private-use characters) show as nothing on a console.</summary>
         static string TextOf(Element e)
+        {
+            var text = RawTextOf(e);
+            return text != null && text.All(c => c >= '\ue000' && c <= '\uf8ff') ? null : text;
+        }
+
+        static string RawTextOf(Element e)
         {
             switch (e)
             {

@@ -626,7 +626,8 @@ namespace Xamarin.Forms
         {
             var colon = prefixed.IndexOf(':');
             var prefix = colon < 0 ? "" : prefixed.Substring(0, colon);
-            var ns = currentScope?.GetNamespaceOfPrefix(prefix)?.NamespaceName ?? (prefix == "x" ? XamlNamespace : FormsNamespace);
+            var ns = (prefix == "" ? currentScope?.GetDefaultNamespace() : currentScope?.GetNamespaceOfPrefix(prefix))?.NamespaceName
+                     ?? (prefix == "x" ? XamlNamespace : FormsNamespace);
             return ResolveType(null, XName.Get(prefixed.Substring(colon + 1), ns), null);
         }
 
