@@ -107,7 +107,8 @@ namespace Xamarin.Forms
 
         public INavigation Navigation => navigation ?? (navigation = new PageNavigation(this));
 
-        internal bool HasAppeared { get; private set; }
+        /// <summary>Whether the page is on screen: between OnAppearing and OnDisappearing.</summary>
+        public bool HasAppeared { get; private set; }
 
         public event EventHandler Appearing;
         public event EventHandler Disappearing;

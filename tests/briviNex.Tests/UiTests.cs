@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using briviNex.Core.Helpers;
 using briviNex.Core.Models.ViewModels;
 using briviNex.Tests.Xaml;
@@ -116,6 +117,39 @@ namespace briviNex.Tests
             model.Person = new Person { Name = "Grace" };
             Assert.Equal("Grace", entry.Text);
             Assert.Equal("Hello Grace", greeting.Text);
+            Assert.Equal("Grace", page.FindByName<Label>("Echo").Text);
+            Assert.Equal(PeopleModel.Motto, page.FindByName<Label>("Motto").Text);
+
+            page.FindByName<Picker>("Choices").SelectedIndex = 1;
+            Assert.Equal("Two", model.Choice);
+        }
+
+        [Fact]
+        public async Task Pages_come_and_go_on_the_navigation_and_modal_stacks_and_alerts_wait_for_an_answer()
+        {
+            var app = new Application();
+            var first = new ContentPage { Title = "First" };
+            var navigation = new NavigationPage(first);
+            app.MainPage = navigation;
+            navigation.SendAppearing();
+            var second = new ContentPage { Title = "Second" };
+
+            await first.Navigation.PushAsync(second);
+            Assert.False(first.HasAppeared);
+            Assert.True(second.HasAppeared);
+            await second.Navigation.PushModalAsync(new ContentPage());
+            Assert.False(second.HasAppeared);
+            await second.Navigation.PopModalAsync();
+            Assert.True(second.HasAppeared);
+            await second.Navigation.PopToRootAsync();
+            Assert.Same(first, navigation.CurrentPage);
+
+            var answer = first.DisplayAlert("Sign out", "Are you sure?", "Yes", "No");
+            var alert = Alerts.Pending.Single();
+            Assert.Equal(new[] { "Yes", "No" }, alert.Choices);
+            alert.Answer("Yes");
+            Assert.True(await answer);
+            Assert.Empty(Alerts.Pending);
         }
 
         [Fact]

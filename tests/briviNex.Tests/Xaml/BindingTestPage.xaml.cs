@@ -26,7 +26,10 @@ namespace briviNex.Tests.Xaml
     {
         Person person = new Person();
 
+        public const string Motto = "Everyone counts";
+
         public string Title => "People";
+        public string Choice { get; set; }
         public ObservableCollection<Person> People { get; } = new ObservableCollection<Person>();
 
         public Person Person
