@@ -1,5 +1,5 @@
 // Stand-in for Plugin.Permissions (Android's run-time permission prompts): the permission names and the plug-in's
-// entry point. There is no system prompt here.
+// entry point. There is no system prompt here: a permission asked for is granted, as when the user allows it.
 namespace Plugin.Permissions.Abstractions
 {
     public enum Permission

@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Forms.Maps: pins and positions. There is no map renderer.
+// Stand-in for Xamarin.Forms.Maps: pins, positions, and a map view that keeps its pins and region. There is no map renderer.
 namespace Xamarin.Forms.Maps
 {
     public enum PinType
