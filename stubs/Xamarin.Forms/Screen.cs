@@ -1,7 +1,8 @@
 // Stand-in for the phone's screen and touch under Xamarin.Forms' Android platform, on a console: it prints the page
 // on top (its title, then each visible element in order with its AutomationId or x:Name and its text or value, list
 // rows through their templates, and the alerts waiting for an answer) and carries out commands: tap ID-or-text,
-// type ID text, pick ID index, item ID index, alert answer, back, show, quit. It is the main thread: work queued
+// type ID text, pick ID index (a picker's choice, a segment, a carousel's slide), item ID index (tap a list row),
+// refresh ID (pull a list), alert answer, back, show, quit. It is the main thread: work queued
 // with Device.BeginInvokeOnMainThread and awaited continuations run on it, and it lets queued work settle before it
 // prints. The Android stand-in's LoadApplication drives it; a test can drive it with a reader and a writer.
 using System;
@@ -296,6 +297,9 @@ namespace Xamarin.Forms
                 {
                     if (!string.IsNullOrEmpty(page.Title))
                         text.AppendLine("== " + page.Title + (page.Navigation.NavigationStack.Count > 1 ? " (back)" : "") + " ==");
+                    if (page is CarouselPage carousel)
+                        text.AppendLine((Id(page) != null ? "[" + Id(page) + "] " : "") + "CarouselPage: slide " +
+                                        (carousel.Children.IndexOf(carousel.CurrentPage) + 1) + " of " + carousel.Children.Count);
                     continue;
                 }
                 if (e is Cell cell && cell.Parent is ListView list)
@@ -374,6 +378,8 @@ namespace Xamarin.Forms
                     var element = Find(id);
                     if (element is Picker picker)
                         picker.SelectedIndex = int.Parse(index);
+                    else if (element is CarouselPage carousel)
+                        carousel.CurrentPage = carousel.Children[int.Parse(index)];
                     else if (element?.GetType().GetProperty("SelectedSegment") is PropertyInfo segment)
                         segment.SetValue(element, int.Parse(index));
                     else

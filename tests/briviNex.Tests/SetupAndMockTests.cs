@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Autofac;
@@ -42,6 +43,9 @@ namespace briviNex.Tests
             AppSettings.InTestMode = true;
             new AppSetup().Init();
             var loginManager = AppContainer.Container.Resolve<ILoginManager>();
+            // Login managers of earlier containers (other tests' apps) answer the login result too until collected.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
 
             loginManager.Login("student1", "Password1");
             await TestEnvironment.Until(() => AppSettings.IsLoggedIn);
