@@ -219,7 +219,19 @@ namespace Xamarin.Forms
         public LayoutOptions HorizontalOptions { get; set; } = LayoutOptions.Fill;
         public LayoutOptions VerticalOptions { get; set; } = LayoutOptions.Fill;
 
-        public IList<IGestureRecognizer> GestureRecognizers { get; } = new ObservableCollection<IGestureRecognizer>();
+        public View()
+        {
+            // A gesture recogniser shares its view's BindingContext, so its Command can be bound.
+            var gestures = new ObservableCollection<IGestureRecognizer>();
+            gestures.CollectionChanged += (s, e) =>
+            {
+                foreach (var gesture in e.NewItems?.OfType<Element>() ?? Enumerable.Empty<Element>())
+                    AddLogicalChild(gesture);
+            };
+            GestureRecognizers = gestures;
+        }
+
+        public IList<IGestureRecognizer> GestureRecognizers { get; }
     }
 
     public abstract class Layout : View

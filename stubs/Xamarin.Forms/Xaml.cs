@@ -384,6 +384,8 @@ namespace Xamarin.Forms
 
         void AddContent(object instance, object value, XElement element)
         {
+            if (value == null && element != null)
+                return;
             if (instance is ResourceDictionary dictionary)
             {
                 dictionary[(string)element?.Attribute(XName.Get("Key", XamlNamespace)) ?? value?.GetType().FullName ?? ""] = value;
@@ -419,7 +421,7 @@ namespace Xamarin.Forms
                     property.SetValue(instance, resources);
                 return;
             }
-            var values = element.Elements().Select(CreateValue).ToList();
+            var values = element.Elements().Select(CreateValue).Where(v => v != null).ToList();
             if (!element.HasElements && !string.IsNullOrWhiteSpace(element.Value))
                 values.Add(element.Value.Trim());
             if (property != null)

@@ -118,7 +118,10 @@ namespace briviNex.Tests
             Assert.Equal("Grace", entry.Text);
             Assert.Equal("Hello Grace", greeting.Text);
             Assert.Equal("Grace", page.FindByName<Label>("Echo").Text);
-            Assert.Equal(PeopleModel.Motto, page.FindByName<Label>("Motto").Text);
+            var motto = page.FindByName<Label>("Motto");
+            Assert.Equal(PeopleModel.Motto, motto.Text);
+            ((TapGestureRecognizer)motto.GestureRecognizers[0]).SendTapped(motto);
+            Assert.Same(model.Person, model.Cheered);
 
             page.FindByName<Picker>("Choices").SelectedIndex = 1;
             Assert.Equal("Two", model.Choice);

@@ -30,6 +30,8 @@ namespace briviNex.Tests.Xaml
 
         public string Title => "People";
         public string Choice { get; set; }
+        public Person Cheered { get; private set; }
+        public Command Cheer => new Command(p => Cheered = (Person)p);
         public ObservableCollection<Person> People { get; } = new ObservableCollection<Person>();
 
         public Person Person
