@@ -5,7 +5,7 @@ using Plugin.Permissions.Abstractions;
 namespace briviNex.Core.Helpers
 {
     /// <summary>
-    /// Checks a run-time permission and, when asked to, requests it from the user.
+    /// Whether the user has allowed a permission, asking for it first when the caller may.
     /// </summary>
     public static class PermissionsHelper
     {
@@ -17,7 +17,6 @@ namespace briviNex.Core.Helpers
                 var results = await CrossPermissions.Current.RequestPermissionsAsync(permission);
                 results.TryGetValue(permission, out status);
             }
-
             return status == PermissionStatus.Granted;
         }
     }
