@@ -39,37 +39,53 @@ namespace Android.App
 
         public Android.Views.Window Window { get; } = new Android.Views.Window();
 
-        protected virtual void OnCreate(Bundle savedInstanceState)
+        protected internal virtual void OnCreate(Bundle savedInstanceState)
         {
         }
 
-        protected virtual void OnStart()
+        protected internal virtual void OnStart()
         {
         }
 
-        protected virtual void OnRestart()
+        protected internal virtual void OnRestart()
         {
         }
 
-        protected virtual void OnResume()
+        protected internal virtual void OnResume()
         {
         }
 
-        protected virtual void OnPause()
+        protected internal virtual void OnPause()
         {
         }
 
-        protected virtual void OnStop()
+        protected internal virtual void OnStop()
         {
         }
 
-        protected virtual void OnNewIntent(Intent intent)
+        protected internal virtual void OnNewIntent(Intent intent)
         {
         }
 
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults)
         {
         }
+    }
+
+    /// <summary>
+    /// What Android does to an activity: the host program calls its lifecycle through this, as the system would.
+    /// </summary>
+    public class Instrumentation
+    {
+        public void CallActivityOnCreate(Activity activity, Bundle icicle) => activity.OnCreate(icicle);
+
+        public void CallActivityOnStart(Activity activity) => activity.OnStart();
+
+        public void CallActivityOnResume(Activity activity) => activity.OnResume();
+
+        public void CallActivityOnPause(Activity activity) => activity.OnPause();
+
+        public void CallActivityOnStop(Activity activity) => activity.OnStop();
     }
 
     [Flags]

@@ -1,6 +1,6 @@
 // Stand-in for Xamarin.Forms' Android platform (Xamarin.Forms.Platform.Android): Forms.Init registers the
 // [assembly: Dependency] implementations of the loaded assemblies, and FormsAppCompatActivity.LoadApplication hands
-// the application to the screen that shows it (the console screen sets Screen).
+// the application to the console screen that shows it; the activity's start and stop start, resume and put it to sleep.
 using System;
 using System.Linq;
 using Android.App;
@@ -30,21 +30,39 @@ namespace Xamarin.Forms.Platform.Android
 {
     public class FormsAppCompatActivity : Activity
     {
+        Application application;
+        bool started;
+
         public static int TabLayoutResource { get; set; }
 
         public static int ToolbarResource { get; set; }
 
-        /// <summary>Shows a loaded application; the console screen sets it. Null: nothing is shown.</summary>
-        public static Action<FormsAppCompatActivity, object> Screen { get; set; }
+        /// <summary>Where the screen prints: standard output unless the host says otherwise.</summary>
+        public static System.IO.TextWriter Output { get; set; } = Console.Out;
 
-        /// <summary>The application LoadApplication was given (a Xamarin.Forms Application, which the Forms stand-in
-        /// doesn't hold yet, hence object).</summary>
-        public object Application { get; private set; }
+        /// <summary>The phone's screen and touch, showing the loaded application.</summary>
+        public Screen Screen { get; private set; }
 
-        protected void LoadApplication(object application)
+        protected void LoadApplication(Application application)
         {
-            Application = application;
-            Screen?.Invoke(this, application);
+            this.application = application;
+            Screen = new Screen(application, Output);
+        }
+
+        protected override void OnStart()
+        {
+            base.OnStart();
+            if (started)
+                application?.SendResume();
+            else
+                application?.SendStart();
+            started = true;
+        }
+
+        protected override void OnStop()
+        {
+            base.OnStop();
+            application?.SendSleep();
         }
     }
 }
