@@ -57,13 +57,11 @@ namespace briviNex.Tests
             var (app, screen, output) = StartGuest();
             using (screen)
             {
-                screen.Execute("tap t-onboarding-signin");
+                screen.Run(new StringReader("tap t-onboarding-signin\ntype t-username student1\ntype t-password Password1\nquit\nback\n"));
                 var navigation = (NavigationPage)((MasterPage)app.MainPage).GetCurrentPage;
                 var login = Assert.IsType<LoginPage>(navigation.CurrentPage);
                 Assert.Contains("== Sign In (back) ==", output.ToString());
-
-                screen.Execute("type t-username student1");
-                screen.Execute("type t-password Password1");
+                Assert.Contains("[t-password] Entry: *********", output.ToString());
                 Assert.Equal("student1", login.ViewModel.Username);
                 Assert.Equal("Password1", login.ViewModel.Password);
                 var button = login.FindByName<Button>("t-signinbtn") ?? FindButton(login, "t-signinbtn");
