@@ -7,7 +7,7 @@ using Autofac;
 using briviNex.Core;
 using briviNex.Core.Helpers;
 using briviNex.Core.Interfaces;
-using briviNex.Core.Management;
+using briviNex.Core.Helpers.BLE;
 using briviNex.Core.Services.Interfaces.SAM;
 using briviNex.Droid.Helpers;
 using briviNex.Droid.Helpers.Notifications;
@@ -65,21 +65,18 @@ namespace briviNex.Tests
         }
 
         [Fact]
-        public async Task A_beacon_the_radio_ranges_reaches_the_beacon_manager_which_queues_its_attendance()
+        public async Task A_beacon_the_radio_ranges_is_posted_and_its_answer_logged_by_the_beacon_manager()
         {
             AppSettings.InTestMode = true;
             new AppSetup().Init();
             InitForms();
-            var queue = new RecordingQueue();
-            var container = AppContainer.Container;
-            new BLEBeaconManager(queue, container.Resolve<ICacheManager>(), container.Resolve<INotificationManager>());
+            await AppContainer.Container.Resolve<IBLEBeaconManager>().ResetCache();
             var radio = (BLEHelper)DependencyService.Get<IBLEHelper>();
 
             radio.DidRangeBeaconsInRegion(new List<Beacon> { new RangedBeacon("b9407f30-f5f8-466e-aff9-25556b57fe6d", 4, 7) }, new Region("session", null, null, null));
 
-            await TestEnvironment.Until(() => queue.Queued.Count > 0);
-            var post = Assert.IsAssignableFrom<ISAMPostBeaconService>(Assert.Single(queue.Queued));
-            Assert.Equal(("b9407f30-f5f8-466e-aff9-25556b57fe6d", 4, 7), (post.BeaconInfo.UUID, post.BeaconInfo.Major, post.BeaconInfo.Minor));
+            // Seen, the beacon is kept for 5 minutes; the posted sighting's answer keeps it until its expiry, 10 minutes on.
+            await TestEnvironment.Until(() => BeaconSeenLog.Log().Result.Expires("b9407f30-f5f8-466e-aff9-25556b57fe6d,4,7") > DateTime.Now.AddMinutes(8));
             AppSettings.InTestMode = false;
         }
 
@@ -114,28 +111,6 @@ namespace briviNex.Tests
 
                 public override string ToString() => text;
             }
-        }
-
-        /// <summary>Keeps what the beacon manager queues instead of sending it.</summary>
-        class RecordingQueue : IConcurrencyQueue
-        {
-            public List<Core.Services.Interfaces.IService> Queued { get; } = new List<Core.Services.Interfaces.IService>();
-
-            public Task SingleFunctionLimitQueue(Func<Task> function, int priority = 1) => function();
-
-            public Task MultipleFunctionLimitQueue(Func<Task> function, int priority = 1) => function();
-
-            public void QueueForegroundCachingService(Core.Services.Interfaces.IService service) => Queued.Add(service);
-
-            public void QueueBackgroundCachingService(Core.Services.Interfaces.IService service) => Queued.Add(service);
-
-            public void QueueForegroundNoneCachingService(Core.Services.Interfaces.IService service) => Queued.Add(service);
-
-            public void QueueBackgroundNoneCachingService(Core.Services.Interfaces.IService service) => Queued.Add(service);
-
-            public Core.Services.Interfaces.IService[] ServiceQueue => Queued.ToArray();
-
-            public bool HasQueuedServiceOfType(string messageType) => false;
         }
     }
 }

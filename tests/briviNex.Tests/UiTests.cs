@@ -19,7 +19,7 @@ namespace briviNex.Tests
         /// <summary>Starts the app as MainActivity does, for a guest in test mode, on the console screen.</summary>
         static (App App, Screen Screen, StringWriter Output) StartGuest()
         {
-            TestPhone.Register();
+            Xamarin.Forms.Forms.Init(new briviNex.Droid.MainActivity(), null);
             AppSettings.InTestMode = true;
             AppSettings.UserLoginId = "";
             AppSettings.UserPersonType = null;
