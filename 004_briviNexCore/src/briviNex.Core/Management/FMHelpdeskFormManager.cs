@@ -67,10 +67,10 @@ namespace briviNex.Core.Management
         {
             var service = AppContainer.Container.Resolve<IFMHelpdeskPostService>();
             service.Enquiry = enquiry;
-            _serviceQueue.QueueForegroundNoneCachingService(service);
+            _serviceQueue.QueueForegroundCachingService(service);
 
             var getService = AppContainer.Container.Resolve<IFMHelpdeskGetService>();
-            _serviceQueue.QueueForegroundNoneCachingService(getService);
+            _serviceQueue.QueueForegroundCachingService(getService);
         }
     }
 }
