@@ -11,6 +11,7 @@ using briviNex.Core.Models.General.YourCourse;
 using briviNex.Core.Models.General;
 using briviNex.Core.Models.Messages;
 using briviNex.Core.Models.ViewModels;
+using briviNex.Core.Services.Mock;
 using briviNex.Server;
 using Xamarin.Forms;
 using Xunit;
@@ -44,6 +45,7 @@ namespace briviNex.Tests
             DependencyService.Register<NoPushRegistration>();
             new AppSetup().Init();
             await AppContainer.Container.Resolve<ILoginManager>().Logout();
+            MockBaseService<string>.ClearCache();
             var login = Appear<LoginViewModel>();
             login.Username = user;
             login.Password = "Password1";
@@ -235,6 +237,7 @@ namespace briviNex.Tests
 
             var policy = Appear<DPAPolicyViewModel>();
             await TestEnvironment.Until(() => policy.Markup?.Contains("data protection training") == true);
+            Assert.Contains("href=\"http://action-accept\"", policy.Markup);
             policy.DeclinePolicy();
             Assert.Contains(dpaChanged, m => m.TappedDecline && !m.AcceptedPolicy);
 
