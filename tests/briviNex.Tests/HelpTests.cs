@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -43,6 +44,8 @@ namespace briviNex.Tests
             AppSettings.InTestMode = testMode;
             AppSettings.ServerUrl = Server;
             DependencyService.Register<NoPushRegistration>();
+            GC.Collect(); // the managers of earlier tests' containers stop answering messages, as in an app with one container
+            GC.WaitForPendingFinalizers();
             new AppSetup().Init();
             await AppContainer.Container.Resolve<ILoginManager>().Logout();
             MockBaseService<string>.ClearCache();

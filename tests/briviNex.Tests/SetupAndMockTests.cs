@@ -43,8 +43,10 @@ namespace briviNex.Tests
             new AppSetup().Init();
             var loginManager = AppContainer.Container.Resolve<ILoginManager>();
 
+            var answered = false; // subscribed after every manager, so told last
+            Xamarin.Forms.MessagingCenter.Subscribe<Core.Models.General.ServiceResultMessage<LoginEntity>>(this, BaseService<string>.LoginServiceMessageType, m => answered = true);
             loginManager.Login("student1", "Password1");
-            await TestEnvironment.Until(() => AppSettings.IsLoggedIn);
+            await TestEnvironment.Until(() => answered);
 
             Assert.Equal("student1", AppSettings.UserLoginId);
             Assert.Equal(UserType.Student, AppSettings.PersonType);

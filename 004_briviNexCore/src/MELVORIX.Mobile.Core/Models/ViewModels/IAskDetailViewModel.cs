@@ -61,7 +61,10 @@ namespace briviNex.Core.Models.ViewModels
 
         public async void LoadData(string enquiryID)
         {
-            Enquiry = await _iAskManager.GetEnquiry(enquiryID);
+            var cached = await _iAskManager.GetEnquiry(enquiryID);
+            if (Enquiry != null)
+                return; // the service has answered already
+            Enquiry = cached;
             IsLoading = _iAskManager.CacheExpired(Enquiry);
         }
 
