@@ -1,11 +1,15 @@
 using System;
+using System.Collections;
 using System.IO;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
+using Xunit.Sdk;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: briviNex.Tests.ForgetSubscribers]
 
 namespace briviNex.Tests
 {
@@ -32,6 +36,21 @@ namespace briviNex.Tests
                     throw new TimeoutException("The condition did not become true in time.");
                 await Task.Delay(20);
             }
+        }
+    }
+
+    /// <summary>
+    /// Each test starts the app anew: what earlier tests' apps subscribed to the messaging centre no longer answers,
+    /// as in a phone that runs one app.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Assembly | AttributeTargets.Class | AttributeTargets.Method)]
+    sealed class ForgetSubscribersAttribute : BeforeAfterTestAttribute
+    {
+        public override void Before(MethodInfo methodUnderTest)
+        {
+            var subscriptions = (IDictionary)typeof(Xamarin.Forms.MessagingCenter).GetField("subscriptions", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            lock (subscriptions)
+                subscriptions.Clear();
         }
     }
 }
