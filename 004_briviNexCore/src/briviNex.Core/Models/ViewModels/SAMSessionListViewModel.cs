@@ -21,6 +21,7 @@ namespace briviNex.Core.Models.ViewModels {
                 if (Equals(_sessions, value)) return;
                 _sessions = value;
                 OnPropertyChanged(nameof(SessionListVisible));
+                OnPropertyChanged(nameof(HasData));
                 OnPropertyChanged(nameof(Sessions));
             }
         }
@@ -95,6 +96,7 @@ namespace briviNex.Core.Models.ViewModels {
         #region Helper Visibility
 
         public bool SessionListVisible => Sessions != null && Sessions.Count > 0;
+        public bool HasData => Sessions != null;
         public bool EmptyCurrentSessionsVisible => !IsLoading && (UpcomingSessions == null || UpcomingSessions.Count == 0);
         public bool EmptyPastSessionsVisible => !IsLoading && (PastSessions == null || PastSessions.Count == 0);
 

@@ -65,6 +65,7 @@ namespace briviNex.Core.Models.ViewModels
             {
                 if (string.Equals(_sessionRef, value, StringComparison.Ordinal)) return;
                 _sessionRef = value;
+                NotifyPropertyChanged(nameof(FabAddVisible));
                 NotifyPropertyChanged(nameof(SessionRef));
             }
         }
@@ -198,6 +199,7 @@ namespace briviNex.Core.Models.ViewModels
             }
         }
 
+        public bool FabAddVisible => SessionRef != null;
         public bool SessionListVisible => AllAttendees != null && AllAttendees.Any() && HasItems;
         public bool EmptySessionListVisible => !SessionListVisible && !IsLoading;
 
