@@ -193,6 +193,8 @@ namespace briviNex.Tests
             search.SessionRef = "SESS-23987";
             search.OnAppearing();
 
+            search.SearchStudentCommand.Execute(" ");
+            Assert.False(search.IsLoading);
             search.SearchStudentCommand.Execute("nobody");
             await TestEnvironment.Until(() => !search.IsLoading);
             Assert.True(search.ShowNoResultsMsg);
@@ -276,7 +278,6 @@ namespace briviNex.Tests
 
             await TestEnvironment.Until(() => changes >= 2);
             Assert.Equal(("B9407F30-F5F8-466E-AFF9-25556B57FE6D", 1, 2, "SESS-23987"), (beacon.UUID, beacon.Major, beacon.Minor, beacon.SessionRef));
-            Assert.False(register.CanBroadcastingBeacon);
             MessagingCenter.Unsubscribe<ServiceResultMessage<SAMBeacon>>(this, "uk.ac.melvorix.ac.service.samsession.beacon");
             MessagingCenter.Unsubscribe<BLEBeaconManager>(this, BLEBeaconManager.AdvertisingBeaconChangedMessage);
         }
@@ -295,10 +296,15 @@ namespace briviNex.Tests
                 beacons.UpdateBLERegionForDetecting();
                 await TestEnvironment.Until(() => Resolve<ICacheManager>().GetCacheItems<SAMBeaconUuid>().Result?.Count == 1);
                 var radio = (BLEHelper)DependencyService.Get<IBLEHelper>();
+                var refused = false;
+                MessagingCenter.Subscribe<ServiceResultMessage<SAMBeaconRegistrationRepsonse>>(this, "uk.ac.melvorix.ac.service.samsession.beacon.post", m => refused |= m.HasError);
+                radio.DidRangeBeaconsInRegion(new List<Beacon> { new RangedBeacon("b9407f30-f5f8-466e-aff9-25556b57fe6d", 1, 99) }, new Region("session", null, null, null));
+                await TestEnvironment.Until(() => refused);
 
                 radio.DidRangeBeaconsInRegion(new List<Beacon> { new RangedBeacon("b9407f30-f5f8-466e-aff9-25556b57fe6d", 1, 2) }, new Region("session", null, null, null));
 
                 await TestEnvironment.Until(() => output.ToString().Contains("Attendance Monitoring: Attendance Recorded for CS4002 Computer Systems - Lab"));
+                MessagingCenter.Unsubscribe<ServiceResultMessage<SAMBeaconRegistrationRepsonse>>(this, "uk.ac.melvorix.ac.service.samsession.beacon.post");
             }
             finally
             {

@@ -82,6 +82,7 @@ namespace briviNex.Core.Models.ViewModels
                 {
                     IsLoading = true;
                     _studentSearchManager.Search((string)searchString);
+                    IsLoading &= !string.IsNullOrWhiteSpace((string)searchString);
                       
                 });
             }
