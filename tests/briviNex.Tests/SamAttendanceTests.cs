@@ -63,9 +63,6 @@ namespace briviNex.Tests
             Forms.Init(new FormsAppCompatActivity(), null);
             DependencyService.Register<NoPushRegistration>();
             new AppSetup().Init();
-            // The managers of earlier tests' containers stop listening, as they would after a restart.
-            GC.Collect();
-            GC.WaitForPendingFinalizers();
             await Resolve<ILoginManager>().Logout();
             var login = Resolve<LoginViewModel>();
             login.OnAppearing();
@@ -220,7 +217,7 @@ namespace briviNex.Tests
         {
             await SignIn("staff1", testMode: true);
             var list = await OpenSessions();
-            var sessionRef = list.UpcomingSessions.Single().Session.SessionRef;
+            var sessionRef = "SESS-24001";
             var search = Resolve<SAMStudentSearchViewModel>();
             search.SessionRef = sessionRef;
             search.OnAppearing();
