@@ -16,6 +16,7 @@ using briviNex.Core.Models.Entities.SAM;
 using briviNex.Core.Models.General;
 using briviNex.Core.Models.Messages;
 using briviNex.Core.Models.ViewModels;
+using briviNex.Droid;
 using briviNex.Droid.Helpers;
 using briviNex.Server;
 using QuabeLia.BoundBeacon;
@@ -42,12 +43,14 @@ namespace briviNex.Tests
 
         public Task InitializeAsync() => Task.CompletedTask;
 
-        /// <summary>Signs out and leaves the radio, the process's one device, with no beacon manager listening.</summary>
+        /// <summary>Signs out, and leaves no manager of this test's container listening to the radio or to messages, as when the app ends.</summary>
         public async Task DisposeAsync()
         {
             await Resolve<ILoginManager>().Logout();
             AppSettings.InTestMode = false;
             QuietRadio();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         /// <summary>Beacon managers of other tests' containers stop listening to the radio, as after a restart.</summary>
@@ -173,7 +176,7 @@ namespace briviNex.Tests
             AppSettings.ServerUrl = Server;
             await Pending(2);
 
-            Resolve<IBackgroundFetchManager>().RunBackgroundTasks();
+            new BackgroundService().OnStartJob(null);
 
             await Pending(0);
             Assert.All((await ServerRegister("SESS-23950")).Values, status => Assert.Equal("Absent", status));
@@ -275,6 +278,7 @@ namespace briviNex.Tests
 
             await TestEnvironment.Until(() => changes >= 2);
             Assert.Equal(("B9407F30-F5F8-466E-AFF9-25556B57FE6D", 1, 2, "SESS-23987"), (beacon.UUID, beacon.Major, beacon.Minor, beacon.SessionRef));
+            register.OnDisappearing();
             MessagingCenter.Unsubscribe<ServiceResultMessage<SAMBeacon>>(this, "uk.ac.melvorix.ac.service.samsession.beacon");
             MessagingCenter.Unsubscribe<BLEBeaconManager>(this, BLEBeaconManager.AdvertisingBeaconChangedMessage);
         }
