@@ -114,7 +114,9 @@ namespace briviNex.Server
                 && (string.IsNullOrEmpty(c.Query["periodslot"]) || Same(S(n, "PeriodSlot"), c.Query["periodslot"])));
             Bookmarks("students/{key}", "Students", c => Load($"YourCourse.StudentDetail.{c["key"]}.json"), (n, c) => S(n, "Id") == c["key"]);
             Get("/api/users/{id}/yourcourse/courses/{key}/modules", c => Where(Load("YourCourse.ModuleList.json"), n => Same(S(n, "CourseCode"), c["key"])));
-            Get("/api/users/{id}/yourcourse/courses/{key}/students", c => Load("YourCourse.StudentList.json"));
+            Get("/api/users/{id}/yourcourse/courses/{key}/students", c => Where(Load("YourCourse.StudentList.json"), n =>
+                new[] { ("yearOption", "Year"), ("attendanceModeOption", "AttendanceMode"), ("occurrencesOption", "Occurrence") }
+                    .All(f => string.IsNullOrEmpty(c.Query[f.Item1]) || Same(S(n, f.Item2), c.Query[f.Item1]))));
             Get("/api/users/{id}/yourcourse/modules/{key}/students", c => Load("YourCourse.StudentList.json"));
             foreach (var (kind, file, fields) in new[]
             {

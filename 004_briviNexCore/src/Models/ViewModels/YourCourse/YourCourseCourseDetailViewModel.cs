@@ -107,6 +107,8 @@ namespace briviNex.Core.Models.ViewModels
             set { if (string.Equals(_errorSubMessage, value, StringComparison.Ordinal)) return; _errorSubMessage = value; OnPropertyChanged(nameof(ErrorSubMessage)); }
         }
 
+        public bool DetailsVisible => HasData;
+
         public bool HasStudentFilterOptions => (Course?.AttendanceModeOptions?.Any() == true)
                                         && (Course?.YearOptions?.Any() == true)
                                         && (Course?.OccurrencesOptions?.Any() == true);
@@ -232,6 +234,7 @@ namespace briviNex.Core.Models.ViewModels
                 HasError = false;
                 HasData = true;
             }
+            OnPropertyChanged(nameof(DetailsVisible));
 
             ErrorMessage = "Error while fetching data";
             ErrorSubMessage = "You may not have a valid network connection or the data source may be unavailable";

@@ -1,0 +1,326 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Autofac;
+using briviNex.Core;
+using briviNex.Core.Helpers;
+using briviNex.Core.Interfaces;
+using briviNex.Core.Models.Entities;
+using briviNex.Core.Models.Entities.YourCourse;
+using briviNex.Core.Models.General.YourCourse;
+using briviNex.Core.Models.Messages;
+using briviNex.Core.Models.ViewModels;
+using briviNex.Server;
+using Xamarin.Forms;
+using Xunit;
+using static briviNex.Core.Models.Enums;
+using static briviNex.Tests.TestEnvironment;
+
+namespace briviNex.Tests
+{
+    /// <summary>
+    /// YourCourse for students and staff, through its view models as the pages drive them: OnAppearing and what the page's
+    /// constructor calls, then its commands and taps; against a server of the test's own, or through the mock services in test mode.
+    /// </summary>
+    public class YourCourseTests : IDisposable
+    {
+        /// <summary>Lets the services still queued finish, so that none reaches another test's server with this test's keys.</summary>
+        public void Dispose() => Until(() => AppContainer.Container.Resolve<IConcurrencyQueue>().ServiceQueue.Length == 0).Wait();
+
+        class NoPushRegistration : IPushNotificationRegistration
+        {
+            public Task RequestNewRegistration() => Task.CompletedTask;
+        }
+
+        /// <summary>Signs in (a staff member also accepts the data protection policy, as the DPA page does) and gives the server used.</summary>
+        static async Task<string> SignIn(string username, bool testMode = false, bool acceptPolicy = true, string server = null)
+        {
+            if (AppContainer.Container != null)
+                await Until(() => AppContainer.Container.Resolve<IConcurrencyQueue>().ServiceQueue.Length == 0);
+            AppSettings.InTestMode = testMode;
+            AppSettings.ServerUrl = server ??= await ApiServer.Start();
+            DependencyService.Register<NoPushRegistration>();
+            new AppSetup().Init();
+            await AppContainer.Container.Resolve<ILoginManager>().Logout();
+            AppContainer.Container.Resolve<ILoginManager>().Login(username, "Password1");
+            await Until(() => AppSettings.UserDisplayName != null);
+            if (AppSettings.PersonType == UserType.Staff && acceptPolicy)
+            {
+                var policy = Open<DPAPolicyViewModel>();
+                policy.AcceptPolicy();
+                await Until(() => AppContainer.Container.Resolve<IDPAManager>().AcceptedPolicy);
+                policy.OnDisappearing();
+            }
+            return server;
+        }
+
+        /// <summary>
+        /// The page's view model, appeared, given what the page's constructor gives it. The page calls the constructor's method
+        /// before OnAppearing subscribes; here the cache answers at once and the server is local, so the answer could come first.
+        /// </summary>
+        static T Open<T>(Action<T> constructor = null) where T : BaseViewModel
+        {
+            var viewModel = AppContainer.Container.Resolve<T>();
+            viewModel.OnAppearing();
+            constructor?.Invoke(viewModel);
+            return viewModel;
+        }
+
+        static async Task<YourCourseStaffDashboardViewModel> Dashboard()
+        {
+            var dashboard = Open<YourCourseStaffDashboardViewModel>();
+            await Until(() => dashboard.CourseListVisible && !dashboard.IsLoading);
+            dashboard.OnDisappearing();
+            return dashboard;
+        }
+
+        [Fact]
+        public async Task The_student_dashboard_lists_the_students_courses()
+        {
+            await SignIn("student1");
+
+            var page = Open<YourCourseViewModel>();
+            await Until(() => page.CourseListVisible);
+
+            Assert.Equal(new[] { "G400" }, page.Dashboard.Courses.Select(c => c.Code));
+            Assert.False(page.EmptyCourseListVisible);
+        }
+
+        [Fact]
+        public async Task A_students_course_shows_its_details_leader_and_modules_and_no_bookmark_button()
+        {
+            await SignIn("student1");
+
+            var page = Open<YourCourseCourseDetailViewModel>(p => p.LoadData(new YourCourseCourse { Code = "G400" }));
+            await Until(() => page.HasModules && page.HasLeader);
+
+            Assert.True(page.DetailsVisible);
+            Assert.Equal("Dr Helen Carter", page.ProgrammeLeader.Name);
+            Assert.Equal(new[] { "CS4001", "CS4002", "CS4003" }, page.Modules.Select(m => m.Id));
+            Assert.False(page.FabAddVisible);
+        }
+
+        [Fact]
+        public async Task A_module_shows_its_leader_and_assignments_and_an_assignment_its_details()
+        {
+            await SignIn("student1");
+
+            var page = Open<YourCourseModuleDetailViewModel>(p => p.LoadData(new YourCourseModule { Id = "CS4001", Occurrence = "A", PeriodSlot = "SEM1", AcademicYear = "2026/27" }));
+            await Until(() => page.Module?.Assignments != null);
+            var assignment = Open<YourCourseAssignmentDetailViewModel>(p => p.LoadData(page.Module.Assignments[1]));
+            var bare = Open<YourCourseAssignmentDetailViewModel>(p => p.LoadData(new YourCourseAssignment { Code = "X1" }));
+
+            Assert.Equal("Dr Helen Carter", page.ModuleLeader.Name);
+            Assert.Equal("Examination", assignment.Assignment.Title);
+            Assert.Equal("60%", assignment.WeightingDisplay);
+            Assert.Equal("Not added", bare.Assignment.Description);
+        }
+
+        [Fact]
+        public async Task Tapping_a_programme_or_module_leader_opens_their_directory_profile()
+        {
+            await SignIn("student1");
+
+            var course = Open<YourCourseCourseDetailViewModel>(p => p.LoadData(new YourCourseCourse { Code = "G402" }));
+            var module = Open<YourCourseModuleDetailViewModel>(p => p.LoadData(new YourCourseModule { Id = "CS4001", Occurrence = "A", PeriodSlot = "SEM1" }));
+            await Until(() => course.HasLeader && module.HasLeader);
+
+            Assert.Equal("James Walker", await Profile(course.ProgrammeLeader.Id));
+            Assert.Equal("Dr Helen Carter", await Profile(module.ModuleLeader.Id));
+        }
+
+        /// <summary>The name on the directory profile page that a leader's tap opens.</summary>
+        static async Task<string> Profile(string loginId)
+        {
+            var profile = Open<DirectoryProfileViewModel>(p => p.LoadData(new UserProfile { LoginID = loginId }));
+            await Until(() => profile.DirectoryProfile?.LoginID == loginId && profile.DirectoryProfile.JobTitle != null);
+            profile.OnDisappearing();
+            return profile.DirectoryProfile.DisplayName;
+        }
+
+        [Fact]
+        public async Task The_staff_dashboard_is_refused_until_the_policy_is_accepted_then_shows_the_bookmarks()
+        {
+            var server = await SignIn("staff1", acceptPolicy: false);
+            DPAMessage refused = null;
+            MessagingCenter.Subscribe<DPAMessage>(this, "DPAChanged", m => refused = m);
+            var before = Open<YourCourseStaffDashboardViewModel>();
+            await Until(() => refused != null && !before.IsLoading);
+            MessagingCenter.Unsubscribe<DPAMessage>(this, "DPAChanged");
+            before.OnDisappearing();
+
+            await SignIn("staff1", server: server);
+            var page = await Dashboard();
+            page.SegmentedIndex = 2;
+            page.Segment_Clicked.Execute(null);
+
+            Assert.True(refused.Encountered403);
+            Assert.False(before.CourseListVisible);
+            Assert.Equal(new[] { "G400" }, page.Dashboard.Courses.Select(c => c.Code));
+            Assert.Equal(new[] { "Databases", "Programming Fundamentals" }, page.Dashboard.Modules.Select(m => m.Title));
+            Assert.Equal(new[] { "2100456" }, page.Dashboard.Students.Select(s => s.Id));
+            Assert.Equal("Students", page.CurrentSelection);
+            Assert.True(page.StudentsSegmentVisible && !page.CoursesSegmentVisible);
+        }
+
+        [Theory]
+        [InlineData(YourCourseSearchType.Course, "Name", "software", "G402")]
+        [InlineData(YourCourseSearchType.Course, "ID", "Computer", "")]
+        [InlineData(YourCourseSearchType.Module, "ID", "cs4002", "CS4002")]
+        [InlineData(YourCourseSearchType.Student, "Name", "2100456", "2100456")]
+        [InlineData(YourCourseSearchType.Student, "Name", "amy patel", "2100123")]
+        public async Task A_staff_search_finds_courses_modules_or_students_by_name_or_by_id_only(YourCourseSearchType type, string searchBy, string query, string found)
+        {
+            await SignIn("staff1");
+
+            var page = Open<SearchYourCourseViewModel>(p => p.SearchType = type);
+            page.SearchBy = searchBy;
+            page.Query = query;
+            page.SearchCommand.Execute(null);
+            await Until(() => page.HasSearched && !page.IsLoading);
+
+            var ids = page.SearchResults.Select(r => r switch
+            {
+                YourCourseCourseSearchResult c => c.Code,
+                YourCourseModuleSearchResult m => m.Code,
+                _ => ((YourCourseStudentSearchResult)r).Id
+            });
+            Assert.Equal(found, string.Join(",", ids));
+            Assert.Equal(found == "", page.EmptySearchResultsVisible);
+        }
+
+        [Fact]
+        public async Task A_blank_search_is_not_sent()
+        {
+            await SignIn("staff1");
+
+            var page = Open<SearchYourCourseViewModel>(p => p.SearchType = YourCourseSearchType.Student);
+            page.Query = "   ";
+            page.SearchCommand.Execute(null);
+
+            Assert.False(page.IsLoading);
+            Assert.False(page.HasSearched);
+            Assert.False(page.EmptySearchResultsVisible);
+        }
+
+        [Fact]
+        public async Task A_staff_course_offers_the_bookmark_and_the_student_filters()
+        {
+            await SignIn("staff1");
+
+            var page = Open<YourCourseCourseDetailViewModel>(p => p.LoadData(new YourCourseCourse { Code = "G402" }));
+            await Until(() => page.HasStudentFilterOptions);
+
+            Assert.True(page.HasData);
+            Assert.Equal("BSc (Hons) Software Engineering", page.Course.Title);
+            Assert.True(page.FabAddVisible);
+        }
+
+        [Fact]
+        public async Task The_student_list_of_a_course_follows_its_year_mode_and_occurrence_and_a_module_lists_its_students()
+        {
+            await SignIn("staff1");
+            var course = Open<YourCourseCourseDetailViewModel>(p => p.LoadData(new YourCourseCourse { Code = "G400" }));
+            await Until(() => course.HasStudentFilterOptions);
+
+            var list = Open<YourCourseStudentListViewModel>(p => p.SetCourse(course.Course));
+            await Until(() => list.StudentListVisible);
+            var firstYear = list.Students.Select(s => s.Name).ToList();
+            list.SelectedYear = course.Course.YearOptions[1];
+            await Until(() => list.Students.Count == 1 && !list.IsLoading);
+            var secondYear = list.Students.Single().Name;
+            list.SelectedAttendance = course.Course.AttendanceModeOptions.Single(o => o.Value == "PT");
+            await Until(() => !list.StudentListVisible && !list.IsLoading);
+            list.OnDisappearing();
+            var moduleList = Open<YourCourseStudentListViewModel>(p => p.SetModule(new YourCourseModule { Id = "CS4001", Title = "Programming Fundamentals", Occurrence = "A", PeriodSlot = "SEM1" }));
+            await Until(() => moduleList.StudentListVisible);
+
+            Assert.Equal(new[] { "Amy Patel", "Priya Shah" }, firstYear);
+            Assert.Equal("Tom Nguyen", secondYear);
+            Assert.Equal("Showing 0 students", list.StudentCountLabel);
+            Assert.Equal("Programming Fundamentals", moduleList.Heading);
+            Assert.Equal(3, moduleList.Students.Count);
+        }
+
+        [Fact]
+        public async Task A_student_profile_shows_the_student_courses_attendance_and_email()
+        {
+            await SignIn("staff1");
+
+            var page = Open<YourCourseStudentProfileViewModel>(p => p.LoadData(new YourCourseStudent { Id = "2100123" }));
+            await Until(() => page.HasCourses);
+
+            Assert.Equal("Amy Patel", page.Student.Name);
+            Assert.Equal("amy.patel@student.university.example", page.Student.Email);
+            Assert.Equal(new[] { "G400" }, page.Student.Courses.Select(c => c.Code));
+            Assert.Equal((94, 100), (page.Student.AttendanceInYear, page.Student.AttendanceLastTwoWeeks));
+            Assert.True(page.HasLastAttendance);
+            Assert.Equal("09/12/2026", page.LastAttendanceDate);
+            Assert.True(page.FabAddVisible);
+        }
+
+        [Fact]
+        public async Task An_unknown_course_module_or_student_shows_the_error_and_hides_the_details()
+        {
+            await SignIn("staff1");
+
+            var course = Open<YourCourseCourseDetailViewModel>(p => p.LoadData(new YourCourseCourse { Code = "X999" }));
+            var module = Open<YourCourseModuleDetailViewModel>(p => p.LoadData(new YourCourseModule { Id = "X999" }));
+            var student = Open<YourCourseStudentProfileViewModel>(p => p.LoadData(new YourCourseStudent { Id = "0000000" }));
+            await Until(() => course.HasError && module.HasError && student.HasError);
+
+            Assert.False(course.DetailsVisible);
+            Assert.False(module.HasData || student.HasData);
+        }
+
+        /// <summary>Bookmarks a course and a student and takes a module's bookmark off, as the detail pages' buttons do.</summary>
+        static async Task ChangeBookmarks()
+        {
+            var course = Open<YourCourseCourseDetailViewModel>(p => p.LoadData(new YourCourseCourse { Code = "G402" }));
+            var module = Open<YourCourseModuleDetailViewModel>(p => p.LoadData(new YourCourseModule { Id = "CS4001", Occurrence = "A", PeriodSlot = "SEM1" }));
+            var student = Open<YourCourseStudentProfileViewModel>(p => p.LoadData(new YourCourseStudent { Id = "2100123" }));
+            await Until(() => course.HasLeader && module.HasLeader && student.HasCourses && !course.IsLoading && !module.IsLoading && !student.IsLoading);
+            Assert.True(course.FabAddVisible && module.FabRemoveVisible && student.FabAddVisible);
+
+            course.AddRemoveBookmark();
+            module.AddRemoveBookmark();
+            student.AddRemoveBookmark();
+            await Until(() => course.FabRemoveVisible && module.FabAddVisible && student.FabRemoveVisible
+                && !course.IsLoading && !module.IsLoading && !student.IsLoading);
+        }
+
+        static void AssertBookmarks(YourCourseStaffDashboardViewModel dashboard)
+        {
+            Assert.Equal(new[] { "G400", "G402" }, dashboard.Dashboard.Courses.Select(c => c.Code).OrderBy(c => c));
+            Assert.Equal(new[] { "CS4003" }, dashboard.Dashboard.Modules.Select(m => m.Id));
+            Assert.Equal(new[] { "2100123", "2100456" }, dashboard.Dashboard.Students.Select(s => s.Id).OrderBy(s => s));
+        }
+
+        [Fact]
+        public async Task Bookmarks_added_and_removed_on_a_course_module_and_student_show_on_the_dashboard_and_stay_on_the_server()
+        {
+            var server = await SignIn("staff1");
+
+            await ChangeBookmarks();
+            var nextRead = await Dashboard();
+            await SignIn("staff1", server: server);
+            var afterSignIn = await Dashboard();
+
+            AssertBookmarks(nextRead);
+            AssertBookmarks(afterSignIn);
+        }
+
+        [Fact]
+        public async Task In_test_mode_the_mock_services_keep_the_bookmarks_for_the_mock_dashboard()
+        {
+            await SignIn("staff1", testMode: true);
+
+            await ChangeBookmarks();
+            await SignIn("staff1", testMode: true);
+            var dashboard = await Dashboard();
+            AppSettings.InTestMode = false;
+
+            AssertBookmarks(dashboard);
+        }
+    }
+}
