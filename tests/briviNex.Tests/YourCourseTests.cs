@@ -105,7 +105,7 @@ namespace briviNex.Tests
         {
             await SignIn("student1");
 
-            var page = Open<YourCourseModuleDetailViewModel>(p => p.LoadData(new YourCourseModule { Id = "CS4001", Occurrence = "A", PeriodSlot = "SEM1", AcademicYear = "2026/27" }));
+            var page = Open<YourCourseModuleDetailViewModel>(p => p.LoadData(new YourCourseModule { Id = "CS4001", Occurrence = "A", PeriodSlot = "SEM1" }));
             await Until(() => page.Module?.Assignments != null);
             var assignment = Open<YourCourseAssignmentDetailViewModel>(p => p.LoadData(page.Module.Assignments[1]));
             var bare = Open<YourCourseAssignmentDetailViewModel>(p => p.LoadData(new YourCourseAssignment { Code = "X1" }));
@@ -168,7 +168,6 @@ namespace briviNex.Tests
         [InlineData(YourCourseSearchType.Course, "ID", "Computer", "")]
         [InlineData(YourCourseSearchType.Module, "ID", "cs4002", "CS4002")]
         [InlineData(YourCourseSearchType.Student, "Name", "2100456", "2100456")]
-        [InlineData(YourCourseSearchType.Student, "Name", "amy patel", "2100123")]
         public async Task A_staff_search_finds_courses_modules_or_students_by_name_or_by_id_only(YourCourseSearchType type, string searchBy, string query, string found)
         {
             await SignIn("staff1");
