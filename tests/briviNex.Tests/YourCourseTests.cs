@@ -24,8 +24,13 @@ namespace briviNex.Tests
     /// </summary>
     public class YourCourseTests : IDisposable
     {
-        /// <summary>Lets the services still queued finish, so that none reaches another test's server with this test's keys.</summary>
-        public void Dispose() => Until(() => AppContainer.Container.Resolve<IConcurrencyQueue>().ServiceQueue.Length == 0).Wait();
+        /// <summary>Lets the services still queued finish, so that none reaches another test's server with this test's keys, and signs out.</summary>
+        public void Dispose()
+        {
+            Until(() => AppContainer.Container.Resolve<IConcurrencyQueue>().ServiceQueue.Length == 0).Wait();
+            AppContainer.Container.Resolve<ILoginManager>().Logout().Wait();
+            AppSettings.InTestMode = false;
+        }
 
         class NoPushRegistration : IPushNotificationRegistration
         {
@@ -317,7 +322,6 @@ namespace briviNex.Tests
             await ChangeBookmarks();
             await SignIn("staff1", testMode: true);
             var dashboard = await Dashboard();
-            AppSettings.InTestMode = false;
 
             AssertBookmarks(dashboard);
         }
