@@ -19,8 +19,8 @@ using static briviNex.Tests.TestEnvironment;
 namespace briviNex.Tests
 {
     /// <summary>
-    /// YourCourse for students and staff, through its view models as the pages drive them: OnAppearing and what the page's
-    /// constructor calls, then its commands and taps; against a server of the test's own, or through the mock services in test mode.
+    /// YourCourse for students and staff, through its view models as the pages drive them: what the page's constructor calls,
+    /// then OnAppearing, then its commands and taps; against a server of the test's own, or through the mock services in test mode.
     /// </summary>
     public class YourCourseTests : IDisposable
     {
@@ -30,6 +30,7 @@ namespace briviNex.Tests
             Until(() => AppContainer.Container.Resolve<IConcurrencyQueue>().ServiceQueue.Length == 0).Wait();
             AppContainer.Container.Resolve<ILoginManager>().Logout().Wait();
             AppSettings.InTestMode = false;
+            AppSettings.ForcedDelay = 0;
         }
 
         class NoPushRegistration : IPushNotificationRegistration
@@ -49,6 +50,9 @@ namespace briviNex.Tests
             await AppContainer.Container.Resolve<ILoginManager>().Logout();
             AppContainer.Container.Resolve<ILoginManager>().Login(username, "Password1");
             await Until(() => AppSettings.UserDisplayName != null);
+            // The page asks in its constructor and listens from OnAppearing; the cache and the server here answer within a
+            // millisecond, so every service waits as a remote server would, or the answer could come before anyone listens.
+            AppSettings.ForcedDelay = 100;
             if (AppSettings.PersonType == UserType.Staff && acceptPolicy)
             {
                 var policy = Open<DPAPolicyViewModel>();
@@ -59,15 +63,12 @@ namespace briviNex.Tests
             return server;
         }
 
-        /// <summary>
-        /// The page's view model, appeared, given what the page's constructor gives it. The page calls the constructor's method
-        /// before OnAppearing subscribes; here the cache answers at once and the server is local, so the answer could come first.
-        /// </summary>
+        /// <summary>The page's view model: what the page's constructor calls, then OnAppearing.</summary>
         static T Open<T>(Action<T> constructor = null) where T : BaseViewModel
         {
             var viewModel = AppContainer.Container.Resolve<T>();
-            viewModel.OnAppearing();
             constructor?.Invoke(viewModel);
+            viewModel.OnAppearing();
             return viewModel;
         }
 
