@@ -760,6 +760,9 @@ namespace Xamarin.Forms
         {
             var cell = Rows[index];
             var item = cell.BindingContext;
+            // A group's header row is not an item: a touch on it does nothing.
+            if (IsGroupingEnabled && ItemsSource.Cast<object>().Contains(item))
+                return;
             cell.SendTapped();
             SelectedItem = item;
             ItemTapped?.Invoke(this, new ItemTappedEventArgs(null, item));

@@ -269,13 +269,20 @@ namespace Xamarin.Forms
                 case TextCell cell:
                     return cell.Text + (string.IsNullOrEmpty(cell.Detail) ? "" : " | " + cell.Detail);
                 case WebView web:
-                    return "(web page)";
+                    return "(web page)" + HeadingOf((web.Source as HtmlWebViewSource)?.Html);
             }
             var segments = e.GetType().GetProperty("ItemsSource")?.GetValue(e) as IEnumerable<string>;
             var selected = e.GetType().GetProperty("SelectedSegment")?.GetValue(e);
             if (segments != null)
                 return string.Join(" | ", segments.Select((s, i) => Equals(i, selected) ? "[" + s + "]" : s));
             return null;
+        }
+
+        /// <summary>A web page shows its first heading, so that one page can be told from another.</summary>
+        static string HeadingOf(string html)
+        {
+            var match = System.Text.RegularExpressions.Regex.Match(html ?? "", "<h1[^>]*>(.*?)</h1>", System.Text.RegularExpressions.RegexOptions.Singleline);
+            return match.Success ? " " + System.Text.RegularExpressions.Regex.Replace(match.Groups[1].Value, "<[^>]+>", "").Trim() : "";
         }
 
         static bool IsTappable(Element e) => e is Button || e is Switch || e is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any();

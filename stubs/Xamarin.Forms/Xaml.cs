@@ -292,6 +292,8 @@ namespace Xamarin.Forms
         {
             currentScope = element;
             var depth = scopes.Count;
+            if (instance is ResourceDictionary own)
+                scopes.Add(own);
             foreach (var attribute in element.Attributes())
             {
                 if (attribute.IsNamespaceDeclaration)
@@ -401,7 +403,8 @@ namespace Xamarin.Forms
         void SetPropertyElement(object instance, XElement element)
         {
             var dot = element.Name.LocalName.IndexOf('.');
-            var owner = ResolveType(element, XName.Get(element.Name.LocalName.Substring(0, dot), element.Name.NamespaceName), null);
+            var owner = ResolveType(element, XName.Get(element.Name.LocalName.Substring(0, dot), element.Name.NamespaceName), null)
+                        ?? GenericBase(instance.GetType(), element.Name.LocalName.Substring(0, dot));
             var name = element.Name.LocalName.Substring(dot + 1);
             var property = owner != null && owner.IsInstanceOfType(instance) ? FindProperty(instance.GetType(), name) : null;
             if (property != null && property.PropertyType == typeof(ResourceDictionary))
@@ -483,6 +486,15 @@ namespace Xamarin.Forms
             }
             if (property.CanWrite)
                 property.SetValue(instance, XamlValues.ConvertTo(value, property.PropertyType));
+        }
+
+        /// <summary>A generic base named without its type arguments (pages:BaseViewPage.Resources).</summary>
+        static Type GenericBase(Type type, string name)
+        {
+            for (var t = type; t != null; t = t.BaseType)
+                if (t.IsGenericType && t.Name == name + "`" + t.GetGenericArguments().Length)
+                    return t;
+            return null;
         }
 
         static PropertyInfo FindProperty(Type type, string name)

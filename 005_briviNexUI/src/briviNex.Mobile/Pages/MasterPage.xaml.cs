@@ -268,7 +268,7 @@ namespace briviNex.UI.Pages
                         break;
 
                     case FeatureType.YourDay:
-                        goto default; // not in the build yet: page = new NavigationPage(new YourDayPage());
+                        page = new NavigationPage(new YourDayPage());
                         break;
 
                     case FeatureType.Timetable:
