@@ -1,6 +1,7 @@
 // Stand-in for the segmented-control plug-in (MELVORIX.Segmented.Control): a row of segments bound to a list of
 // titles; choosing one sets SelectedSegment and runs SegmentSelectedCommand, as the plug-in does. Nothing is drawn.
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using Xamarin.Forms;
 
@@ -9,13 +10,7 @@ namespace MELVORIX.Segmented.Control
     public class SegmentedControl : View
     {
         public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(nameof(ItemsSource), typeof(IList<string>), typeof(SegmentedControl));
-        public static readonly BindableProperty SelectedSegmentProperty = BindableProperty.Create(nameof(SelectedSegment), typeof(int), typeof(SegmentedControl), 0, BindingMode.TwoWay,
-            propertyChanged: (b, o, n) =>
-            {
-                var command = ((SegmentedControl)b).SegmentSelectedCommand;
-                if (command?.CanExecute(n) ?? false)
-                    command.Execute(n);
-            });
+        public static readonly BindableProperty SelectedSegmentProperty = BindableProperty.Create(nameof(SelectedSegment), typeof(int), typeof(SegmentedControl), 0, BindingMode.TwoWay);
         public static readonly BindableProperty SegmentSelectedCommandProperty = BindableProperty.Create(nameof(SegmentSelectedCommand), typeof(ICommand), typeof(SegmentedControl));
         public static readonly BindableProperty TintColorProperty = BindableProperty.Create(nameof(TintColor), typeof(Color), typeof(SegmentedControl), Color.Default);
         public static readonly BindableProperty SelectedTextColorProperty = BindableProperty.Create(nameof(SelectedTextColor), typeof(Color), typeof(SegmentedControl), Color.Default);
@@ -55,6 +50,14 @@ namespace MELVORIX.Segmented.Control
         {
             get => (double)GetValue(FontSizeProperty);
             set => SetValue(FontSizeProperty, value);
+        }
+
+        /// <summary>The command runs once the new segment has reached the binding's source, as the plug-in's does.</summary>
+        protected override void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            base.OnPropertyChanged(propertyName);
+            if (propertyName == nameof(SelectedSegment) && (SegmentSelectedCommand?.CanExecute(SelectedSegment) ?? false))
+                SegmentSelectedCommand.Execute(SelectedSegment);
         }
 
         public Color SegmentTintColor { get; set; }

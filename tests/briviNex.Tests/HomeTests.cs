@@ -37,21 +37,23 @@ namespace briviNex.Tests
 
             public override string ReadLine()
             {
-                if (awaited != null)
+                while (true)
                 {
-                    var output = FormsAppCompatActivity.Output.ToString();
-                    if (!output.Substring(output.LastIndexOf("----")).Contains(awaited))
-                        return DateTime.UtcNow < until ? "show" : null;
-                    awaited = null;
+                    if (awaited != null)
+                    {
+                        var output = FormsAppCompatActivity.Output.ToString();
+                        if (!output.Substring(output.LastIndexOf("----")).Contains(awaited))
+                            return DateTime.UtcNow < until ? "show" : null;
+                        awaited = null;
+                    }
+                    if (lines.Count == 0)
+                        return null;
+                    var line = lines.Dequeue();
+                    if (!line.StartsWith("wait "))
+                        return line;
+                    awaited = line.Substring(5);
+                    until = DateTime.UtcNow.AddSeconds(20);
                 }
-                if (lines.Count == 0)
-                    return null;
-                var line = lines.Dequeue();
-                if (!line.StartsWith("wait "))
-                    return line;
-                awaited = line.Substring(5);
-                until = DateTime.UtcNow.AddSeconds(20);
-                return "show";
             }
         }
 
@@ -98,6 +100,27 @@ namespace briviNex.Tests
             Assert.Contains("== Timetable", screens[notice + 3]);
             Assert.Contains("== Library", screens[notice + 5]);
             Assert.False(AppSettings.IsLoggedIn);
+        }
+
+        [Fact]
+        public void The_noticeboard_filters_opens_a_notice_and_removes_one_which_stays_gone_on_the_next_read()
+        {
+            var signIn = string.Format(SignIn, "student1") + "wait t-toolbar-notices\ntap t-toolbar-notices\nwait Library extended opening\n";
+            var screens = Run(signIn + "pick SegmentedControl 1\nitem NoticeList 0\nback\ntap t-notice-remove\npick SegmentedControl 3\nitem NoticeList 0\n" +
+                              "back\n" + SignOut + signIn.Replace("Library extended opening", "Careers fair") + "pick SegmentedControl 1\n" + SignOut);
+
+            var all = Array.FindIndex(screens, s => s.Contains("Library extended opening"));
+            Assert.Contains("[SegmentedControl] SegmentedControl: [All] | Notices | Events | News\n", screens[all]);
+            Assert.Contains("[NoticeList] ListView: 5 rows", screens[all]);
+            Assert.Contains("[NoticeList] ListView: 2 rows", screens[all + 1]);
+            // An urgent notice can't be removed: only the important one has the remove button.
+            Assert.Contains("(web page) Owen Building closed Saturday for power works", screens[all + 2]);
+            Assert.Contains("[NoticeList] ListView: 1 rows", screens[all + 4]);
+            Assert.Contains("[NoticeList 0] Student Union elections: nominations open", screens[all + 5]);
+            Assert.Contains("(web page) Student Union elections: nominations open", screens[all + 6]);
+            // Signed in again, the board is read afresh from the server without the removed notice.
+            Assert.Contains("[NoticeList] ListView: 1 rows", screens.Last(s => s.Contains("SegmentedControl: All | [Notices]")));
+            Assert.DoesNotContain("Library extended opening", string.Join("", screens.Skip(all + 4)));
         }
     }
 }

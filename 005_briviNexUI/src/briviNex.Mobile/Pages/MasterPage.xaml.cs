@@ -284,7 +284,7 @@ namespace briviNex.UI.Pages
                         break;
 
                     case FeatureType.Noticeboard:
-                        goto default; // not in the build yet: page = new NavigationPage(new NoticeListPage());
+                        page = new NavigationPage(new NoticeListPage());
                         break;
 
                     case FeatureType.PcFinder:
@@ -401,7 +401,7 @@ namespace briviNex.UI.Pages
                 {
                     AnalyticsHelper.LogNoticeNotificationClickThrough(noticeId);
 
-                    // not in the build yet: await GetCurrentPage.Navigation.PushAsync(new NoticeDetailPage(notice));
+                    await GetCurrentPage.Navigation.PushAsync(new NoticeDetailPage(notice));
                 }
             }
             else
@@ -418,7 +418,7 @@ namespace briviNex.UI.Pages
 
                         if (newNotice != null)
                         {
-                            // not in the build yet: await GetCurrentPage.Navigation.PushAsync(new NoticeDetailPage(newNotice));
+                            await GetCurrentPage.Navigation.PushAsync(new NoticeDetailPage(newNotice));
                         }
                     }
 
