@@ -63,6 +63,8 @@ namespace briviNex.Tests
             AppSettings.InTestMode = testMode;
             AppSettings.ServerUrl = Server;
             AppSettings.ShownCompetitionPopup2020 = true;
+            AppSettings.UserLoginId = "";
+            AppSettings.UserPersonType = null;
             GC.Collect();
             try
             {
@@ -121,6 +123,19 @@ namespace briviNex.Tests
             // Signed in again, the board is read afresh from the server without the removed notice.
             Assert.Contains("[NoticeList] ListView: 1 rows", screens.Last(s => s.Contains("SegmentedControl: All | [Notices]")));
             Assert.DoesNotContain("Library extended opening", string.Join("", screens.Skip(all + 4)));
+        }
+
+        [Fact]
+        public void A_guest_reads_the_news_list_and_opens_articles_with_and_without_an_image()
+        {
+            var screens = Run("tap t-toolbar-news\nwait Researchers win national award\nitem ArticleListView 0\n" +
+                              "wait (web page) University opens new Engineering Innovation Centre\nback\nitem ArticleListView 1\n");
+
+            var list = Array.FindIndex(screens, s => s.Contains("Researchers win national award"));
+            Assert.Contains("[ArticleListView] ListView: 3 rows", screens[list]);
+            Assert.Contains("[ArticleListView 0] University opens new Engineering Innovation Centre | 09 DECEMBER", screens[list]);
+            Assert.Contains("== News (back) ==", screens.Single(s => s.Contains("(web page) University opens new Engineering Innovation Centre")));
+            Assert.Contains("(web page) Winter graduation ceremonies: 14-16 December", screens.Last());
         }
     }
 }

@@ -252,7 +252,7 @@ namespace briviNex.UI.Pages
                         break;
 
                     case FeatureType.News:
-                        goto default; // not in the build yet: page = new NavigationPage(new NewsListPage());
+                        page = new NavigationPage(new NewsListPage());
                         break;
 
                     case FeatureType.Maps:
