@@ -137,5 +137,20 @@ namespace briviNex.Tests
             Assert.Contains("== News (back) ==", screens.Single(s => s.Contains("(web page) University opens new Engineering Innovation Centre")));
             Assert.Contains("(web page) Winter graduation ceremonies: 14-16 December", screens.Last());
         }
+
+        [Fact]
+        public void Settings_open_the_terms_and_privacy_pages_and_sign_out()
+        {
+            var screens = Run(string.Format(SignIn, "staff1") + "wait t-toolbar-more\ntap t-toolbar-more\ntap t-appdrawer-settings\n" +
+                              "tap Notifications\ntap Terms of Use\ntap Privacy Policy\ntap Logout\nwait == Welcome\n");
+
+            var settings = Array.FindIndex(screens, s => s.Contains("== Settings =="));
+            // Android 8 and later keep notification settings in the system's settings: the app links there and stays.
+            Assert.Contains("== Settings ==", screens[settings + 1]);
+            Assert.Contains("> opened http://www.campus.example/about-us/corporate-information/policies-and-procedures/terms-of-use", screens[settings + 2]);
+            Assert.Contains("> opened http://www.campus.example/about-us/corporate-information/policies-and-procedures/privacy-policy", screens[settings + 3]);
+            Assert.Contains("== Welcome", screens.Last());
+            Assert.False(AppSettings.IsLoggedIn);
+        }
     }
 }
