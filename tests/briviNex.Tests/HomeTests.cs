@@ -58,11 +58,12 @@ namespace briviNex.Tests
         }
 
         /// <summary>Starts the program signed out, on the in-process server or in test mode, and runs the commands.</summary>
-        static string[] Run(string commands, bool testMode = false)
+        static string[] Run(string commands, bool testMode = false, bool competitionShown = true)
         {
             AppSettings.InTestMode = testMode;
             AppSettings.ServerUrl = Server;
-            AppSettings.ShownCompetitionPopup2020 = true;
+            AppSettings.ShownCompetitionPopup2020 = competitionShown;
+            AppSettings.EnteredCompetition2020 = competitionShown;
             AppSettings.UserLoginId = "";
             AppSettings.UserPersonType = null;
             GC.Collect();
@@ -136,6 +137,24 @@ namespace briviNex.Tests
             Assert.Contains("[ArticleListView 0] University opens new Engineering Innovation Centre | 09 DECEMBER", screens[list]);
             Assert.Contains("== News (back) ==", screens.Single(s => s.Contains("(web page) University opens new Engineering Innovation Centre")));
             Assert.Contains("(web page) Winter graduation ceremonies: 14-16 December", screens.Last());
+        }
+
+        [Fact]
+        public void The_competition_pops_up_once_stays_on_Your_Day_when_declined_and_goes_once_entered()
+        {
+            AppSettings.UpdateNoticeReadForCurrentVersion = false;
+
+            var screens = Run(string.Format(SignIn, "student1") + "wait What's new in briviNex\nback\nwait Yes please!\ntap No, thank you\nalert OK\n" +
+                              "wait Welcome week competition\nitem t-yourdaylist 2\ntap Yes please!\nwait Good luck!\nalert OK\nwait CS4001\n" + SignOut,
+                              competitionShown: false);
+
+            Assert.Contains("! Alert: Never mind... - You can still enter the competition from Your Day [OK]", string.Join("", screens));
+            var yourDay = Array.FindIndex(screens, s => s.Contains("Welcome week competition"));
+            Assert.Contains("[t-yourdaylist 2] 🎉 | Welcome week competition | You still have time to enter!", screens[yourDay]);
+            Assert.Contains("Button: Yes please!", screens[yourDay + 1]);
+            Assert.Contains("! Alert: Good luck!", string.Join("", screens.Skip(yourDay + 1)));
+            // Entered: the server took the entry, and Your Day no longer offers it.
+            Assert.DoesNotContain("Welcome week competition", screens.Last(s => s.Contains("CS4001")));
         }
 
         [Fact]
