@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using briviNex.Core.Helpers;
+using briviNex.Server;
+using Xamarin.Forms.Platform.Android;
+using Xunit;
+
+namespace briviNex.Tests
+{
+    /// <summary>
+    /// The home jobs (Your Day, noticeboard, news, settings, competition, timetable) from the program's start,
+    /// against the replacement server in this process, or in test mode.
+    /// </summary>
+    public class HomeTests
+    {
+        static readonly string Server = ApiServer.Start().GetAwaiter().GetResult();
+
+        const string SignIn = "tap t-onboarding-signin\ntype t-username {0}\ntype t-password Password1\ntap t-signinbtn\n";
+        const string SignOut = "tap t-toolbar-more\ntap t-appdrawer-settings\ntap Logout\nwait == Welcome\n";
+
+        /// <summary>
+        /// The commands for the screen, one a line; "wait TEXT" shows the screen again until it shows TEXT,
+        /// as a user waits for the network (20 s at most).
+        /// </summary>
+        class Commands : TextReader
+        {
+            readonly Queue<string> lines;
+            string awaited;
+            DateTime until;
+
+            public Commands(string text)
+            {
+                lines = new Queue<string>(text.Split('\n', StringSplitOptions.RemoveEmptyEntries));
+            }
+
+            public override string ReadLine()
+            {
+                while (true)
+                {
+                    if (awaited != null)
+                    {
+                        var output = FormsAppCompatActivity.Output.ToString();
+                        if (!output.Substring(output.LastIndexOf("----")).Contains(awaited))
+                            return DateTime.UtcNow < until ? "show" : null;
+                        awaited = null;
+                    }
+                    if (lines.Count == 0)
+                        return null;
+                    var line = lines.Dequeue();
+                    if (!line.StartsWith("wait "))
+                        return line;
+                    awaited = line.Substring(5);
+                    until = DateTime.UtcNow.AddSeconds(20);
+                }
+            }
+        }
+
+        /// <summary>Starts the program signed out, on the in-process server or in test mode, and runs the commands.</summary>
+        static string[] Run(string commands, bool testMode = false, bool competitionShown = true)
+        {
+            AppSettings.InTestMode = testMode;
+            AppSettings.ServerUrl = Server;
+            AppSettings.ShownCompetitionPopup2020 = competitionShown;
+            AppSettings.EnteredCompetition2020 = competitionShown;
+            AppSettings.UserLoginId = "";
+            AppSettings.UserPersonType = null;
+            GC.Collect();
+            try
+            {
+                return StartTests.RunProgram(new Commands(commands)).Split("----");
+            }
+            finally
+            {
+                AppSettings.InTestMode = false;
+            }
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void Your_Day_is_the_first_page_after_sign_in_with_urgent_notices_today_and_upcoming_and_opens_what_an_item_names(bool testMode)
+        {
+            AppSettings.UpdateNoticeReadForCurrentVersion = false;
+
+            var screens = Run(string.Format(SignIn, "student1") + "wait What's new in briviNex\nback\nwait CS4001 Programming Fundamentals\nwait An briviNex update is available\n" +
+                              "item t-yourdaylist 1\nback\nitem t-yourdaylist 8\nitem t-yourdaylist 3\nback\nitem t-yourdaylist 5\nback\n" + SignOut, testMode);
+
+            var yourDay = screens.First(s => s.Contains("CS4001"));
+            Assert.Contains("== Your Day ==", yourDay);
+            Assert.Contains("An briviNex update is available", yourDay);
+            Assert.Contains("[t-yourdaylist 0] Alerts", yourDay);
+            Assert.Contains("[t-yourdaylist 1] Owen Building closed Saturday for power works", yourDay);
+            Assert.Contains("[t-yourdaylist 2] Today", yourDay);
+            Assert.Contains("[t-yourdaylist 3] 09:00 | CS4001 Programming Fundamentals | Lecture, Owen Building OW-101", yourDay);
+            Assert.Contains("[t-yourdaylist 5] Due back today | Clean Code is due back", yourDay);
+            Assert.Contains("[t-yourdaylist 6] Upcoming", yourDay);
+            var notice = Array.FindIndex(screens, s => s.Contains("(web page) Owen Building closed Saturday for power works"));
+            Assert.Contains("== Notice (back) ==", screens[notice]);
+            // An Outlook event opens nothing.
+            Assert.Contains("== Your Day ==", screens[notice + 2]);
+            Assert.Contains("== Timetable", screens[notice + 3]);
+            Assert.Contains("== Library", screens[notice + 5]);
+            Assert.False(AppSettings.IsLoggedIn);
+        }
+
+        [Fact]
+        public void The_noticeboard_filters_opens_a_notice_and_removes_one_which_stays_gone_on_the_next_read()
+        {
+            var signIn = string.Format(SignIn, "student1") + "wait t-toolbar-notices\ntap t-toolbar-notices\nwait Library extended opening\n";
+            var screens = Run(signIn + "pick SegmentedControl 1\nitem NoticeList 0\nback\ntap t-notice-remove\npick SegmentedControl 3\nitem NoticeList 0\n" +
+                              "back\n" + SignOut + signIn.Replace("Library extended opening", "Careers fair") + "pick SegmentedControl 1\n" + SignOut);
+
+            var all = Array.FindIndex(screens, s => s.Contains("Library extended opening"));
+            Assert.Contains("[SegmentedControl] SegmentedControl: [All] | Notices | Events | News\n", screens[all]);
+            Assert.Contains("[NoticeList] ListView: 5 rows", screens[all]);
+            Assert.Contains("[NoticeList] ListView: 2 rows", screens[all + 1]);
+            // An urgent notice can't be removed: only the important one has the remove button.
+            Assert.Contains("(web page) Owen Building closed Saturday for power works", screens[all + 2]);
+            Assert.Contains("[NoticeList] ListView: 1 rows", screens[all + 4]);
+            Assert.Contains("[NoticeList 0] Student Union elections: nominations open", screens[all + 5]);
+            Assert.Contains("(web page) Student Union elections: nominations open", screens[all + 6]);
+            // Signed in again, the board is read afresh from the server without the removed notice.
+            Assert.Contains("[NoticeList] ListView: 1 rows", screens.Last(s => s.Contains("SegmentedControl: All | [Notices]")));
+            Assert.DoesNotContain("Library extended opening", string.Join("", screens.Skip(all + 4)));
+        }
+
+        [Fact]
+        public void A_guest_reads_the_news_list_and_opens_articles_with_and_without_an_image()
+        {
+            var screens = Run("tap t-toolbar-news\nwait Researchers win national award\nitem ArticleListView 0\n" +
+                              "wait (web page) University opens new Engineering Innovation Centre\nback\nitem ArticleListView 1\n");
+
+            var list = Array.FindIndex(screens, s => s.Contains("Researchers win national award"));
+            Assert.Contains("[ArticleListView] ListView: 3 rows", screens[list]);
+            Assert.Contains("[ArticleListView 0] University opens new Engineering Innovation Centre | 09 DECEMBER", screens[list]);
+            Assert.Contains("== News (back) ==", screens.Single(s => s.Contains("(web page) University opens new Engineering Innovation Centre")));
+            Assert.Contains("(web page) Winter graduation ceremonies: 14-16 December", screens.Last());
+        }
+
+        [Fact]
+        public void The_competition_pops_up_once_stays_on_Your_Day_when_declined_and_goes_once_entered()
+        {
+            AppSettings.UpdateNoticeReadForCurrentVersion = false;
+
+            var screens = Run(string.Format(SignIn, "student1") + "wait What's new in briviNex\nback\nwait Yes please!\ntap No, thank you\nalert OK\n" +
+                              "wait Welcome week competition\nitem t-yourdaylist 2\ntap Yes please!\nwait Good luck!\nalert OK\nwait CS4001\n" + SignOut,
+                              competitionShown: false);
+
+            Assert.Contains("! Alert: Never mind... - You can still enter the competition from Your Day [OK]", string.Join("", screens));
+            var yourDay = Array.FindIndex(screens, s => s.Contains("Welcome week competition"));
+            Assert.Contains("[t-yourdaylist 2] 🎉 | Welcome week competition | You still have time to enter!", screens[yourDay]);
+            Assert.Contains("Button: Yes please!", screens[yourDay + 1]);
+            Assert.Contains("! Alert: Good luck!", string.Join("", screens.Skip(yourDay + 1)));
+            // Entered: the server took the entry, and Your Day no longer offers it.
+            Assert.DoesNotContain("Welcome week competition", screens.Last(s => s.Contains("CS4001")));
+        }
+
+        [Fact]
+        public void Settings_open_the_terms_and_privacy_pages_and_sign_out()
+        {
+            var screens = Run(string.Format(SignIn, "staff1") + "wait t-toolbar-more\ntap t-toolbar-more\ntap t-appdrawer-settings\n" +
+                              "tap Notifications\ntap Terms of Use\ntap Privacy Policy\ntap Logout\nwait == Welcome\n");
+
+            var settings = Array.FindIndex(screens, s => s.Contains("== Settings =="));
+            // Android 8 and later keep notification settings in the system's settings: the app links there and stays.
+            Assert.Contains("== Settings ==", screens[settings + 1]);
+            Assert.Contains("> opened http://www.campus.example/about-us/corporate-information/policies-and-procedures/terms-of-use", screens[settings + 2]);
+            Assert.Contains("> opened http://www.campus.example/about-us/corporate-information/policies-and-procedures/privacy-policy", screens[settings + 3]);
+            Assert.Contains("== Welcome", screens.Last());
+            Assert.False(AppSettings.IsLoggedIn);
+        }
+    }
+}
