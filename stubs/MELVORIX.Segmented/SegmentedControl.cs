@@ -9,13 +9,7 @@ namespace MELVORIX.Segmented.Control
     public class SegmentedControl : View
     {
         public static readonly BindableProperty ItemsSourceProperty = BindableProperty.Create(nameof(ItemsSource), typeof(IList<string>), typeof(SegmentedControl));
-        public static readonly BindableProperty SelectedSegmentProperty = BindableProperty.Create(nameof(SelectedSegment), typeof(int), typeof(SegmentedControl), 0, BindingMode.TwoWay,
-            propertyChanged: (b, o, n) =>
-            {
-                var command = ((SegmentedControl)b).SegmentSelectedCommand;
-                if (command?.CanExecute(n) ?? false)
-                    command.Execute(n);
-            });
+        public static readonly BindableProperty SelectedSegmentProperty = BindableProperty.Create(nameof(SelectedSegment), typeof(int), typeof(SegmentedControl), 0, BindingMode.TwoWay);
         public static readonly BindableProperty SegmentSelectedCommandProperty = BindableProperty.Create(nameof(SegmentSelectedCommand), typeof(ICommand), typeof(SegmentedControl));
         public static readonly BindableProperty TintColorProperty = BindableProperty.Create(nameof(TintColor), typeof(Color), typeof(SegmentedControl), Color.Default);
         public static readonly BindableProperty SelectedTextColorProperty = BindableProperty.Create(nameof(SelectedTextColor), typeof(Color), typeof(SegmentedControl), Color.Default);
@@ -55,6 +49,15 @@ namespace MELVORIX.Segmented.Control
         {
             get => (double)GetValue(FontSizeProperty);
             set => SetValue(FontSizeProperty, value);
+        }
+
+        /// <summary>Runs the command once the segment is set, after its two-way binding has handed it to the view model, as Xamarin.Forms does.</summary>
+        protected override void OnPropertyChanged(string propertyName = null)
+        {
+            base.OnPropertyChanged(propertyName);
+            var command = SegmentSelectedCommand;
+            if (propertyName == nameof(SelectedSegment) && (command?.CanExecute(SelectedSegment) ?? false))
+                command.Execute(SelectedSegment);
         }
 
         public Color SegmentTintColor { get; set; }

@@ -354,7 +354,8 @@ namespace Xamarin.Forms
             return !args.Cancel;
         }
 
-        public static readonly BindableProperty SourceProperty = BindableProperty.Create(nameof(Source), typeof(WebViewSource), typeof(WebView));
+        public static readonly BindableProperty SourceProperty = BindableProperty.Create(nameof(Source), typeof(WebViewSource), typeof(WebView),
+            propertyChanged: (bindable, oldValue, newValue) => ((WebView)bindable).Load(newValue as HtmlWebViewSource));
 
         public WebViewSource Source
         {
@@ -362,10 +363,21 @@ namespace Xamarin.Forms
             set => SetValue(SourceProperty, value);
         }
 
-        /// <summary>The scripts handed to the page, in order; there is no browser engine to run them.</summary>
+        /// <summary>The scripts handed to the page, in order; they run in the page as a browser runs them.</summary>
         public IList<string> EvaluatedScripts { get; } = new List<string>();
 
-        public void Eval(string script) => EvaluatedScripts.Add(script);
+        WebPage page;
+
+        void Load(HtmlWebViewSource source) => page = source?.Html == null ? null : new WebPage(source.Html);
+
+        public void Eval(string script)
+        {
+            EvaluatedScripts.Add(script);
+            page?.Run(script);
+        }
+
+        /// <summary>The text the page shows.</summary>
+        public string Text => page?.Text;
     }
 
     public abstract class WebViewSource : BindableObject

@@ -269,8 +269,11 @@ namespace Xamarin.Forms
                 case TextCell cell:
                     return cell.Text + (string.IsNullOrEmpty(cell.Detail) ? "" : " | " + cell.Detail);
                 case WebView web:
-                    return "(web page)";
+                    return string.IsNullOrEmpty(web.Text) ? "(web page)" : web.Text;
             }
+            var pins = e.GetType().GetProperty("Pins")?.GetValue(e) as IEnumerable;
+            if (pins != null)
+                return string.Join(" | ", pins.Cast<object>().Select(p => "pin " + p.GetType().GetProperty("Label")?.GetValue(p)));
             var segments = e.GetType().GetProperty("ItemsSource")?.GetValue(e) as IEnumerable<string>;
             var selected = e.GetType().GetProperty("SelectedSegment")?.GetValue(e);
             if (segments != null)

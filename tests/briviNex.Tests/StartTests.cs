@@ -11,7 +11,7 @@ namespace briviNex.Tests
     public class StartTests
     {
         /// <summary>Starts the program as example/ does (Android's part) and uses its screen with the given commands.</summary>
-        static string RunProgram(string commands)
+        internal static string RunProgram(string commands)
         {
             var output = new StringWriter();
             FormsAppCompatActivity.Output = output;

@@ -218,6 +218,7 @@ namespace briviNex.Core.Models.ViewModels
             if (SelectedCampusDetail == null && CampusDetailsList != null && CampusDetailsList.Any())
             {
                 SelectedCampusDetail = CampusDetailsList.Where(x => x.Name.ToLower() == AppSettings.DefaultCampus.ToLower()).FirstOrDefault();
+                return; // choosing the campus has drawn its pins
             }
 
             if (SelectedCampusDetail == null || !SelectedCampusDetail.Locations.Any()) return;

@@ -1,0 +1,53 @@
+using System;
+using briviNex.Core.Helpers;
+using Xunit;
+
+namespace briviNex.Tests
+{
+    /// <summary>People and places, each run from the program's start in test mode: PC finder, maps, library, profile.</summary>
+    public class PeopleTests
+    {
+        /// <summary>Looks at the screen again a few times, as a user waits for data that comes after a delay.</summary>
+        const string Wait = "show\nshow\nshow\nshow\nshow\nshow\nshow\nshow\nshow\nshow\n";
+        const string SignIn = "tap t-onboarding-signin\ntype t-username {0}\ntype t-password Password1\ntap t-signinbtn\nshow\n";
+
+        static string[] Run(string commands)
+        {
+            AppSettings.InTestMode = true;
+            AppSettings.UserLoginId = "";
+            AppSettings.UserPersonType = null;
+            try
+            {
+                return StartTests.RunProgram(commands + "quit\n").Split("----");
+            }
+            finally
+            {
+                AppSettings.InTestMode = false;
+            }
+        }
+
+        [Fact]
+        public void The_pc_finder_shows_the_free_pcs_per_campus_and_building()
+        {
+            var screens = Run(string.Format(SignIn, "student1") + "tap t-toolbar-more\ntap t-appdrawer-pcfinder\n" + Wait);
+
+            Assert.Contains("== PC Finder ==", screens[^1]);
+            Assert.Contains("City Campus | Library | 59 of 130 free", screens[^1]);
+            Assert.Contains("Park Campus | Collegiate Hall | 28 of 35 free", screens[^1]);
+            Assert.DoesNotContain("could not be refreshed", screens[^1]);
+        }
+
+        [Fact]
+        public void The_map_pins_the_chosen_campus_and_its_detail_opens_the_website()
+        {
+            var screens = Run("tap t-toolbar-maps\npick t-maps-campus 1\npick MySegmentedControl 2\ntap Info\ntap t-infoicon\n");
+
+            Assert.Contains("[MyMap] Map: pin Library | pin Owen Building | pin Student Union\n", screens[2].Replace("\r", ""));
+            Assert.Contains("[MyMap] Map: pin Collegiate Hall\n", screens[3].Replace("\r", ""));
+            Assert.Contains("[MyMap] Map: pin Visitor car park", screens[4]);
+            Assert.Contains("== Park Campus (back) ==", screens[5]);
+            Assert.Contains("[t-campusstreet1] Label: 200 Park Avenue", screens[5]);
+            Assert.Contains("> opened https://www.university.example/campus/park", screens[6]);
+        }
+    }
+}
