@@ -49,5 +49,29 @@ namespace briviNex.Tests
             Assert.Contains("[t-campusstreet1] Label: 200 Park Avenue", screens[5]);
             Assert.Contains("> opened https://www.university.example/campus/park", screens[6]);
         }
+
+        [Fact]
+        public void The_library_shows_the_loans_reservations_and_books_ready()
+        {
+            var screens = Run(string.Format(SignIn, "student1") + "tap t-toolbar-library\n");
+
+            Assert.Contains("== Library ==", screens[^1]);
+            Assert.Contains("[t-library-loaned] Label: 2", screens[^1]);
+            Assert.Contains("[t-library-reserved] Label: 1", screens[^1]);
+            Assert.Contains("[t-library-loans 1] Python Crash Course | On loan | Due back 07/01/2027", screens[^1]);
+            Assert.DoesNotContain("t-library-charges", screens[^1]);
+        }
+
+        [Fact]
+        public void A_book_search_finds_books_and_opens_a_book_with_its_abstract()
+        {
+            var screens = Run(string.Format(SignIn, "student1") + "tap t-toolbar-library\ntap t-library-search\ntype t-summonsearchbar zzzzzz\n" +
+                              "type t-summonsearchbar clean code\nitem t-summonresults 0\npick SegmentedControl 1\n");
+
+            Assert.Contains("[t-noitemsmsg] Label: No items found", screens[^4]);
+            Assert.Contains("[t-summonresults 0] Clean Code: A Handbook of Agile Software Craftsmanship | Martin, Robert C.", screens[^3]);
+            Assert.Contains("== Book Details (back) ==", screens[^2]);
+            Assert.Contains("Label: Even bad code can function.", screens[^1]);
+        }
     }
 }

@@ -280,7 +280,7 @@ namespace briviNex.UI.Pages
                         break;
 
                     case FeatureType.Library:
-                        goto default; // not in the build yet: page = new NavigationPage(new LibraryPage());
+                        page = new NavigationPage(new LibraryPage());
                         break;
 
                     case FeatureType.Noticeboard:
