@@ -26,15 +26,16 @@ namespace Xamarin.Forms.Build
 
         public void Initialize(IncrementalGeneratorInitializationContext context)
         {
-            var files = context.AdditionalTextsProvider.Where(f => f.Path.EndsWith(".xaml"));
-            context.RegisterSourceOutput(files, (spc, file) =>
+            var files = context.AdditionalTextsProvider.Where(f => f.Path.EndsWith(".xaml")).Combine(context.CompilationProvider);
+            context.RegisterSourceOutput(files, (spc, pair) =>
             {
+                var (file, compilation) = pair;
                 var text = file.GetText(spc.CancellationToken)?.ToString();
                 if (text == null)
                     return;
                 try
                 {
-                    var source = Generate(XDocument.Parse(text));
+                    var source = Generate(XDocument.Parse(text), compilation);
                     if (source != null)
                         spc.AddSource(System.IO.Path.GetFileName(file.Path) + "." + (uint)file.Path.GetHashCode() + ".g.cs", SourceText.From(source, Encoding.UTF8));
                 }
@@ -45,7 +46,7 @@ namespace Xamarin.Forms.Build
             });
         }
 
-        static string Generate(XDocument document)
+        static string Generate(XDocument document, Compilation compilation)
         {
             var root = document.Root;
             var xClass = (string)root.Attribute(XName.Get("Class", XamlNamespace));
@@ -65,7 +66,9 @@ namespace Xamarin.Forms.Build
             code.AppendLine("{");
             code.AppendLine("    public partial class " + name + " : " + baseType);
             code.AppendLine("    {");
-            foreach (var field in fields)
+            // A field the class's own code already declares is only looked up.
+            var declared = compilation.GetTypeByMetadataName(xClass);
+            foreach (var field in fields.Where(f => declared == null || declared.GetMembers(f.Name).IsEmpty))
                 code.AppendLine("        private " + field.Type + " " + field.Name + ";");
             code.AppendLine();
             code.AppendLine("        private void InitializeComponent()");

@@ -73,5 +73,29 @@ namespace briviNex.Tests
             Assert.Contains("== Book Details (back) ==", screens[^2]);
             Assert.Contains("Label: Even bad code can function.", screens[^1]);
         }
+
+        [Fact]
+        public void A_student_sees_the_profile_with_the_links_print_credit_and_history()
+        {
+            var screens = Run(string.Format(SignIn, "student1") + "tap t-toolbar-more\ntap t-appdrawer-profile\npick SegmentedControl 1\ntap t-profile-email\n");
+
+            Assert.Contains("[t-profile-name] Label: Amy Patel", screens[^3]);
+            Assert.Contains("[t-profile-links 0] Moodle", screens[^3]);
+            Assert.Contains("[t-profile-printcredit] Label: Print credit: £4.20", screens[^2]);
+            Assert.Contains("[t-profile-prints 1] Poster draft.pptx | 04/12/2026 11:47", screens[^2]);
+            Assert.DoesNotContain("t-profile-links", screens[^2]);
+            Assert.Contains("> opened mailto:amy.patel@student.university.example", screens[^1]);
+        }
+
+        [Fact]
+        public void A_member_of_staff_sees_the_profile_with_the_annual_leave_left()
+        {
+            var screens = Run(string.Format(SignIn, "staff1") + "tap t-toolbar-more\ntap t-appdrawer-profile\n" + Wait);
+
+            Assert.Contains("[t-profile-jobtitle] Label: Senior Lecturer in Computing", screens[^1]);
+            Assert.Contains("[t-profile-phone] Label: 0161 555 0142", screens[^1]);
+            Assert.Contains("[t-profile-leave] Label: Annual leave left: 18 days", screens[^1]);
+            Assert.Contains("[t-profile-links 0] HR self-service", screens[^1]);
+        }
     }
 }

@@ -248,7 +248,7 @@ namespace briviNex.UI.Pages
                 switch (feature)
                 {
                     case FeatureType.Profile:
-                        goto default; // not in the build yet: page = AppSettings.PersonType == UserType.Student ? new NavigationPage(new StudentProfilePage()) : new NavigationPage(new ProfilePage());
+                        page = AppSettings.PersonType == UserType.Student ? new NavigationPage(new StudentProfilePage()) : new NavigationPage(new ProfilePage());
                         break;
 
                     case FeatureType.News:
