@@ -1,5 +1,5 @@
 // Stand-in for Xamarin.Forms' Device. The platform (Forms.Init on Android) sets PlatformServices; until then
-// main-thread work runs at once on the caller's thread and timers run on the thread pool.
+// main-thread work runs at once on the caller's thread, one piece at a time, and timers run on the thread pool.
 using System;
 using System.Threading;
 
@@ -33,7 +33,14 @@ namespace Xamarin.Forms
         {
             public string RuntimePlatform => Android;
 
-            public void BeginInvokeOnMainThread(Action action) => action();
+            readonly object mainThread = new object();
+
+            /// <summary>One piece of main-thread work at a time, as on the one main thread.</summary>
+            public void BeginInvokeOnMainThread(Action action)
+            {
+                lock (mainThread)
+                    action();
+            }
 
             public void StartTimer(TimeSpan interval, Func<bool> callback)
             {

@@ -1,5 +1,9 @@
 using System;
+using System.IO;
 using briviNex.Core.Helpers;
+using briviNex.UI.Pages;
+using briviNex.UI.Pages.Help.IAsk;
+using Xamarin.Forms;
 using Xunit;
 
 namespace briviNex.Tests
@@ -96,6 +100,48 @@ namespace briviNex.Tests
             Assert.Contains("[t-profile-phone] Label: 0161 555 0142", screens[^1]);
             Assert.Contains("[t-profile-leave] Label: Annual leave left: 18 days", screens[^1]);
             Assert.Contains("[t-profile-links 0] HR self-service", screens[^1]);
+        }
+
+        /// <summary>Commands that open a page where a page not yet in the build (the help index) would open it.</summary>
+        sealed class Opening : StringReader
+        {
+            readonly Func<Page> page;
+
+            public Opening(string commands, Func<Page> page) : base(commands)
+            {
+                this.page = page;
+            }
+
+            public override string ReadLine()
+            {
+                var line = base.ReadLine();
+                if (line != "open")
+                    return line;
+                ((MasterPage)Application.Current.MainPage).GetCurrentPage.Navigation.PushAsync(page());
+                return "show";
+            }
+        }
+
+        [Fact]
+        public void Staff_go_from_the_iask_notice_to_it_help_with_its_contact_points_and_tweets()
+        {
+            AppSettings.InTestMode = true;
+            AppSettings.UserLoginId = "";
+            string[] screens;
+            try
+            {
+                screens = StartTests.RunProgram(new Opening(string.Format(SignIn, "staff1") + "open\ntap Go to IT Helpdesk\n" + Wait +
+                                                            "tap t-ithelp-contactpoint\nquit\n", () => new StaffInfoPage())).Split("----");
+            }
+            finally
+            {
+                AppSettings.InTestMode = false;
+            }
+
+            Assert.Contains("== IT Help (back) ==", screens[^2]);
+            Assert.Contains("[t-ithelp-contact] Label: Call 0161 555 0199 or email itservicedesk@university.example", screens[^2]);
+            Assert.Contains("[t-ithelp-tweets] WebView: Good morning! The IT Service Desk is open 08:00-20:00 today. | #ITHelp | December 10, 2026 at 08:30", screens[^2]);
+            Assert.Contains("> opened tel:01615550199", screens[^1]);
         }
     }
 }

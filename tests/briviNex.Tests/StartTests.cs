@@ -11,7 +11,9 @@ namespace briviNex.Tests
     public class StartTests
     {
         /// <summary>Starts the program as example/ does (Android's part) and uses its screen with the given commands.</summary>
-        internal static string RunProgram(string commands)
+        internal static string RunProgram(string commands) => RunProgram(new StringReader(commands));
+
+        internal static string RunProgram(TextReader commands)
         {
             var output = new StringWriter();
             FormsAppCompatActivity.Output = output;
@@ -22,7 +24,7 @@ namespace briviNex.Tests
                 android.CallActivityOnCreate(activity, null);
                 android.CallActivityOnStart(activity);
                 android.CallActivityOnResume(activity);
-                activity.Screen.Run(new StringReader(commands));
+                activity.Screen.Run(commands);
                 android.CallActivityOnPause(activity);
                 android.CallActivityOnStop(activity);
             }

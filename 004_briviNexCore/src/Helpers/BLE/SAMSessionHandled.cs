@@ -161,17 +161,18 @@ namespace briviNex.Core.Helpers.BLE
 
         public static async Task<SAMSessionHandled> Log()
         {
-            if (_log == null)
+            var log = _log; // another thread's ClearCache may empty _log meanwhile
+            if (log == null)
             {
-                _log = new SAMSessionHandled();
+                _log = log = new SAMSessionHandled();
 
                 if (Device.RuntimePlatform == Device.UWP && Device.Idiom == TargetIdiom.Phone)
                 {
-                    await _log.Load();
+                    await log.Load();
                 }
             }
 
-            return _log;
+            return log;
         }
     }
 }
