@@ -143,5 +143,15 @@ namespace briviNex.Tests
             Assert.Contains("[t-ithelp-tweets] WebView: Good morning! The IT Service Desk is open 08:00-20:00 today. | #ITHelp | December 10, 2026 at 08:30", screens[^2]);
             Assert.Contains("> opened tel:01615550199", screens[^1]);
         }
+
+        [Fact]
+        public void The_moodle_page_opens_from_the_drawer_and_offers_the_app()
+        {
+            var screens = Run(string.Format(SignIn, "student1") + "tap t-toolbar-more\ntap t-appdrawer-moodle\ntap t-moodle-download\n");
+
+            Assert.Contains("== Moodle ==", screens[^2]);
+            Assert.Contains("[t-moodle-download] Button: Get the Moodle app", screens[^2]);
+            Assert.DoesNotContain("! ", screens[^1]);
+        }
     }
 }

@@ -276,7 +276,7 @@ namespace briviNex.UI.Pages
                         break;
 
                     case FeatureType.LearningHub:
-                        goto default; // not in the build yet: page = new NavigationPage(new OtherAppsPage());
+                        page = new NavigationPage(new OtherAppsPage());
                         break;
 
                     case FeatureType.Library:
