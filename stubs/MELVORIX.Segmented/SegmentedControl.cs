@@ -52,12 +52,13 @@ namespace MELVORIX.Segmented.Control
             set => SetValue(FontSizeProperty, value);
         }
 
-        /// <summary>The command runs once the new segment has reached the binding's source, as the plug-in's does.</summary>
-        protected override void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        /// <summary>Runs the command once the segment is set, after its two-way binding has handed it to the view model, as Xamarin.Forms does.</summary>
+        protected override void OnPropertyChanged(string propertyName = null)
         {
             base.OnPropertyChanged(propertyName);
-            if (propertyName == nameof(SelectedSegment) && (SegmentSelectedCommand?.CanExecute(SelectedSegment) ?? false))
-                SegmentSelectedCommand.Execute(SelectedSegment);
+            var command = SegmentSelectedCommand;
+            if (propertyName == nameof(SelectedSegment) && (command?.CanExecute(SelectedSegment) ?? false))
+                command.Execute(SelectedSegment);
         }
 
         public Color SegmentTintColor { get; set; }

@@ -248,7 +248,7 @@ namespace briviNex.UI.Pages
                 switch (feature)
                 {
                     case FeatureType.Profile:
-                        goto default; // not in the build yet: page = AppSettings.PersonType == UserType.Student ? new NavigationPage(new StudentProfilePage()) : new NavigationPage(new ProfilePage());
+                        page = AppSettings.PersonType == UserType.Student ? new NavigationPage(new StudentProfilePage()) : new NavigationPage(new ProfilePage());
                         break;
 
                     case FeatureType.News:
@@ -276,11 +276,11 @@ namespace briviNex.UI.Pages
                         break;
 
                     case FeatureType.LearningHub:
-                        goto default; // not in the build yet: page = new NavigationPage(new OtherAppsPage());
+                        page = new NavigationPage(new OtherAppsPage());
                         break;
 
                     case FeatureType.Library:
-                        goto default; // not in the build yet: page = new NavigationPage(new LibraryPage());
+                        page = new NavigationPage(new LibraryPage());
                         break;
 
                     case FeatureType.Noticeboard:
