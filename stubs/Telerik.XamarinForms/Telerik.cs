@@ -1,8 +1,10 @@
 // Stand-in for Telerik UI for Xamarin (the RadCalendar control): an appointment model and a calendar that
-// remembers its view mode. It draws nothing.
+// remembers its view mode and display date and, in place of drawing, lists the appointments of the days on view,
+// each raising AppointmentTapped when touched.
 using System;
 using System.Collections;
 using System.ComponentModel;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 
@@ -35,14 +37,128 @@ namespace Telerik.XamarinForms.Input
 
     public class RadCalendar : View
     {
-        public CalendarViewMode ViewMode { get; private set; } = CalendarViewMode.Month;
+        CalendarViewMode viewMode = CalendarViewMode.Month;
+        IEnumerable appointmentsSource;
+        DateTime displayDate = DateTime.Today;
 
-        public IEnumerable AppointmentsSource { get; set; }
+        public CalendarViewMode ViewMode
+        {
+            get => viewMode;
+            private set
+            {
+                viewMode = value;
+                OnPropertyChanged();
+                ShowAppointments();
+            }
+        }
+
+        public IEnumerable AppointmentsSource
+        {
+            get => appointmentsSource;
+            set
+            {
+                appointmentsSource = value;
+                ShowAppointments();
+            }
+        }
+
+        public DateTime DisplayDate
+        {
+            get => displayDate;
+            set
+            {
+                var previous = displayDate;
+                displayDate = value;
+                ShowAppointments();
+                if (previous != value)
+                    DisplayDateChanged?.Invoke(this, new ValueChangedEventArgs<object>(previous, value));
+            }
+        }
+
+        public DateTime? SelectedDate { get; set; }
+
+        public MultiDayViewSettings MultiDayViewSettings { get; set; } = new MultiDayViewSettings();
+
+        public event EventHandler NativeControlLoaded;
+        public event EventHandler<AppointmentTappedEventArgs> AppointmentTapped;
+        public event EventHandler<CalendarCell> CellTapped;
+        public event EventHandler<ValueChangedEventArgs<object>> DisplayDateChanged;
 
         public bool TrySetViewMode(CalendarViewMode viewMode, bool animate = true)
         {
             ViewMode = viewMode;
             return true;
         }
+
+        public void ScrollTimeIntoView(TimeSpan time)
+        {
+        }
+
+        /// <summary>What a touch on a day's cell does.</summary>
+        public void TapCell(DateTime date) => CellTapped?.Invoke(this, new CalendarDayCell { Date = date });
+
+        /// <summary>The appointments of the days on view, one tappable line each, in place of the drawn calendar.</summary>
+        void ShowAppointments()
+        {
+            foreach (var line in LogicalChildren.ToList())
+                RemoveLogicalChild(line);
+            var first = ViewMode == CalendarViewMode.Month ? new DateTime(DisplayDate.Year, DisplayDate.Month, 1) : DisplayDate.Date;
+            var end = ViewMode == CalendarViewMode.Month ? first.AddMonths(1)
+                : first.AddDays(ViewMode == CalendarViewMode.Day ? 1 : ViewMode == CalendarViewMode.Week ? 7 : MultiDayViewSettings.VisibleDays);
+            foreach (var appointment in (appointmentsSource ?? new object[0]).OfType<Appointment>().Where(a => a.StartDate >= first && a.StartDate < end).OrderBy(a => a.StartDate))
+            {
+                var line = new Label { Text = appointment.StartDate.ToString("ddd dd MMM HH:mm") + " " + appointment.Title, AutomationId = "t-appointment" };
+                var tap = new TapGestureRecognizer();
+                tap.Tapped += (sender, e) => AppointmentTapped?.Invoke(this, new AppointmentTappedEventArgs(appointment));
+                line.GestureRecognizers.Add(tap);
+                AddLogicalChild(line);
+            }
+        }
+    }
+
+    public class MultiDayViewSettings
+    {
+        public int VisibleDays { get; set; } = 7;
+        public bool IsCurrentTimeIndicatorVisible { get; set; }
+    }
+
+    public class DayViewStyle
+    {
+    }
+
+    public class MultiDayViewStyle
+    {
+    }
+
+    public class CalendarAppointmentsStyle
+    {
+    }
+
+    public class CalendarCell
+    {
+    }
+
+    public class CalendarDayCell : CalendarCell
+    {
+        public DateTime Date { get; set; }
+    }
+
+    public class AppointmentTappedEventArgs : EventArgs
+    {
+        public AppointmentTappedEventArgs(Appointment appointment) => Appointment = appointment;
+
+        public Appointment Appointment { get; }
+    }
+
+    public class ValueChangedEventArgs<T> : EventArgs
+    {
+        public ValueChangedEventArgs(T previousValue, T newValue)
+        {
+            PreviousValue = previousValue;
+            NewValue = newValue;
+        }
+
+        public T PreviousValue { get; }
+        public T NewValue { get; }
     }
 }

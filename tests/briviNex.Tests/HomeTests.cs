@@ -158,6 +158,20 @@ namespace briviNex.Tests
         }
 
         [Fact]
+        public void The_timetable_shows_the_days_on_view_from_the_server_and_opens_an_event()
+        {
+            var screens = Run(string.Format(SignIn, "student1") + "wait t-toolbar-timetable\ntap t-toolbar-timetable\nwait calendarselector\n" +
+                              "pick calendarselector 2\nwait t-appointment\ntap t-appointment\nwait == Event Details\nback\n" + SignOut);
+
+            var month = screens.First(s => s.Contains("[Month]") && s.Contains("[t-appointment]"));
+            Assert.Contains("[calendarselector] SegmentedControl: Day | Week | [Month]", month);
+            var lines = month.Split('\n').Where(l => l.StartsWith("[t-appointment] Label: ")).ToList();
+            Assert.True(lines.Count >= 10);
+            Assert.All(lines, l => Assert.Contains(DateTime.Today.ToString(" MMM "), l));
+            Assert.Contains("[t-title] Label: CS400", screens.First(s => s.Contains("== Event Details (back) ==")));
+        }
+
+        [Fact]
         public void Settings_open_the_terms_and_privacy_pages_and_sign_out()
         {
             var screens = Run(string.Format(SignIn, "staff1") + "wait t-toolbar-more\ntap t-toolbar-more\ntap t-appdrawer-settings\n" +

@@ -272,7 +272,7 @@ namespace briviNex.UI.Pages
                         break;
 
                     case FeatureType.Timetable:
-                        goto default; // not in the build yet: page = new NavigationPage(new TimeTablePage());
+                        page = new NavigationPage(new TimeTablePage());
                         break;
 
                     case FeatureType.LearningHub:

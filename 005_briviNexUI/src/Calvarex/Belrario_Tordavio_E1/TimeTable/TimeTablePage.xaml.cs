@@ -20,7 +20,7 @@ namespace briviNex.UI.Pages.TimeTable
         public int ToastInFinalPos = 
                 Device.RuntimePlatform == Device.UWP && Device.Idiom == TargetIdiom.Phone ? -40 : -58;
 
-        public TimeTablePage(DateTime? eventDate) : base()
+        public TimeTablePage(DateTime? eventDate = null) : base()
         {
             InitializeComponent();
             ViewModel.StartDate = eventDate ?? DateTime.Today;
