@@ -74,6 +74,8 @@ namespace briviNex.Tests
             finally
             {
                 AppSettings.InTestMode = false;
+                // The app leaves the screen: its frame stops answering other tests' sign-ins and sign-outs.
+                Xamarin.Forms.Application.Current?.MainPage?.SendDisappearing();
             }
         }
 
