@@ -74,6 +74,8 @@ namespace briviNex.Tests
             finally
             {
                 AppSettings.InTestMode = false;
+                // The app leaves the screen: its frame stops answering other tests' sign-ins and sign-outs.
+                Xamarin.Forms.Application.Current?.MainPage?.SendDisappearing();
             }
         }
 
@@ -155,6 +157,20 @@ namespace briviNex.Tests
             Assert.Contains("! Alert: Good luck!", string.Join("", screens.Skip(yourDay + 1)));
             // Entered: the server took the entry, and Your Day no longer offers it.
             Assert.DoesNotContain("Welcome week competition", screens.Last(s => s.Contains("CS4001")));
+        }
+
+        [Fact]
+        public void The_timetable_shows_the_days_on_view_from_the_server_and_opens_an_event()
+        {
+            var screens = Run(string.Format(SignIn, "student1") + "wait t-toolbar-timetable\ntap t-toolbar-timetable\nwait calendarselector\n" +
+                              "pick calendarselector 2\nwait t-appointment\ntap t-appointment\nwait == Event Details\nback\n" + SignOut);
+
+            var month = screens.First(s => s.Contains("[Month]") && s.Contains("[t-appointment]"));
+            Assert.Contains("[calendarselector] SegmentedControl: Day | Week | [Month]", month);
+            var lines = month.Split('\n').Where(l => l.StartsWith("[t-appointment] Label: ")).ToList();
+            Assert.True(lines.Count >= 10);
+            Assert.All(lines, l => Assert.Contains(DateTime.Today.ToString(" MMM "), l));
+            Assert.Contains("[t-title] Label: CS400", screens.First(s => s.Contains("== Event Details (back) ==")));
         }
 
         [Fact]
