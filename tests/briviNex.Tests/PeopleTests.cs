@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using briviNex.Core.Helpers;
 using briviNex.UI.Pages;
+using briviNex.UI.Pages.Directory;
 using briviNex.UI.Pages.Help.IAsk;
 using Xamarin.Forms;
 using Xunit;
@@ -152,6 +153,32 @@ namespace briviNex.Tests
             Assert.Contains("== Moodle ==", screens[^2]);
             Assert.Contains("[t-moodle-download] Button: Get the Moodle app", screens[^2]);
             Assert.DoesNotContain("! ", screens[^1]);
+        }
+
+        [Fact]
+        public void A_directory_search_opens_a_profile_that_mails_and_asks_before_removing_the_contact()
+        {
+            AppSettings.InTestMode = true;
+            AppSettings.UserLoginId = "";
+            string[] screens;
+            try
+            {
+                screens = StartTests.RunProgram(new Opening(string.Format(SignIn, "student1") + "open\ntype t-directory-search walker\n" +
+                                                            "item t-directory-results 1\ntap t-directoryprofile-email\ntap t-removecontact\nalert No\nquit\n",
+                                                            () => new DirectorySearchPage())).Split("----");
+            }
+            finally
+            {
+                AppSettings.InTestMode = false;
+            }
+
+            Assert.Contains("[t-directory-results 1] James | Lecturer in Computer Systems", screens[^5]);
+            Assert.Contains("== James Walker (back) ==", screens[^4]);
+            Assert.Contains("[t-directoryprofile-phone] Label: 0161 555 0157", screens[^4]);
+            Assert.Contains("[t-removecontact]", screens[^4]);
+            Assert.Contains("> opened mailto:j.walker@university.example", screens[^3]);
+            Assert.Contains("! Alert: Remove Contact", screens[^2]);
+
         }
     }
 }

@@ -22,9 +22,11 @@ namespace briviNex.Core.Models.Entities
         public string IdentifierName { get; set; }
 
         public string ProfileImageUrl { get; set; }
+        public string Photo => ProfileImageUrl; // what the directory search rows show
         public string Faculty { get; set; }
 
         public string JobTitle { get; set; }
+        public string CUI => JobTitle; // the line under a directory search row's name
 
         public string Department { get; set; }
 

@@ -209,6 +209,7 @@ namespace briviNex.Core.Models.ViewModels
 
             LoadPersonalContactsAsync();
             SegmentSource = new List<string>(_segmentOptions);
+            SetListVisibility(); // the constructor's call came before the segments
             AnalyticsHelper.LogPageNavigation("Directory Profile Page");
 
         }
