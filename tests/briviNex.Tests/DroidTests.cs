@@ -81,7 +81,7 @@ namespace briviNex.Tests
         }
 
         /// <summary>A beacon as the radio reports it: the binding's peer with its identifiers.</summary>
-        class RangedBeacon : Beacon
+        internal class RangedBeacon : Beacon
         {
             readonly Identifier[] ids;
 

@@ -299,10 +299,10 @@ namespace briviNex.Tests
                 var radio = (BLEHelper)DependencyService.Get<IBLEHelper>();
                 var refused = false;
                 MessagingCenter.Subscribe<ServiceResultMessage<SAMBeaconRegistrationRepsonse>>(this, "uk.ac.melvorix.ac.service.samsession.beacon.post", m => refused |= m.HasError);
-                radio.DidRangeBeaconsInRegion(new List<Beacon> { new RangedBeacon("b9407f30-f5f8-466e-aff9-25556b57fe6d", 1, 99) }, new Region("session", null, null, null));
+                radio.DidRangeBeaconsInRegion(new List<Beacon> { new DroidTests.RangedBeacon("b9407f30-f5f8-466e-aff9-25556b57fe6d", 1, 99) }, new Region("session", null, null, null));
                 await TestEnvironment.Until(() => refused);
 
-                radio.DidRangeBeaconsInRegion(new List<Beacon> { new RangedBeacon("b9407f30-f5f8-466e-aff9-25556b57fe6d", 1, 2) }, new Region("session", null, null, null));
+                radio.DidRangeBeaconsInRegion(new List<Beacon> { new DroidTests.RangedBeacon("b9407f30-f5f8-466e-aff9-25556b57fe6d", 1, 2) }, new Region("session", null, null, null));
 
                 await TestEnvironment.Until(() => output.ToString().Contains("Attendance Monitoring: Attendance Recorded for CS4002 Computer Systems - Lab"));
                 MessagingCenter.Unsubscribe<ServiceResultMessage<SAMBeaconRegistrationRepsonse>>(this, "uk.ac.melvorix.ac.service.samsession.beacon.post");
@@ -312,39 +312,6 @@ namespace briviNex.Tests
                 Console.SetOut(console);
             }
             Assert.Equal("Present", (await ServerRegister("SESS-23987"))["2100456"]);
-        }
-
-        /// <summary>A beacon as the radio reports it: the binding's peer with its identifiers.</summary>
-        class RangedBeacon : Beacon
-        {
-            readonly Identifier[] ids;
-
-            public RangedBeacon(string uuid, int major, int minor)
-            {
-                ids = new Identifier[] { new Id(uuid, 0), new Id(major.ToString(), major), new Id(minor.ToString(), minor) };
-            }
-
-            public override Identifier Id1 => ids[0];
-
-            public override Identifier Id2 => ids[1];
-
-            public override Identifier Id3 => ids[2];
-
-            class Id : Identifier
-            {
-                readonly string text;
-                readonly int value;
-
-                public Id(string text, int value) : base(IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
-                {
-                    this.text = text;
-                    this.value = value;
-                }
-
-                public override int ToInt() => value;
-
-                public override string ToString() => text;
-            }
         }
     }
 }
