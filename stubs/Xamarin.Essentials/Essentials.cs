@@ -31,12 +31,21 @@ namespace Xamarin.Essentials
 
         static string FilePath => Path.Combine(FileSystem.AppDataDirectory, "preferences.json");
 
+        static string loadedPath;
+        static Dictionary<string, string> values;
+
+        /// <summary>The preferences, read from their file once per data folder and kept in memory, as Android keeps them.</summary>
         static Dictionary<string, string> Load()
         {
             var path = FilePath;
-            return File.Exists(path)
-                ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(path)) ?? new Dictionary<string, string>()
-                : new Dictionary<string, string>();
+            if (path != loadedPath)
+            {
+                values = File.Exists(path)
+                    ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(path)) ?? new Dictionary<string, string>()
+                    : new Dictionary<string, string>();
+                loadedPath = path;
+            }
+            return values;
         }
 
         static string Read(string key)
@@ -65,7 +74,10 @@ namespace Xamarin.Essentials
         public static void Clear()
         {
             lock (gate)
+            {
                 File.Delete(FilePath);
+                loadedPath = null;
+            }
         }
 
         public static string Get(string key, string defaultValue) => Read(key) ?? defaultValue;
