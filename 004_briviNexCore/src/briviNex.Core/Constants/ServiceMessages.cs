@@ -1,17 +1,19 @@
+using Live = briviNex.Core.Services.Live.BaseService<object>;
+
 namespace briviNex.Core.Constants
 {
     /// <summary>
-    /// The message types the services send their results under (each equals its service's MessageType).
+    /// The message types the services send their results under (each is its service's MessageType).
     /// </summary>
     public static class ServiceMessages
     {
-        public const string AppVersionsService = "uk.ac.melvorix.services.appversions";
-        public const string CampusDetailsService = "uk.ac.melvorix.services.campusdetail";
-        public const string DirectoryProfileService = "uk.ac.melvorix.service.directoryprofile";
-        public const string FacultyContactsService = "uk.ac.melvorix.services.facultycontacts";
-        public const string GeneralContactsService = "uk.ac.melvorix.services.generalcontacts";
-        public const string SAMSessionBeaconUUIDsService = "uk.ac.melvorix.ac.service.samsession.regions";
-        public const string SAMSessionBeaconService = "uk.ac.melvorix.ac.service.samsession.beacon";
-        public const string SAMPostBeaconService = "uk.ac.melvorix.ac.service.samsession.beacon.post";
+        public const string AppVersionsService = Live.AppVersionsServiceMessageType;
+        public const string CampusDetailsService = Live.CampusDetailServiceMessageType;
+        public const string DirectoryProfileService = Live.DirectoryProfileServiceMessageType;
+        public const string FacultyContactsService = Live.FacultyContactServiceMessageType;
+        public const string GeneralContactsService = Live.GeneralContactServiceMessageType;
+        public const string SAMSessionBeaconUUIDsService = Live.SAMGetBeaconUuidsServiceMessageType;
+        public const string SAMSessionBeaconService = Live.SAMSessionBeaconServiceMessageType;
+        public const string SAMPostBeaconService = Live.SAMPostBeaconServiceMessageType;
     }
 }
