@@ -1,7 +1,7 @@
 // Stand-in for Mono.Android's Android.App and Android.App.Job (activities, services, the application context,
 // alarms, notifications, dialogs, the job scheduler): plain objects with no system behind them. An alarm sends its
-// pending intent at its time while the program runs (a broadcast reaches its receiver class); jobs, channels,
-// notifications and dialogs are accepted and dropped; the manifest attributes are only read by the build.
+// pending intent at its time while the program runs (a broadcast reaches its receiver class); a notification is one
+// console line; jobs, channels and dialogs are accepted and dropped; the manifest attributes are only read by the build.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -86,6 +86,9 @@ namespace Android.App
         public void CallActivityOnPause(Activity activity) => activity.OnPause();
 
         public void CallActivityOnStop(Activity activity) => activity.OnStop();
+
+        /// <summary>What Android does when the user taps a notification whose intent names the running activity.</summary>
+        public void CallActivityOnNewIntent(Activity activity, Intent intent) => activity.OnNewIntent(intent);
     }
 
     [Flags]
@@ -177,6 +180,7 @@ namespace Android.App
 
         public void Notify(int id, Notification notification)
         {
+            Console.WriteLine($"[notification] {notification.Extras.GetString("android.title")}: {notification.Extras.GetString("android.text")}");
         }
     }
 

@@ -1,5 +1,6 @@
 // Stand-in for Xamarin.Essentials: the app data folder (BRIVINEX_DATA points it elsewhere), Preferences kept in
-// a JSON file there, VersionTracking for real, an Android 10 phone, and a browser and vibration motor that do nothing.
+// a JSON file there, VersionTracking for real, an Android 10 phone (BRIVINEX_ANDROID_VERSION names another), and a
+// browser and vibration motor that do nothing.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -205,7 +206,7 @@ namespace Xamarin.Essentials
     public static class DeviceInfo
     {
         public static DevicePlatform Platform => DevicePlatform.Android;
-        public static Version Version { get; } = new Version(10, 0);
+        public static Version Version => Version.Parse(Environment.GetEnvironmentVariable("BRIVINEX_ANDROID_VERSION") ?? "10.0");
     }
 
     public static class Vibration

@@ -2,8 +2,18 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Android.App;
+using Android.Content;
+using Autofac;
+using briviNex.Core;
 using briviNex.Core.Helpers;
+using briviNex.Core.Interfaces;
+using briviNex.Core.Models.Entities;
+using briviNex.Droid.Helpers.PushNotifications;
 using briviNex.Server;
+using Firebase.Messaging;
+using Plugin.CurrentActivity;
+using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
 
@@ -22,17 +32,20 @@ namespace briviNex.Tests
 
         /// <summary>
         /// The commands for the screen, one a line; "wait TEXT" shows the screen again until it shows TEXT,
-        /// as a user waits for the network (20 s at most).
+        /// as a user waits for the network (20 s at most); "do NAME" shows it again until the test's step of that
+        /// name answers true (what the phone's system does between the user's taps).
         /// </summary>
         class Commands : TextReader
         {
             readonly Queue<string> lines;
+            readonly Dictionary<string, Func<bool>> steps;
             string awaited;
             DateTime until;
 
-            public Commands(string text)
+            public Commands(string text, Dictionary<string, Func<bool>> steps = null)
             {
                 lines = new Queue<string>(text.Split('\n', StringSplitOptions.RemoveEmptyEntries));
+                this.steps = steps;
             }
 
             public override string ReadLine()
@@ -42,13 +55,19 @@ namespace briviNex.Tests
                     if (awaited != null)
                     {
                         var output = FormsAppCompatActivity.Output.ToString();
-                        if (!output.Substring(output.LastIndexOf("----")).Contains(awaited))
+                        if (awaited.StartsWith("do ") ? !steps[awaited.Substring(3)]() : !output.Substring(output.LastIndexOf("----")).Contains(awaited))
                             return DateTime.UtcNow < until ? "show" : null;
                         awaited = null;
                     }
                     if (lines.Count == 0)
                         return null;
                     var line = lines.Dequeue();
+                    if (line.StartsWith("do "))
+                    {
+                        awaited = line;
+                        until = DateTime.UtcNow.AddSeconds(20);
+                        continue;
+                    }
                     if (!line.StartsWith("wait "))
                         return line;
                     awaited = line.Substring(5);
@@ -58,7 +77,7 @@ namespace briviNex.Tests
         }
 
         /// <summary>Starts the program signed out, on the in-process server or in test mode, and runs the commands.</summary>
-        static string[] Run(string commands, bool testMode = false, bool competitionShown = true)
+        static string[] Run(string commands, bool testMode = false, bool competitionShown = true, Dictionary<string, Func<bool>> steps = null)
         {
             AppSettings.InTestMode = testMode;
             AppSettings.ServerUrl = Server;
@@ -69,7 +88,7 @@ namespace briviNex.Tests
             GC.Collect();
             try
             {
-                return StartTests.RunProgram(new Commands(commands)).Split("----");
+                return StartTests.RunProgram(new Commands(commands, steps)).Split("----");
             }
             finally
             {
@@ -186,6 +205,93 @@ namespace briviNex.Tests
             Assert.Contains("> opened http://www.campus.example/about-us/corporate-information/policies-and-procedures/privacy-policy", screens[settings + 3]);
             Assert.Contains("== Welcome", screens.Last());
             Assert.False(AppSettings.IsLoggedIn);
+        }
+
+        /// <summary>Firebase hands the app an announcement of a notice on a channel, as Notification Hubs sends it.</summary>
+        static Func<bool> Push(string noticeRef, string title, string channel) => () =>
+        {
+            var message = new RemoteMessage();
+            foreach (var (key, value) in new[] { ("entityType", "notice"), ("entityId", noticeRef), ("title", title), ("body", "Tap to read"), ("channelId", channel), ("channelName", channel) })
+                message.Data[key] = value;
+            new FirebaseService().OnMessageReceived(message);
+            return true;
+        };
+
+        /// <summary>Android opens the app on the tapped notification's intent: a notice and its reference.</summary>
+        static bool TapNotification(string noticeRef)
+        {
+            var intent = new Intent();
+            intent.PutExtra("EntityType", "notice");
+            intent.PutExtra("EntityId", noticeRef);
+            Device.BeginInvokeOnMainThread(() => new Instrumentation().CallActivityOnNewIntent(CrossCurrentActivity.Current.Activity, intent));
+            return true;
+        }
+
+        /// <summary>Runs the commands with the console, where the phone's notifications show, kept aside.</summary>
+        static string[] RunWithNotifications(string commands, Func<StringWriter, Dictionary<string, Func<bool>>> steps)
+        {
+            var console = Console.Out;
+            var notifications = new StringWriter();
+            Console.SetOut(TextWriter.Synchronized(notifications));
+            var all = steps(notifications);
+            // The release notes were read: the app is started by then, and Your Day opens on top.
+            all["notes-read"] = () => AppSettings.UpdateNoticeReadForCurrentVersion = true;
+            try
+            {
+                return Run("do notes-read\n" + commands, steps: all);
+            }
+            finally
+            {
+                Console.SetOut(console);
+                AppSettings.ForcedDelay = 0;
+            }
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void A_notice_announced_by_a_push_is_fetched_from_the_server_and_opens_from_its_notification(bool tappedWhileFetching)
+        {
+            AppSettings.ForcedDelay = tappedWhileFetching ? 2000 : 0;
+            var screens = RunWithNotifications(string.Format(SignIn, "student1") + "wait CS4001\ndo push\n" + (tappedWhileFetching ? "do fetching\n" : "do notified\ndo tap\n") +
+                                               "wait Library extended opening\nback\n" + SignOut, shown => new Dictionary<string, Func<bool>>
+            {
+                ["push"] = Push("90198", "Library hours", "library"),
+                ["notified"] = () => shown.ToString().Contains("[notification] Library hours: Tap to read"),
+                ["tap"] = () => TapNotification("90198"),
+                // Tapped before the notice has come: a loading page waits for it.
+                ["fetching"] = () => AppContainer.Container.Resolve<IPushNotificationManager>().IsRefreshing && TapNotification("90198")
+            });
+
+            Assert.Contains("== Notice (back) ==", screens.First(s => s.Contains("(web page) Library extended opening")));
+        }
+
+        [Fact]
+        public void On_android_7_the_notification_settings_list_the_channels_pushed_and_turn_pushes_off_and_on()
+        {
+            Environment.SetEnvironmentVariable("BRIVINEX_ANDROID_VERSION", "7.0");
+            try
+            {
+                var screens = RunWithNotifications(string.Format(SignIn, "student1") + "wait CS4001\ndo library\ndo notified\ntap t-toolbar-more\ntap t-appdrawer-settings\n" +
+                                                   "tap Notifications\ntap NotificationsToggle\nback\ndo closing\ntap Notifications\ntap NotificationsToggle\nback\n" +
+                                                   "do careers\ndo careers-notified\ntap Logout\nwait == Welcome\n", shown => new Dictionary<string, Func<bool>>
+                {
+                    ["library"] = Push("90198", "Library hours", "library"),
+                    ["notified"] = () => shown.ToString().Contains("[notification] Library hours"),
+                    ["closing"] = () => !AppSettings.PushNotificationsEnabled && Push("90198", "Library closing", "library")(),
+                    ["careers"] = Push("90176", "Careers fair", "events"),
+                    ["careers-notified"] = () => shown.ToString().Contains("[notification] Careers fair") && !shown.ToString().Contains("Library closing")
+                });
+
+                var settings = screens.First(s => s.Contains("== Notification Settings (back) =="));
+                Assert.Contains("[NotificationsToggle] Switch: on\nLabel: Push Notification Channels\nLabel: library\nSwitch: on", settings);
+                Assert.Contains("[NotificationsToggle] Switch: off", screens.First(s => s.Contains("Switch: off")));
+                Assert.Contains("== Welcome", screens.Last());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BRIVINEX_ANDROID_VERSION", null);
+            }
         }
     }
 }

@@ -109,7 +109,7 @@ namespace briviNex.Core.Helpers
 
         public static List<NotificationChannelSetting> PushNotificationChannelSettings
         {
-            get => JsonConvert.DeserializeObject<List<NotificationChannelSetting>>(Preferences.Get(nameof(PushNotificationChannelSettings), "null"));
+            get => JsonConvert.DeserializeObject<List<NotificationChannelSetting>>(Preferences.Get(nameof(PushNotificationChannelSettings), "[]"));
             set => Preferences.Set(nameof(PushNotificationChannelSettings), JsonConvert.SerializeObject(value));
         }
 

@@ -408,9 +408,9 @@ namespace briviNex.UI.Pages
             {
                 await Navigation.PushModalAsync(new LoadingPage());
 
-                MessagingCenter.Subscribe<ServiceResultMessage<Notice>>(this, "uk.ac.melvorix.ac.service.notification", async (result) =>
+                MessagingCenter.Subscribe<ServiceResultMessage<NotificationNotice>>(this, "uk.ac.melvorix.ac.service.notification", async (result) =>
                 {
-                    MessagingCenter.Unsubscribe<ServiceResultMessage<Notice>>(this, "uk.ac.melvorix.ac.service.notification");
+                    MessagingCenter.Unsubscribe<ServiceResultMessage<NotificationNotice>>(this, "uk.ac.melvorix.ac.service.notification");
 
                     if (!result.HasError)
                     {
