@@ -60,8 +60,5 @@ namespace MELVORIX.Segmented.Control
             if (propertyName == nameof(SelectedSegment) && (command?.CanExecute(SelectedSegment) ?? false))
                 command.Execute(SelectedSegment);
         }
-
-        public Color SegmentTintColor { get; set; }
-        public Color SelectedSegmentTintColor { get; set; }
     }
 }

@@ -260,7 +260,7 @@ namespace briviNex.UI.Pages
                         break;
 
                     case FeatureType.Directory:
-                        goto default; // not in the build yet: page = new NavigationPage(new DirectoryPage());
+                        page = new NavigationPage(new DirectoryPage());
                         break;
 
                     case FeatureType.Onboarding:

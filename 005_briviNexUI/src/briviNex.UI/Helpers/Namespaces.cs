@@ -20,5 +20,4 @@ namespace briviNex.UI.Pages.SAM { }
 namespace briviNex.UI.Pages.Noticeboard { }
 namespace briviNex.UI.Pages.YourCourse.StaffArea { }
 namespace briviNex.UI.Pages.News { }
-namespace briviNex.UI.Pages.Directory { }
 namespace briviNex.UI.Pages.YourDay { }

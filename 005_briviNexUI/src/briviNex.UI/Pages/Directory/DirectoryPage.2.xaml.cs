@@ -10,9 +10,12 @@ using briviNex.UI.Services;
 
 namespace briviNex.UI.Pages.Directory
 {
+#if false // DirectoryPage.xaml.cs beside this file holds the attribute, the constructor and the handlers that are built
     [XamlCompilation(XamlCompilationOptions.Compile)]
+#endif
     public partial class DirectoryPage : BaseViewPage<DirectoryViewModel>
     {
+#if false // the constructor, OnAppearing and handlers of a select-mode DirectoryViewModel (RequestMergeContact, ContactSelectionMode, SelectMode) that no file holds
         public DirectoryPage()
         {
             InitializeComponent();
@@ -64,6 +67,7 @@ namespace briviNex.UI.Pages.Directory
             await Navigation.PushAsync(new ContactSearchPage());
         }
         #endregion
+#endif
 
         #region Layout
 
