@@ -4,23 +4,28 @@ using briviNex.Core.Helpers;
 using briviNex.UI.Pages;
 using briviNex.UI.Pages.Directory;
 using briviNex.UI.Pages.Help.IAsk;
+using briviNex.Server;
 using Xamarin.Forms;
 using Xunit;
 
 namespace briviNex.Tests
 {
-    /// <summary>People and places, each run from the program's start in test mode: PC finder, maps, library, profile.</summary>
+    /// <summary>People and places, each run from the program's start in test mode (or on the server): PC finder, maps, library, profile, directory.</summary>
     public class PeopleTests
     {
         /// <summary>Looks at the screen again a few times, as a user waits for data that comes after a delay.</summary>
         const string Wait = "show\nshow\nshow\nshow\nshow\nshow\nshow\nshow\nshow\nshow\n";
         const string SignIn = "tap t-onboarding-signin\ntype t-username {0}\ntype t-password Password1\ntap t-signinbtn\nshow\n";
 
-        static string[] Run(string commands)
+        /// <summary>Runs the program in test mode, or on a server of its own.</summary>
+        static string[] Run(string commands, bool onServer = false)
         {
-            AppSettings.InTestMode = true;
+            AppSettings.InTestMode = !onServer;
+            if (onServer)
+                AppSettings.ServerUrl = ApiServer.Start().GetAwaiter().GetResult();
             AppSettings.UserLoginId = "";
             AppSettings.UserPersonType = null;
+            AppSettings.ForcedDelay = 100; // a page's constructor asks before its view model listens: the answer waits as a remote one would
             try
             {
                 return StartTests.RunProgram(commands + "quit\n").Split("----");
@@ -28,6 +33,7 @@ namespace briviNex.Tests
             finally
             {
                 AppSettings.InTestMode = false;
+                AppSettings.ForcedDelay = 0;
             }
         }
 
@@ -155,22 +161,49 @@ namespace briviNex.Tests
             Assert.DoesNotContain("! ", screens[^1]);
         }
 
+        const string Directory = "tap t-toolbar-more\ntap t-appdrawer-directory\n";
+
+        [Theory]
+        [InlineData("student1", false)]
+        [InlineData("staff1", true)]
+        public void The_directory_lists_my_contacts_and_calls_the_emergency_contact(string user, bool onServer)
+        {
+            var screens = Run(string.Format(SignIn, user) + Directory + "tap t-emergencyContact\n", onServer);
+
+            Assert.Contains("SegmentedControl: [My Contacts] | Faculties | Departments", screens[^2]);
+            Assert.Contains("[t-MyContactsList 0] James Walker | 0161 555 0157", screens[^2]);
+            Assert.Contains("Grid: Emergency Contact 0100 555 0199", screens[^2]);
+            Assert.Contains("> opened tel:01632960123", screens[^1]);
+        }
+
+        [Fact]
+        public void The_faculties_and_departments_list_their_contact_points_which_call_mail_or_browse()
+        {
+            var screens = Run(string.Format(SignIn, "student1") + Directory + "pick [My Contacts] | Faculties | Departments 1\ntap 0161 555 0120\n" +
+                              "pick My Contacts | [Faculties] | Departments 2\ntap library.university.example\n", true);
+
+            Assert.Contains("[list 3] Faculty of Science and Engineering", screens[^4]);
+            Assert.Contains("[list 5] Email | scieng@university.example", screens[^4]);
+            Assert.Contains("> opened tel:01615550120", screens[^3]);
+            Assert.Contains("[list 4] Security (24 hours)", screens[^2]);
+            Assert.Contains("> opened https://library.university.example/", screens[^1]);
+        }
+
+        [Fact]
+        public void The_directory_search_finds_people_by_name_and_no_one_for_an_unknown_name()
+        {
+            var screens = Run(string.Format(SignIn, "student1") + Directory + "tap t-search-contact\ntype t-directory-search zzzz\ntype t-directory-search walker\n", true);
+
+            Assert.Contains("[t-directory-results] ListView: 0 rows", screens[^2]);
+            Assert.Contains("[t-directory-results] ListView: 1 rows", screens[^1]);
+            Assert.Contains("[t-directory-results 0] James | Lecturer in Computer Systems", screens[^1]);
+        }
+
         [Fact]
         public void A_directory_search_opens_a_profile_that_mails_and_asks_before_removing_the_contact()
         {
-            AppSettings.InTestMode = true;
-            AppSettings.UserLoginId = "";
-            string[] screens;
-            try
-            {
-                screens = StartTests.RunProgram(new Opening(string.Format(SignIn, "student1") + "open\ntype t-directory-search walker\n" +
-                                                            "item t-directory-results 1\ntap t-directoryprofile-email\ntap t-removecontact\nalert No\nquit\n",
-                                                            () => new DirectorySearchPage())).Split("----");
-            }
-            finally
-            {
-                AppSettings.InTestMode = false;
-            }
+            var screens = Run(string.Format(SignIn, "student1") + Directory + "tap t-search-contact\ntype t-directory-search walker\n" +
+                              "item t-directory-results 1\ntap t-directoryprofile-email\ntap t-removecontact\nalert No\n");
 
             Assert.Contains("[t-directory-results 1] James | Lecturer in Computer Systems", screens[^5]);
             Assert.Contains("== James Walker (back) ==", screens[^4]);
@@ -178,7 +211,19 @@ namespace briviNex.Tests
             Assert.Contains("[t-removecontact]", screens[^4]);
             Assert.Contains("> opened mailto:j.walker@university.example", screens[^3]);
             Assert.Contains("! Alert: Remove Contact", screens[^2]);
+        }
 
+        [Fact]
+        public void A_contact_added_from_a_profile_is_stored_and_shown_in_my_contacts_until_removed()
+        {
+            var screens = Run(string.Format(SignIn, "student1") + Directory + "tap t-search-contact\ntype t-directory-search carter\nitem t-directory-results 0\n" +
+                              "tap t-addcontact\nalert Yes\nback\nback\nitem t-MyContactsList 0\ntap t-removecontact\nalert Yes\nback\n", true);
+
+            Assert.Contains("[t-addcontact]", screens[^9]);
+            Assert.Contains("[t-MyContactsList 0] Dr Helen Carter | 0161 555 0142", screens[^5]);
+            Assert.Contains("[t-MyContactsList] ListView: 3 rows", screens[^5]);
+            Assert.Contains("[t-MyContactsList] ListView: 2 rows", screens[^1]);
+            Assert.DoesNotContain("Helen Carter", screens[^1]);
         }
     }
 }
