@@ -298,7 +298,7 @@ namespace briviNex.UI.Pages
                     case FeatureType.StudentAttendanceMonitoring:
                         if (DPAManager.AcceptedPolicy)
                         {
-                            goto default; // not in the build yet: page = new NavigationPage(new SAMSessionListPage());
+                            page = new NavigationPage(new SAMSessionListPage());
                         }
                         else
                         {
