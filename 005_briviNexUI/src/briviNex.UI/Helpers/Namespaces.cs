@@ -18,7 +18,6 @@ namespace Xamarin.Forms.PlatformConfiguration.AndroidSpecific { }
 // Namespaces whose pages are not in the build yet (see briviNex.UI.csproj).
 namespace briviNex.UI.Pages.SAM { }
 namespace briviNex.UI.Pages.Noticeboard { }
-namespace briviNex.UI.Pages.YourCourse.StaffArea { }
 namespace briviNex.UI.Pages.News { }
 namespace briviNex.UI.Pages.Directory { }
 namespace briviNex.UI.Pages.YourDay { }
