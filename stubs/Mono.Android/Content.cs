@@ -1,5 +1,6 @@
 // Stand-in for Mono.Android's Android.Content and Android.Content.PM (contexts, intents, the package manager):
-// an intent keeps what is put in it; the package manager reports no hardware feature and no app to open a file;
+// an intent keeps what is put in it; the package manager reports a camera (ZXing's scanner view stands in for what it
+// sees), no other hardware feature and no app to open a file;
 // system services are plain objects that accept calls and do nothing.
 using System;
 using System.Collections.Generic;
@@ -224,7 +225,7 @@ namespace Android.Content.PM
 
         internal static PackageManager Instance { get; } = new PackageManager();
 
-        public bool HasSystemFeature(string name) => false;
+        public bool HasSystemFeature(string name) => name == FeatureCamera;
 
         public Intent GetLaunchIntentForPackage(string packageName) => new Intent(Intent.ActionMain);
 

@@ -354,6 +354,15 @@ namespace Xamarin.Forms
             return !args.Cancel;
         }
 
+        /// <summary>A tap on the page's link with this text; false when the page has none.</summary>
+        public bool TapLink(string text)
+        {
+            var url = page?.LinkTo(text);
+            if (url != null)
+                Navigate(url);
+            return url != null;
+        }
+
         public static readonly BindableProperty SourceProperty = BindableProperty.Create(nameof(Source), typeof(WebViewSource), typeof(WebView),
             propertyChanged: (bindable, oldValue, newValue) => ((WebView)bindable).Load(newValue as HtmlWebViewSource));
 

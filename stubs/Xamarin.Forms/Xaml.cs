@@ -249,12 +249,15 @@ namespace Xamarin.Forms
         readonly object root;
         readonly Dictionary<string, object> names;
         readonly List<ResourceDictionary> scopes;
+        /// <summary>In a template, the names of the page around it, which x:Reference reaches too.</summary>
+        readonly Dictionary<string, object> outerNames;
 
-        XamlLoader(object root, Dictionary<string, object> names, List<ResourceDictionary> scopes)
+        XamlLoader(object root, Dictionary<string, object> names, List<ResourceDictionary> scopes, Dictionary<string, object> outerNames = null)
         {
             this.root = root;
             this.names = names;
             this.scopes = scopes;
+            this.outerNames = outerNames;
         }
 
         public static void Load(object view, Type callingType)
@@ -376,7 +379,7 @@ namespace Xamarin.Forms
                     if (content == null)
                         return null;
                     var templateNames = new Dictionary<string, object>();
-                    var value = new XamlLoader(root, templateNames, captured.ToList()).CreateValue(content);
+                    var value = new XamlLoader(root, templateNames, captured.ToList(), names).CreateValue(content);
                     if (value != null)
                         NameScopes.AddOrUpdate(value, templateNames);
                     return value;
@@ -601,7 +604,7 @@ namespace Xamarin.Forms
                     var field = owner?.GetField(memberName, flags);
                     return field != null ? field.GetValue(null) : owner?.GetProperty(memberName, flags)?.GetValue(null);
                 case "x:Reference":
-                    return names.TryGetValue((string)Arg("Name"), out var referenced) ? referenced : null;
+                    return names.TryGetValue((string)Arg("Name"), out var referenced) || outerNames != null && outerNames.TryGetValue((string)Arg("Name"), out referenced) ? referenced : null;
                 case "x:Type":
                     return ResolveTypeName((string)Arg("TypeName"));
                 case "x:Null":

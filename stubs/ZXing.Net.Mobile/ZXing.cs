@@ -1,5 +1,5 @@
 // Stand-in for ZXing.Net.Mobile's Android side (ZXing.Net.Mobile and ZXing.Net.Mobile.Forms): the scanner's
-// set-up and its permission hand-off; there is no camera to scan with.
+// set-up and its permission hand-off, which have nothing to do here (the scanner view is in Forms.cs).
 namespace ZXing.Net.Mobile.Forms.Android
 {
     public static class Platform
