@@ -24,7 +24,7 @@ namespace briviNex.Tests
         /// The commands for the screen, one a line; "wait TEXT" shows the screen again until it shows TEXT,
         /// as a user waits for the network (20 s at most).
         /// </summary>
-        class Commands : TextReader
+        internal class Commands : TextReader
         {
             readonly Queue<string> lines;
             string awaited;

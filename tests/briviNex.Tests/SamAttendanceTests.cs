@@ -100,59 +100,92 @@ namespace briviNex.Tests
             TestEnvironment.Until(() => Resolve<ISAMSessionManager>().GetStudentAttendancesChanged().Result.Count() == count);
 
         /// <summary>The register as the server keeps it: student id to status.</summary>
-        static async Task<Dictionary<string, string>> ServerRegister(string sessionRef)
+        static async Task<Dictionary<string, string>> ServerRegister(string sessionRef, string server = null)
         {
-            var url = $"{Server}/api/v1/staff/{AppSettings.UserLoginId}/sessions/{sessionRef}?pk={AppSettings.UserPublicKey}&prk={AppSettings.UserPrivateKey}";
+            var url = $"{server ?? Server}/api/v1/staff/{AppSettings.UserLoginId}/sessions/{sessionRef}?pk={AppSettings.UserPublicKey}&prk={AppSettings.UserPrivateKey}";
             var register = JsonNode.Parse(await new HttpClient().GetStringAsync(url)).AsArray();
             return register.ToDictionary(a => (string)a["StudentId"], a => (string)a["AttendanceStatus"]);
         }
 
-        [Fact]
-        public async Task Todays_and_past_sessions_of_the_staff_member_are_listed_by_segment()
+        /// <summary>
+        /// Starts the program signed out against a server of the test's own, signs staff1 in, opens SAM (accepting the data
+        /// protection policy, which the new server has not seen) and runs the screen commands, with HomeTests' "wait TEXT".
+        /// </summary>
+        static async Task<(string[] Screens, string Server)> Run(string commands)
         {
-            await SignIn("staff1");
-
-            var list = await OpenSessions();
-
-            Assert.True(list.HasData);
-            Assert.True(list.CurrentSessionsVisible);
-            Assert.Equal(new[] { "SESS-24001" }, list.UpcomingSessions.Select(s => s.Session.SessionRef));
-            Assert.Equal(new[] { "SESS-23987", "SESS-23950" }, list.PastSessions.Select(s => s.Session.SessionRef));
-            list.SegmentedIndex = 1;
-            list.SegmentClicked.Execute(null);
-            Assert.True(list.PastSessionsVisible);
-            Assert.False(list.CurrentSessionsVisible);
+            var server = await ApiServer.Start();
+            AppSettings.ServerUrl = server;
+            AppSettings.UserLoginId = "";
+            AppSettings.UserPersonType = null;
+            GC.Collect();
+            try
+            {
+                return (StartTests.RunProgram(new HomeTests.Commands("tap t-onboarding-signin\ntype t-username staff1\ntype t-password Password1\n" +
+                    "tap t-signinbtn\nwait t-toolbar-sam\ntap t-toolbar-sam\nwait Accept\ntap Accept\nwait EXPECTED\n" + commands)).Split("----"), server);
+            }
+            finally
+            {
+                Application.Current?.MainPage?.SendDisappearing();
+            }
         }
 
         [Fact]
-        public async Task The_register_filters_toggles_and_sets_statuses_and_posts_them_when_the_list_appears_again()
+        public async Task Staff_who_accept_the_policy_see_todays_and_past_sessions()
         {
-            await SignIn("staff1");
-            var list = await OpenSessions();
-            var register = OpenRegister(list, "SESS-24001");
-            await TestEnvironment.Until(() => register.TotalText == "3 Students");
-            Assert.True(register.FabAddVisible);
+            var (screens, _) = await Run("pick SegmentedControl 1\nwait ATTENDED\n");
 
-            register.SegmentedIndex = 1;
-            register.CallTypeSelectedCommand.Execute(null);
-            Assert.Equal("2 Students are present", register.TotalText);
-            register.TapToSetAttendanceStatus.Execute("2100456");
-            register.UpdateStudent("2100789", "Late");
-            Assert.Equal("3 Students are present", register.TotalText);
-            register.UpdateStudent("2100123", "Not Required");
-            register.TapToSetAttendanceStatus.Execute("2100123");
-            register.SegmentedIndex = 2;
-            register.CallTypeSelectedCommand.Execute(null);
-            Assert.Equal("1 Student is absent", register.TotalText);
-            Assert.Equal("Not Required", register.AbsentAttendees.Single().AttendanceStatus);
-            await Pending(3);
+            Assert.Contains(screens, s => s.Contains("== DPA Policy =="));
+            var today = screens.First(s => s.Contains("EXPECTED"));
+            Assert.Contains("[SegmentedControl] SegmentedControl: [Today's Sessions] | Past Sessions", today);
+            Assert.Contains("ListView: 1 rows", today);
+            Assert.Matches(@"\[list 0\] CS4001 Programming Fundamentals - Lecture \| .* \| 3 \| EXPECTED", today);
+            Assert.Matches(@"\[list 0\] CS4002 Computer Systems - Lab \| .* \| 2 / 3 \| ATTENDED", screens[^1]);
+            Assert.Matches(@"\[list 1\] CS4003 Databases - Seminar \| .* \| 2 / 3 \| ATTENDED", screens[^1]);
+        }
 
-            register.OnDisappearing();
-            list.OnAppearing();
+        [Fact]
+        public async Task The_register_marks_all_toggles_sets_statuses_filters_opens_a_profile_and_is_posted_back_on_the_list()
+        {
+            var (screens, server) = await Run("tap CS4001 Programming Fundamentals - Lecture\ntap t-alltoggle\nalert I'm sure!\ntap 2100789\n" +
+                                              "tap t-attendancemenu\nalert Late\npick SegmentedControl 1\npick SegmentedControl 2\n" +
+                                              "tap t-attendancemenu\nalert Your Course Profile\nwait [Name] Label: Tom Nguyen\nback\nback\n");
 
-            await Pending(0);
-            var stored = await ServerRegister("SESS-24001");
-            Assert.Equal(new[] { "Not Required", "Present", "Late" }, new[] { "2100123", "2100456", "2100789" }.Select(id => stored[id]));
+            Assert.Contains(screens, s => s.Contains("! Alert: Please Confirm - Are you sure you want to mark all students as absent?"));
+            Assert.Contains(screens, s => s.Contains("! Choose: Amy Patel [Present] [Absent] [Late] [Authorised Absence] [Not Required] [Your Course Profile] [Cancel]"));
+            var present = screens.First(s => s.Contains("SegmentedControl: All | [Present] | Absent"));
+            Assert.Contains("Label: 2 Students are present", present);
+            Assert.Contains("[CallListView 1] Priya Shah | 2100789", present);
+            Assert.Contains("Label: 1 Student is absent", screens.First(s => s.Contains("SegmentedControl: All | Present | [Absent]")));
+            Assert.Contains("[Name] Label: Tom Nguyen", screens[^3]);
+            Assert.Contains("== SAM Sessions ==", screens[^1]);
+            await TestEnvironment.Until(() => ServerRegister("SESS-24001", server).Result["2100123"] == "Late");
+            Assert.Equal(new[] { "Late", "Absent", "Present" }, (await ServerRegister("SESS-24001", server)).OrderBy(a => a.Key).Select(a => a.Value));
+        }
+
+        [Fact]
+        public async Task A_student_found_by_the_search_is_added_to_the_register_and_posted()
+        {
+            var (screens, server) = await Run("pick SegmentedControl 1\nwait ATTENDED\ntap CS4003 Databases - Seminar\ntap t-addstudent\n" +
+                                              "type t-studentsearch nobody\ntype t-studentsearch Liam\nwait Liam O'Brien\ntap Liam O'Brien\nalert Yes\nback\nback\n");
+
+            Assert.Contains("[t-noitemsmsg] Label: No results found", screens.Single(s => s.Contains("SearchBar: nobody")));
+            Assert.Contains("! Alert: Add To Register - Add Liam O'Brien to register? [Yes] [No]", screens[^4]);
+            Assert.Contains("Label: 4 Students", screens[^2]);
+            Assert.Contains("2100321", screens[^2]);
+            await TestEnvironment.Until(() => ServerRegister("SESS-23950", server).Result.GetValueOrDefault("2100321") == "Present");
+        }
+
+        [Fact]
+        public async Task A_scanned_student_card_marks_that_student_present_and_any_other_code_is_refused()
+        {
+            var (screens, _) = await Run("pick SegmentedControl 1\nwait ATTENDED\ntap CS4003 Databases - Seminar\ntap t-camera\n" +
+                                         "scan SAM23950\nscan S2100456\nback\npick SegmentedControl 1\n");
+
+            Assert.Contains("== Scan Student ID Card (back) ==", screens[^4]);
+            Assert.DoesNotContain("Found", screens[^4]);
+            Assert.Contains("[t-barcode-bottom] Label: Found: 2100456", screens[^3]);
+            Assert.Contains("Label: 3 Students are present", screens[^1]);
+            Assert.Contains("Tom Nguyen | 2100456", screens[^1]);
         }
 
         [Fact]
@@ -185,37 +218,6 @@ namespace briviNex.Tests
         }
 
         [Fact]
-        public async Task A_student_found_by_the_search_is_added_to_the_register_and_posted_with_their_name()
-        {
-            await SignIn("staff1");
-            var list = await OpenSessions();
-            var search = Resolve<SAMStudentSearchViewModel>();
-            search.SessionRef = "SESS-23987";
-            search.OnAppearing();
-
-            search.SearchStudentCommand.Execute(" ");
-            Assert.False(search.IsLoading);
-            search.SearchStudentCommand.Execute("nobody");
-            await TestEnvironment.Until(() => !search.IsLoading);
-            Assert.True(search.ShowNoResultsMsg);
-            search.SearchStudentCommand.Execute("S2100321");
-            await TestEnvironment.Until(() => !search.IsLoading && search.SearchResults.Count > 0);
-            var liam = Assert.Single(search.SearchResults);
-            search.AddToSession.Execute(liam);
-            await Pending(1);
-            search.OnDisappearing();
-            var register = OpenRegister(list, "SESS-23987");
-            await TestEnvironment.Until(() => register.AllAttendees.Any(a => a.StudentId == "2100321" && a.AttendanceStatus == "Present"));
-            register.OnDisappearing();
-            list.OnAppearing();
-
-            await Pending(0);
-            Assert.Equal("Present", (await ServerRegister("SESS-23987"))["2100321"]);
-            var cached = await Resolve<ISAMSessionManager>().GetSessionAttendancesAsync("SESS-23987");
-            Assert.Equal("Liam O'Brien", cached.Single(a => a.StudentId == "2100321").DisplayName);
-        }
-
-        [Fact]
         public async Task In_test_mode_the_mock_search_finds_no_one_for_zzzzzz_and_a_posted_student_is_on_the_next_read()
         {
             await SignIn("staff1", testMode: true);
@@ -240,27 +242,6 @@ namespace briviNex.Tests
             await TestEnvironment.Until(() => read != null);
             Assert.Contains(read, a => a.StudentId == "2100321" && a.DisplayName == "Liam O'Brien");
             MessagingCenter.Unsubscribe<ServiceResultMessage<List<StudentAttendance>>>(this, "uk.ac.melvorix.ac.service.samsessionget");
-        }
-
-        [Fact]
-        public async Task A_scanned_student_card_marks_that_student_present_and_any_other_code_is_refused()
-        {
-            await SignIn("staff1");
-            await OpenSessions();
-            var scanner = Resolve<SamBarcodeViewModel>();
-            scanner.SessionRef = "SESS-23950";
-            scanner.OnAppearing();
-
-            scanner.OnScanResult("SAM23950");
-            Assert.False(scanner.IsSuccessfulScan);
-            scanner.OnScanResult("S2100456");
-
-            Assert.True(scanner.IsSuccessfulScan);
-            Assert.Equal("Found: 2100456", scanner.BottomText);
-            await Pending(1);
-            var register = await Resolve<ISAMSessionManager>().GetSessionAttendancesAsync("SESS-23950");
-            Assert.Equal("Present", register.Single(a => a.StudentId == "2100456").AttendanceStatus);
-            Assert.Equal(3, register.Count());
         }
 
         [Fact]
