@@ -378,6 +378,15 @@ namespace Xamarin.Forms
 
         /// <summary>The text the page shows.</summary>
         public string Text => page?.Text;
+
+        /// <summary>Taps the page's link that shows this text, if there is one.</summary>
+        public bool TapLink(string text)
+        {
+            var url = page?.LinkTo(text);
+            if (url != null)
+                Navigate(url);
+            return url != null;
+        }
     }
 
     public abstract class WebViewSource : BindableObject

@@ -311,9 +311,9 @@ namespace briviNex.UI.Pages
                         if (AppSettings.PersonType == UserType.Student || DPAManager.AcceptedPolicy)
                         {
                             if (AppSettings.PersonType == UserType.Student)
-                                goto default; // not in the build yet: page = new NavigationPage(new YourCoursePage());
+                                page = new NavigationPage(new YourCoursePage());
                             else
-                                goto default; // not in the build yet: page = new NavigationPage(new StaffDashboardPage());
+                                page = new NavigationPage(new StaffDashboardPage());
                         }
                         else
                         {

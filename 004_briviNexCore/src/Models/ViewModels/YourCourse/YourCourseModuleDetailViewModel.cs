@@ -53,7 +53,7 @@ namespace briviNex.Core.Models.ViewModels
             }
         }
 
-        public bool FabRemoveVisible => !FabAddVisible;
+        public bool FabRemoveVisible => !FabAddVisible && IsStaff;
 
         public bool NoData
         {
