@@ -326,5 +326,82 @@ namespace briviNex.Tests
 
             AssertBookmarks(dashboard);
         }
+
+        /// <summary>
+        /// Runs the program from its start on a server of the test's own: the user signs in and opens YourCourse (a student from
+        /// the drawer; staff from the tab bar, accepting the data protection policy first), then the commands run.
+        /// </summary>
+        static async Task<string[]> FromTheStart(string username, string commands)
+        {
+            var server = await ApiServer.Start();
+            AppSettings.ForcedDelay = 100;
+            var open = username.StartsWith("staff") ? "tap t-toolbar-yourcourse\nwait == DPA Policy\ntap Accept\n" : "tap t-toolbar-more\ntap t-appdrawer-yourcourse\n";
+            return HomeTests.Run(string.Format(HomeTests.SignIn, username) + "wait t-toolbar-more\n" + open + "wait == Your Course ==\n" + commands, server: server);
+        }
+
+        [Fact]
+        public async Task From_the_start_a_student_opens_a_course_a_module_an_assessment_and_a_leaders_profile()
+        {
+            var screens = await FromTheStart("student1", "wait BSc (Hons) Computer Science\nitem t-yourcoursestudentdashboardlist 0\nwait [Modules 2]\n" +
+                                                         "item Modules 0\nwait CS4001-EX1\ntap Examination\nwait == Assessment\nback\ntap t-leader\nwait t-directoryprofile-jobtitle\n");
+
+            var course = screens.Last(s => s.Contains("== Course (back) =="));
+            Assert.Contains("[t-title] Label: BSc (Hons) Computer Science", course);
+            Assert.Contains("[Modules 1] Computer Systems", course);
+            Assert.Contains("Grid: PROGRAMME LEADER Dr Helen Carter", course);
+            Assert.Contains("Grid: MODULE LEADER Dr Helen Carter", screens.First(s => s.Contains("== Module (back) ==")));
+            Assert.DoesNotContain("FloatingActionButton", screens.First(s => s.Contains("CS4001-EX1")));
+            Assert.Contains("60%", screens.First(s => s.Contains("== Assessment (back) ==")));
+            Assert.Contains("[t-directoryprofile-email] Label: h.carter@university.example", screens[^1]);
+        }
+
+        [Fact]
+        public async Task From_the_start_staff_see_their_bookmarks_and_search_modules_by_id()
+        {
+            var screens = await FromTheStart("staff1", "wait [CourseList 0]\npick SegmentedControl 1\npick SegmentedControl 2\npick SegmentedControl 1\n" +
+                                                       "tap FabSearch\npick Name of 2 1\ntype t-summonsearchbar cs4002\nwait [t-results 0]\nitem t-results 0\nwait [t-modulestudents]\n");
+
+            Assert.Contains("[CourseList 0] BSc (Hons) Computer Science | G400", screens.First(s => s.Contains("[CourseList 0]")));
+            Assert.Contains("[ModuleList] ListView: 2 rows", screens.First(s => s.Contains("[Modules] |")));
+            Assert.Contains("[StudentList 0] Tom Nguyen | 2100456", screens.First(s => s.Contains("[Students]")));
+            Assert.Contains("== Search modules (back) ==", screens[^2]);
+            Assert.Contains("[t-results 0] Computer Systems | CS4002 - SEM1 - A - 2026/27", screens[^2]);
+            Assert.Contains("[t-modulename] Label: Computer Systems", screens[^1]);
+            Assert.Contains("[FabAdd]", screens[^1]);
+        }
+
+        [Fact]
+        public async Task From_the_start_staff_filter_a_courses_students_and_open_a_students_profile_email_and_course()
+        {
+            var screens = await FromTheStart("staff1", "wait [CourseList 0]\nitem CourseList 0\nwait Students on course\ntap Students on course\nwait Showing 2 students\n" +
+                                                       "pick Full-time of 2 1\nwait Showing 0 students\npick Part-time of 2 0\npick Year 1 of 3 1\nwait Showing 1 students\n" +
+                                                       "tap Tom Nguyen\nwait Attendance this year\ntap Email\ntap BSc (Hons) Computer Science\nwait t-coursecode\n");
+
+            var profile = screens.First(s => s.Contains("== Student (back) =="));
+            Assert.Contains("[list 0] Tom Nguyen | 2100456", screens.First(s => s.Contains("Showing 1 students")));
+            Assert.Contains("[Email] Label: tom.nguyen@student.university.example", profile);
+            Assert.Contains("[AttendanceInLastTwoWeeks] Label: Attendance in the last two weeks: 50%", profile);
+            Assert.Contains("[Attendance] Label: Last attended: 02/12/2026", profile);
+            Assert.Contains("> opened mailto:tom.nguyen@student.university.example", string.Join("", screens));
+            Assert.Contains("[t-coursecode] Label: G400", screens[^1]);
+            Assert.Contains("Grid: PROGRAMME LEADER Dr Helen Carter", screens[^1]);
+        }
+
+        [Fact]
+        public async Task From_the_start_staff_bookmark_a_course_and_a_student_and_remove_a_modules_bookmark_which_the_next_sign_in_shows()
+        {
+            var screens = await FromTheStart("staff1", "wait [CourseList 0]\ntap FabSearch\ntype t-summonsearchbar software\nwait [t-results 0]\nitem t-results 0\nwait [FabAdd]\n" +
+                                                       "tap FabAdd\nalert Yes\nwait t-removecontact\nback\nback\npick SegmentedControl 1\nitem ModuleList 1\nwait t-removecontact\n" +
+                                                       "tap t-removecontact\nalert Yes\nwait [FabAdd]\nback\npick SegmentedControl 2\ntap FabSearch\ntype t-summonsearchbar amy\n" +
+                                                       "wait [t-results 0]\nitem t-results 0\nwait [FabAdd]\ntap FabAdd\nalert Yes\nwait [FabRemove]\nback\nback\n" + HomeTests.SignOut +
+                                                       string.Format(HomeTests.SignIn, "staff1") + "wait t-toolbar-more\ntap t-toolbar-yourcourse\nwait [CourseList 1]\n" +
+                                                       "pick SegmentedControl 1\npick SegmentedControl 2\n");
+
+            Assert.Contains("[CourseList 1] BSc (Hons) Software Engineering | G402", screens[^3]);
+            Assert.Contains("[ModuleList] ListView: 1 rows", screens[^2]);
+            Assert.Contains("[ModuleList 0] Databases", screens[^2]);
+            Assert.Contains("[StudentList 0] Amy Patel | 2100123", screens[^1]);
+            Assert.Contains("[StudentList 1] Tom Nguyen | 2100456", screens[^1]);
+        }
     }
 }
