@@ -354,15 +354,6 @@ namespace Xamarin.Forms
             return !args.Cancel;
         }
 
-        /// <summary>A tap on the page's link with this text; false when the page has none.</summary>
-        public bool TapLink(string text)
-        {
-            var url = page?.LinkTo(text);
-            if (url != null)
-                Navigate(url);
-            return url != null;
-        }
-
         public static readonly BindableProperty SourceProperty = BindableProperty.Create(nameof(Source), typeof(WebViewSource), typeof(WebView),
             propertyChanged: (bindable, oldValue, newValue) => ((WebView)bindable).Load(newValue as HtmlWebViewSource));
 
@@ -387,6 +378,15 @@ namespace Xamarin.Forms
 
         /// <summary>The text the page shows.</summary>
         public string Text => page?.Text;
+
+        /// <summary>Taps the page's link that shows this text, if there is one.</summary>
+        public bool TapLink(string text)
+        {
+            var url = page?.LinkTo(text);
+            if (url != null)
+                Navigate(url);
+            return url != null;
+        }
     }
 
     public abstract class WebViewSource : BindableObject

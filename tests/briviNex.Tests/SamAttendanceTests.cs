@@ -108,25 +108,14 @@ namespace briviNex.Tests
         }
 
         /// <summary>
-        /// Starts the program signed out against a server of the test's own, signs staff1 in, opens SAM (accepting the data
-        /// protection policy, which the new server has not seen) and runs the screen commands, with HomeTests' "wait TEXT".
+        /// Starts the program through HomeTests' screen commands against a server of the test's own, signs staff1 in and opens
+        /// SAM, accepting the data protection policy, which the new server has not seen; then runs the commands.
         /// </summary>
         static async Task<(string[] Screens, string Server)> Run(string commands)
         {
             var server = await ApiServer.Start();
-            AppSettings.ServerUrl = server;
-            AppSettings.UserLoginId = "";
-            AppSettings.UserPersonType = null;
-            GC.Collect();
-            try
-            {
-                return (StartTests.RunProgram(new HomeTests.Commands("tap t-onboarding-signin\ntype t-username staff1\ntype t-password Password1\n" +
-                    "tap t-signinbtn\nwait t-toolbar-sam\ntap t-toolbar-sam\nwait Accept\ntap Accept\nwait EXPECTED\n" + commands)).Split("----"), server);
-            }
-            finally
-            {
-                Application.Current?.MainPage?.SendDisappearing();
-            }
+            return (HomeTests.Run(string.Format(HomeTests.SignIn, "staff1") + "wait t-toolbar-sam\ntap t-toolbar-sam\nwait Accept\ntap Accept\nwait EXPECTED\n" +
+                                  commands, server: server), server);
         }
 
         [Fact]
