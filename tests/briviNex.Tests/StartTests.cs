@@ -40,6 +40,9 @@ namespace briviNex.Tests
         public void A_student_signs_in_and_out_from_the_start_in_test_mode()
         {
             AppSettings.InTestMode = true;
+            // Signed out, whichever test ran before (test classes run in no set order).
+            AppSettings.UserLoginId = "";
+            AppSettings.UserPersonType = null;
             GC.Collect();
             try
             {
