@@ -1,5 +1,6 @@
 // Stand-in for Xamarin.Essentials: the app data folder (BRIVINEX_DATA points it elsewhere), Preferences kept in
-// a JSON file there, VersionTracking for real, an Android 10 phone, and a browser and vibration motor that do nothing.
+// a JSON file there, VersionTracking for real, an Android 10 phone, a browser that hands its page to the phone's
+// screen (as Device.OpenUri does) and a vibration motor that does nothing.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -166,14 +167,12 @@ namespace Xamarin.Essentials
         External
     }
 
-    /// <summary>There is no browser: the pages asked for are kept, in order.</summary>
+    /// <summary>There is no browser: the page goes to the phone, as Xamarin.Forms' Device.OpenUri sends it (the screen shows it).</summary>
     public static class Browser
     {
-        public static IList<string> OpenedUris { get; } = new List<string>();
-
         public static System.Threading.Tasks.Task OpenAsync(string uri, BrowserLaunchMode launchMode)
         {
-            OpenedUris.Add(uri);
+            Xamarin.Forms.Device.OpenUri(new Uri(uri));
             return System.Threading.Tasks.Task.CompletedTask;
         }
     }

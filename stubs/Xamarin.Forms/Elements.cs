@@ -357,6 +357,15 @@ namespace Xamarin.Forms
         public static readonly BindableProperty SourceProperty = BindableProperty.Create(nameof(Source), typeof(WebViewSource), typeof(WebView),
             propertyChanged: (bindable, oldValue, newValue) => ((WebView)bindable).Load(newValue as HtmlWebViewSource));
 
+        /// <summary>A tap on the page's link with this text, if it has one.</summary>
+        public bool TapLink(string text)
+        {
+            var url = page?.LinkTo(text);
+            if (url != null)
+                Navigate(url);
+            return url != null;
+        }
+
         public WebViewSource Source
         {
             get => (WebViewSource)GetValue(SourceProperty);

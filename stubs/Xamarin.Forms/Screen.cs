@@ -1,8 +1,8 @@
 // Stand-in for the phone's screen and touch under Xamarin.Forms' Android platform, on a console: it prints the page
 // on top (its title, then each visible element in order with its AutomationId or x:Name and its text or value, list
-// rows through their templates, and the alerts waiting for an answer) and carries out commands: tap ID-or-text,
-// type ID text, pick ID index (a picker's choice, a segment, a carousel's slide), item ID index (tap a list row),
-// refresh ID (pull a list), alert answer, back, show, quit. It is the main thread: work queued
+// rows through their templates, and the alerts waiting for an answer) and carries out commands: tap ID-or-text (or
+// a web page's link text), type ID text, pick ID index (a picker's choice, a segment, a carousel's slide), item ID
+// index (tap a list row), refresh ID (pull a list), alert answer, back, show, quit. It is the main thread: work queued
 // with Device.BeginInvokeOnMainThread and awaited continuations run on it, and it lets queued work settle before it
 // prints. The Android stand-in's LoadApplication drives it; a test can drive it with a reader and a writer.
 using System;
@@ -370,7 +370,7 @@ namespace Xamarin.Forms
                 case "":
                     return true;
                 case "tap":
-                    return Tap(Find(rest));
+                    return Tap(Find(rest)) || ShownElements().OfType<WebView>().Any(web => web.TapLink(rest));
                 case "type":
                 {
                     var space = rest.IndexOf(' ');

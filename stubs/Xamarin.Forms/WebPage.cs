@@ -34,6 +34,10 @@ namespace Xamarin.Forms
             }
         }
 
+        /// <summary>Where the page's link with this text goes, or null.</summary>
+        public string LinkTo(string text)
+            => document.QuerySelectorAll("a[href]").FirstOrDefault(a => string.Equals(a.TextContent.Trim(), text, StringComparison.OrdinalIgnoreCase))?.GetAttribute("href");
+
         /// <summary>The page's text outside scripts and styles and outside what its styles hide, one piece per text node.</summary>
         public string Text
         {

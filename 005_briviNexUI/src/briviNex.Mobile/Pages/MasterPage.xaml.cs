@@ -292,7 +292,7 @@ namespace briviNex.UI.Pages
                         break;
 
                     case FeatureType.Help:
-                        goto default; // not in the build yet: page = new NavigationPage(new HelpIndexPage());
+                        page = new NavigationPage(new HelpIndexPage());
                         break;
 
                     case FeatureType.StudentAttendanceMonitoring:
