@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Autofac;
 using briviNex.Core;
 using briviNex.Core.Helpers;
 using briviNex.Core.Interfaces;
-using briviNex.Core.Models.Entities.Help;
+using briviNex.Core.Models.Entities;
 using briviNex.Core.Models.General.YourCourse;
 using briviNex.Core.Models.General;
 using briviNex.Core.Models.Messages;
@@ -29,14 +29,6 @@ namespace briviNex.Tests
         class NoPushRegistration : IPushNotificationRegistration
         {
             public Task RequestNewRegistration() => Task.CompletedTask;
-        }
-
-        /// <summary>Stands for a list page: keeps the rows the view model hands it.</summary>
-        class Rows<T> : IListViewDelegate<T>
-        {
-            public ObservableCollection<T> Source;
-            public void SetListViewSource(ObservableCollection<T> source) => Source = source;
-            public bool HasListViewSource => Source != null;
         }
 
         static async Task SignIn(string user, bool testMode = false)
@@ -73,159 +65,134 @@ namespace briviNex.Tests
             return vm;
         }
 
-        [Theory]
-        [InlineData("staff1", true)]
-        [InlineData("student1", false)]
-        public async Task The_help_index_shows_the_buildings_tile_to_staff_only_and_CAFM_HELP_off_keeps_it_in_the_app(string user, bool buildingsTile)
+        /// <summary>
+        /// HomeTests' commands, and two the test carries out itself: "flag" turns CAFM_HELP on in the app's cache, as the
+        /// server would send it; "accepted" waits until the app holds the policy as accepted.
+        /// </summary>
+        sealed class HelpCommands : HomeTests.Commands
         {
-            await SignIn(user);
-            var features = AppContainer.Container.Resolve<IFeatureManager>();
-            await features.GetData(true);
-            await TestEnvironment.Until(() => features.GetData(false).Result?.Count > 0);
+            public HelpCommands(string text) : base(text)
+            {
+            }
 
-            var help = Appear<HelpViewModel>();
+            public override string ReadLine()
+            {
+                var line = base.ReadLine();
+                if (line == "flag")
+                    AppContainer.Container.Resolve<ICacheManager>().OverwriteCache(new List<FeatureFlag> { new FeatureFlag { Id = "CAFM_HELP", Enabled = true } }).Wait();
+                else if (line == "accepted")
+                    TestEnvironment.Until(() => AppContainer.Container.Resolve<IDPAManager>().AcceptedPolicy).Wait();
+                else
+                    return line;
+                return "show";
+            }
+        }
 
-            Assert.Equal(buildingsTile, help.StudentIsVisible);
-            Assert.False(await features.ShouldShowFeature("CAFM_HELP"));
+        /// <summary>Starts the program signed out and opens the help index from the drawer as the user signs in.</summary>
+        static string[] Run(string user, string commands, bool testMode = false, string server = null)
+        {
+            AppSettings.UpdateNoticeReadForCurrentVersion = true;
+            return HomeTests.Run(new HelpCommands(string.Format(HomeTests.SignIn, user) + "wait t-toolbar-more\ntap t-toolbar-more\ntap t-appdrawer-help\n" +
+                                                  commands + HomeTests.SignOut), server ?? Server, testMode);
         }
 
         [Fact]
-        public async Task The_FM_list_shows_the_open_enquiries_first_and_the_closed_ones_on_the_other_segment()
+        public void Each_help_tile_opens_what_it_names_by_user_type_and_the_CAFM_HELP_flag()
         {
-            await SignIn("staff1");
-            var list = AppContainer.Container.Resolve<FMHelpdeskViewModel>();
-            var rows = new Rows<FMHelpdeskEnquiry>();
-            list.ListDelegate = rows;
-            list.OnAppearing();
-            await TestEnvironment.Until(() => list.OpenCalls?.Count > 0 && !list.IsLoading);
+            var staff = Run("staff1", "tap t-help-iaskoption\nwait Go to IT Helpdesk\nback\ntap t-help-fmhelpoption\nwait Room too cold\nback\n" +
+                                      "tap t-help-ithelpoption\nwait IT Service Desk\nback\ntap t-help-notify\nflag\ntap t-help-fmhelpoption\n");
+            var student = Run("student1", "tap t-help-iaskoption\nwait Council tax exemption certificate\nback\n");
 
-            Assert.Same(list.OpenCalls, rows.Source);
-            Assert.True(list.FMListVisible);
-            list.SegmentedIndex = 1;
-            list.CallTypeSelectedCommand.Execute(null);
-            Assert.Same(list.ClosedCalls, rows.Source);
-            Assert.Equal(new[] { false }, rows.Source.Select(e => e.IsOpen).Distinct());
-        }
-
-        [Fact]
-        public async Task The_FM_detail_shows_the_status_and_the_response_with_its_line_breaks()
-        {
-            await SignIn("staff1");
-            var list = AppContainer.Container.Resolve<FMHelpdeskViewModel>();
-            list.ListDelegate = new Rows<FMHelpdeskEnquiry>();
-            list.OnAppearing();
-            await TestEnvironment.Until(() => list.ClosedCalls?.Count > 0);
-
-            var detail = AppContainer.Container.Resolve<FMHelpdeskDetailViewModel>();
-            detail.LoadData(list.ClosedCalls[0]);
-            detail.OnAppearing();
-
-            Assert.Equal("Closed", detail.StatusTitle);
-            Assert.Equal(Color.FromHex("#8CC63E"), detail.StatusColour);
-            Assert.Equal("Tap washer replaced.\nChecked again the next morning: no leak.", detail.Comment);
+            Assert.Contains("[t-help-fmhelpoption] ContentView: Buildings & Facilities", staff.First(s => s.Contains("== Help ==")));
+            Assert.Contains("[iask-staff-info] Label: For staff technical issues, please use the IT Helpdesk.", staff.First(s => s.Contains("Go to IT Helpdesk")));
+            Assert.Contains("== Facilties & Management Enquiries (back) ==", staff.First(s => s.Contains("Room too cold")));
+            Assert.Contains("== IT Help (back) ==", staff.First(s => s.Contains("IT Service Desk")));
+            Assert.Contains("> opened https://incident-reporting.example/\n", string.Join("", staff));
+            // With CAFM_HELP on, the tile opens the third party's helpdesk instead.
+            Assert.Contains("> opened https://fm-helpdesk.example/ReachSSO\n", string.Join("", staff));
+            Assert.DoesNotContain("t-help-fmhelpoption", student.First(s => s.Contains("== Help ==")));
+            Assert.Contains("[t-iAskCallsList 0] Council tax exemption certificate", student.First(s => s.Contains("== iAsk Enquiries (back) ==")));
         }
 
         [Theory]
         [InlineData(false)]
         [InlineData(true)]
-        public async Task Raising_an_FM_enquiry_cascades_its_choices_validates_it_and_lists_it_as_open(bool testMode)
+        public void The_iAsk_list_splits_open_and_closed_enquiries_and_opens_one_with_its_responses(bool testMode)
         {
-            await SignIn("staff1", testMode);
-            var posted = Sent<ServiceResultMessage<CreateFMHelpdeskEnquiry>>("uk.ac.melvorix.ac.service.fmhelpdeskpost");
-            var list = AppContainer.Container.Resolve<FMHelpdeskViewModel>();
-            list.ListDelegate = new Rows<FMHelpdeskEnquiry>();
-            list.OnAppearing();
-            var form = Appear<FMHelpdeskFormViewModel>();
-            form.LoadCachedData();
-            await TestEnvironment.Until(() => form.Sites != null && form.Categories != null);
+            var screens = Run("student1", "tap t-help-iaskoption\nwait Council tax exemption certificate\npick SegmentedControl 1\n" +
+                                          "item t-iAskCallsList 0\nwait Responses\nback\nback\n", testMode);
 
-            form.SelectedSite = form.Sites.Last();
-            await TestEnvironment.Until(() => form.Buildings != null);
-            Assert.All(form.Buildings, b => Assert.Equal(form.SelectedSite.SiteID, b.SiteID));
-            form.SelectedBuilding = form.Buildings[0];
-            await TestEnvironment.Until(() => form.FloorsAvailable);
-            form.SelectedFloor = form.Floors[0];
-            await TestEnvironment.Until(() => form.RoomsAvailable);
-            form.SelectedRoom = form.Rooms[0];
-            form.SelectedCategory = form.Categories[1];
-            await TestEnvironment.Until(() => form.FaultsAvailable);
-            form.SelectedItem = form.Items[0];
-            Assert.All(form.Items, i => Assert.Equal(form.SelectedCategory.PickListCategoryID, i.PickListCategoryID));
+            var open = screens.First(s => s.Contains("Council tax exemption certificate"));
+            Assert.Contains("[SegmentedControl] SegmentedControl: [Open Calls] | Closed Calls", open);
+            Assert.Contains("[t-iAskCallsList 1] Extension for CS4001 coursework", open);
+            Assert.Contains("[t-iAskCallsList] ListView: 1 rows\n  [t-iAskCallsList 0] Replacement student card", screens.First(s => s.Contains("[Closed Calls]")));
+            var detail = screens.First(s => s.Contains("Responses"));
+            Assert.Contains("== Enquiry Detail (back) ==\n[t-iaskdetail-title] Label: Replacement student card", detail);
+            Assert.Contains("[t-iaskdetail-status] Label: Closed", detail);
+        }
 
-            form.SubmitFormCommand.Execute(null);
-            Assert.True(form.ShowValidation);
-            Assert.False(form.IsLoading);
+        [Fact]
+        public void An_iAsk_enquiry_needs_a_title_and_a_comment_and_once_posted_is_listed_as_open()
+        {
+            var screens = Run("student2", "tap t-help-iaskoption\nwait Ask a question\ntap t-iask-reportissue\ntype t-iask-title Library card\n" +
+                                          "tap b-iask-submit\ntype t-iask-comment My card does not open the gates.\ntap b-iask-submit\nwait Success\n" +
+                                          "alert OK\nwait Library card\nback\n");
 
-            form.Description = "The window will not close.";
-            form.SubmitFormCommand.Execute(null);
-            await TestEnvironment.Until(() => posted.Count > 0);
-            Assert.False(posted[0].HasError);
+            Assert.Contains("[t-iask-comment] Editor: ()", screens.First(s => s.Contains("Label: All fields are required.")));
+            Assert.Contains("! Alert: Success - Your enquiry has been submitted", string.Join("", screens));
+            Assert.Contains("[t-iAskCallsList 0] Library card", screens.Last(s => s.Contains("== iAsk Enquiries")));
+        }
+
+        [Fact]
+        public void The_FM_list_splits_open_and_closed_enquiries_and_a_closed_one_shows_its_response()
+        {
+            var screens = Run("staff1", "tap t-help-fmhelpoption\nwait Room too cold\npick SegmentedControl 1\nitem t-FMCallsList 0\nback\nback\n");
+
+            Assert.Contains("] Light not working - LIB-G12", screens.First(s => s.Contains("Room too cold")));
+            Assert.Contains("[t-FMCallsList] ListView: 1 rows\n  [t-FMCallsList 0] Leak - OW-1WC", screens.First(s => s.Contains("[Closed Calls]")));
+            var detail = screens.First(s => s.Contains("== Enquiry Detail"));
+            Assert.Contains("Label: Closed\n", detail);
+            Assert.Contains("Label: Tap washer replaced.", detail);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void Raising_an_FM_enquiry_cascades_its_choices_validates_it_and_lists_it_as_open(bool testMode)
+        {
+            var screens = Run("staff1", "tap t-help-fmhelpoption\nwait Room too cold\ntap t-fmhelp-reportissue\nwait Picker: () of 2\n" +
+                                        "pick p-fmhelp-sites 1\nwait [p-fmhelp-buildings] Picker: () of 1\npick p-fmhelp-buildings 0\n" +
+                                        "wait [p-fmhelp-floors] Picker: () of 1\npick p-fmhelp-floors 0\nwait [p-fmhelp-rooms] Picker: () of 1\n" +
+                                        "pick p-fmhelp-rooms 0\npick p-fmhelp-categories 1\nwait [p-fmhelp-faults] Picker: () of 2\npick p-fmhelp-faults 0\n" +
+                                        "tap b-fmhelp-submit\ntype t-fmhelp-description The window will not close.\ntap b-fmhelp-submit\nwait Success\n" +
+                                        "alert OK\npick SegmentedControl 0\n" + (testMode ? "" : "wait CH-G01\n") + "back\n", testMode);
+
+            var form = screens.First(s => s.Contains("Label: All fields are required."));
+            Assert.Contains("[p-fmhelp-buildings] Picker: Collegiate Hall of 1", form);
+            Assert.Contains("[p-fmhelp-rooms] Picker: Common room of 1", form);
+            Assert.Contains("[p-fmhelp-faults] Picker: Light not working of 2", form);
+            Assert.Contains("[t-fmhelp-description] Editor: ()", form);
+            Assert.Contains("! Alert: Success - Your enquiry has been submitted", string.Join("", screens));
             if (!testMode)
-                await TestEnvironment.Until(() => list.OpenCalls?.Any(e => e.FaultDetails == form.Description && e.Site == form.SelectedSite.Description) == true);
+                Assert.Contains("[t-FMCallsList 0] Light not working - CH-G01", screens.Last(s => s.Contains("[Open Calls]")));
         }
 
         [Fact]
-        public async Task The_iAsk_list_splits_open_and_closed_enquiries()
+        public void Staff_are_sent_to_the_policy_before_SAM_and_YourCourse_until_they_accept_it()
         {
-            await SignIn("student1");
-            var list = AppContainer.Container.Resolve<IAskViewModel>();
-            var rows = new Rows<IAskEnquiry>();
-            list.ListDelegate = rows;
-            list.OnAppearing();
-            await TestEnvironment.Until(() => list.OpenCalls?.Count > 0 && !list.IsLoading);
+            var screens = Run("staff1", "tap t-toolbar-sam\nwait == DPA Policy\ntap Decline\nwait == Your Day\ntap t-toolbar-yourcourse\n" +
+                                        "wait == DPA Policy\ntap Accept\naccepted\ntap t-toolbar-sam\n", server: ApiServer.Start().GetAwaiter().GetResult());
 
-            Assert.Same(list.OpenCalls, rows.Source);
-            Assert.Equal(new[] { "Open" }, list.OpenCalls.Select(e => e.Status).Distinct());
-            Assert.Equal(new[] { "Closed" }, list.ClosedCalls.Select(e => e.Status).Distinct());
-            Assert.True(list.IAskListVisible);
-        }
-
-        class Html : IWebViewDelegate
-        {
-            public string Shown;
-            public void SetWebViewSource(HtmlWebViewSource source) => Shown = source.Html;
-        }
-
-        [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public async Task The_iAsk_detail_loads_the_enquiry_by_its_id_with_its_responses(bool testMode)
-        {
-            await SignIn("student1", testMode);
-            var detail = AppContainer.Container.Resolve<IAskDetailViewModel>();
-            var html = new Html();
-            detail.WebViewDelegate = html;
-            detail.OnAppearing();
-            detail.LoadData("1001");
-            await TestEnvironment.Until(() => detail.Enquiry != null && !detail.IsLoading);
-
-            Assert.Equal("1001", detail.Enquiry.Id);
-            Assert.True(detail.HasSubItems);
-            Assert.Contains("Responses", html.Shown);
-            Assert.Contains(detail.Enquiry.Items[0].Comment, html.Shown);
-        }
-
-        [Fact]
-        public async Task An_iAsk_enquiry_needs_a_title_and_a_comment_and_once_posted_is_listed_as_open()
-        {
-            await SignIn("student2");
-            var list = AppContainer.Container.Resolve<IAskViewModel>();
-            list.ListDelegate = new Rows<IAskEnquiry>();
-            list.OnAppearing();
-            var posted = Sent<ServiceResultMessage<IAskEnquiry>>("uk.ac.melvorix.service.iaskpost");
-            var form = Appear<IAskFormViewModel>();
-
-            form.Title = "Library card";
-            form.Comment = " ";
-            form.SubmitFormCommand.Execute(null);
-            Assert.True(form.ShowValidation);
-
-            form.Comment = "My card does not open the gates.";
-            form.SubmitFormCommand.Execute(null);
-            await TestEnvironment.Until(() => posted.Count > 0);
-            Assert.False(posted[0].HasError);
-            list.LoadDataAsync(true);
-            await TestEnvironment.Until(() => list.OpenCalls?.Any(e => e.Title == "Library card" && e.Comment == form.Comment) == true);
+            Assert.Contains("Accept | Decline", screens.First(s => s.Contains("== DPA Policy")));
+            var titles = new List<string>();
+            foreach (var title in screens.Select(s => Regex.Match(s, "== (.+) ==").Groups[1].Value))
+                if (titles.LastOrDefault() != title)
+                    titles.Add(title);
+            var policy = titles.IndexOf("DPA Policy");
+            Assert.Equal(new[] { "DPA Policy", "Your Day", "DPA Policy" }, titles.Skip(policy).Take(3));
+            // Accepted: YourCourse, then SAM, open.
+            Assert.DoesNotContain("DPA Policy", titles.Skip(policy + 3));
+            Assert.DoesNotContain("Your Day", titles.Skip(policy + 3));
         }
 
         [Fact]

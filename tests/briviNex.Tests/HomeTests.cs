@@ -17,14 +17,14 @@ namespace briviNex.Tests
     {
         static readonly string Server = ApiServer.Start().GetAwaiter().GetResult();
 
-        const string SignIn = "tap t-onboarding-signin\ntype t-username {0}\ntype t-password Password1\ntap t-signinbtn\n";
-        const string SignOut = "tap t-toolbar-more\ntap t-appdrawer-settings\ntap Logout\nwait == Welcome\n";
+        internal const string SignIn = "tap t-onboarding-signin\ntype t-username {0}\ntype t-password Password1\ntap t-signinbtn\n";
+        internal const string SignOut = "tap t-toolbar-more\ntap t-appdrawer-settings\ntap Logout\nwait == Welcome\n";
 
         /// <summary>
         /// The commands for the screen, one a line; "wait TEXT" shows the screen again until it shows TEXT,
         /// as a user waits for the network (20 s at most).
         /// </summary>
-        class Commands : TextReader
+        internal class Commands : TextReader
         {
             readonly Queue<string> lines;
             string awaited;
@@ -58,10 +58,12 @@ namespace briviNex.Tests
         }
 
         /// <summary>Starts the program signed out, on the in-process server or in test mode, and runs the commands.</summary>
-        static string[] Run(string commands, bool testMode = false, bool competitionShown = true)
+        static string[] Run(string commands, bool testMode = false, bool competitionShown = true) => Run(new Commands(commands), Server, testMode, competitionShown);
+
+        internal static string[] Run(Commands commands, string server, bool testMode = false, bool competitionShown = true)
         {
             AppSettings.InTestMode = testMode;
-            AppSettings.ServerUrl = Server;
+            AppSettings.ServerUrl = server;
             AppSettings.ShownCompetitionPopup2020 = competitionShown;
             AppSettings.EnteredCompetition2020 = competitionShown;
             AppSettings.UserLoginId = "";
@@ -69,7 +71,7 @@ namespace briviNex.Tests
             GC.Collect();
             try
             {
-                return StartTests.RunProgram(new Commands(commands)).Split("----");
+                return StartTests.RunProgram(commands).Split("----");
             }
             finally
             {

@@ -3,7 +3,6 @@ using System.IO;
 using briviNex.Core.Helpers;
 using briviNex.UI.Pages;
 using briviNex.UI.Pages.Directory;
-using briviNex.UI.Pages.Help.IAsk;
 using Xamarin.Forms;
 using Xunit;
 
@@ -103,7 +102,7 @@ namespace briviNex.Tests
             Assert.Contains("[t-profile-links 0] HR self-service", screens[^1]);
         }
 
-        /// <summary>Commands that open a page where a page not yet in the build (the help index) would open it.</summary>
+        /// <summary>Commands that open a page where a page not yet in the build (DirectoryPage) would open it.</summary>
         sealed class Opening : StringReader
         {
             readonly Func<Page> page;
@@ -126,18 +125,8 @@ namespace briviNex.Tests
         [Fact]
         public void Staff_go_from_the_iask_notice_to_it_help_with_its_contact_points_and_tweets()
         {
-            AppSettings.InTestMode = true;
-            AppSettings.UserLoginId = "";
-            string[] screens;
-            try
-            {
-                screens = StartTests.RunProgram(new Opening(string.Format(SignIn, "staff1") + "open\ntap Go to IT Helpdesk\n" + Wait +
-                                                            "tap t-ithelp-contactpoint\nquit\n", () => new StaffInfoPage())).Split("----");
-            }
-            finally
-            {
-                AppSettings.InTestMode = false;
-            }
+            var screens = Run(string.Format(SignIn, "staff1") + "tap t-toolbar-more\ntap t-appdrawer-help\ntap t-help-iaskoption\ntap Go to IT Helpdesk\n" + Wait +
+                              "tap t-ithelp-contactpoint\n");
 
             Assert.Contains("== IT Help (back) ==", screens[^2]);
             Assert.Contains("[t-ithelp-contact] Label: Call 0161 555 0199 or email itservicedesk@university.example", screens[^2]);
