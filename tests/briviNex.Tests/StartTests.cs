@@ -40,6 +40,8 @@ namespace briviNex.Tests
         public void A_student_signs_in_and_out_from_the_start_in_test_mode()
         {
             AppSettings.InTestMode = true;
+            AppSettings.UserLoginId = ""; // signed out, whoever an earlier test signed in
+            AppSettings.UserPersonType = null;
             GC.Collect();
             try
             {
