@@ -92,8 +92,17 @@ namespace briviNex.Tests
         static string[] Run(string user, string commands, bool testMode = false, string server = null)
         {
             AppSettings.UpdateNoticeReadForCurrentVersion = true;
-            return HomeTests.Run(new HelpCommands(string.Format(HomeTests.SignIn, user) + "wait t-toolbar-more\ntap t-toolbar-more\ntap t-appdrawer-help\n" +
-                                                  commands + HomeTests.SignOut), server ?? Server, testMode);
+            // Services answer as a remote server would: a page refreshed while covered hears the answer once it shows again.
+            AppSettings.ForcedDelay = 100;
+            try
+            {
+                return HomeTests.Run(new HelpCommands(string.Format(HomeTests.SignIn, user) + "wait t-toolbar-more\ntap t-toolbar-more\ntap t-appdrawer-help\n" +
+                                                      commands + HomeTests.SignOut), server ?? Server, testMode);
+            }
+            finally
+            {
+                AppSettings.ForcedDelay = 0;
+            }
         }
 
         [Fact]
