@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using briviNex.Core.Helpers;
 using briviNex.UI.Pages;
 using briviNex.UI.Pages.Directory;
@@ -196,9 +197,10 @@ namespace briviNex.Tests
                               "item t-directory-results 1\ntap t-directoryprofile-email\ntap t-removecontact\nalert No\n");
 
             Assert.Contains("[t-directory-results 1] James | Lecturer in Computer Systems", screens[^5]);
-            Assert.Contains("== James Walker (back) ==", screens[^4]);
-            Assert.Contains("[t-directoryprofile-phone] Label: 0161 555 0157", screens[^4]);
-            Assert.Contains("[t-removecontact]", screens[^4]);
+            // The profile's title comes with its details, which may come a moment after the page.
+            var profile = screens.First(s => s.Contains("== James Walker (back) =="));
+            Assert.Contains("[t-directoryprofile-phone] Label: 0161 555 0157", profile);
+            Assert.Contains("[t-removecontact]", profile);
             Assert.Contains("> opened mailto:j.walker@university.example", screens[^3]);
             Assert.Contains("! Alert: Remove Contact", screens[^2]);
         }

@@ -15,7 +15,3 @@ namespace briviNex.Core.Helpers.Constants { }
 namespace Xamarin.Forms.PlatformConfiguration { }
 namespace Xamarin.Forms.PlatformConfiguration.iOSSpecific { }
 namespace Xamarin.Forms.PlatformConfiguration.AndroidSpecific { }
-// Namespaces whose pages are not in the build yet (see briviNex.UI.csproj).
-namespace briviNex.UI.Pages.Noticeboard { }
-namespace briviNex.UI.Pages.News { }
-namespace briviNex.UI.Pages.YourDay { }
