@@ -1,6 +1,6 @@
 // Stand-in for the Android support library v4 (Xamarin.Android.Support.v4: NotificationCompat,
-// NotificationManagerCompat, TaskStackBuilder, FileProvider). A notification is shown as one line on the console,
-// the phone's screen here; a file's content URI is made from the provider's authority and the path.
+// NotificationManagerCompat, TaskStackBuilder, FileProvider). A notification is shown by Android.App's notification
+// manager, one line on the console; a file's content URI is made from the provider's authority and the path.
 using System;
 using Android.App;
 using Android.Content;
@@ -49,10 +49,8 @@ namespace Android.Support.V4.App
     {
         public static NotificationManagerCompat From(Context context) => new NotificationManagerCompat();
 
-        public void Notify(int id, Notification notification)
-        {
-            Console.WriteLine($"[notification] {notification.Extras.GetString("android.title")}: {notification.Extras.GetString("android.text")}");
-        }
+        /// <summary>Shown as the platform's notification manager shows it.</summary>
+        public void Notify(int id, Notification notification) => NotificationManager.FromContext(Application.Context).Notify(id, notification);
 
         public void Cancel(int id)
         {
