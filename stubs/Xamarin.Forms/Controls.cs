@@ -252,12 +252,7 @@ namespace Xamarin.Forms
     public class ScrollView : Layout
     {
         public static readonly BindableProperty ContentProperty = BindableProperty.Create(nameof(Content), typeof(View), typeof(ScrollView), null,
-            propertyChanged: (b, o, n) =>
-            {
-                var view = (ScrollView)b;
-                view.RemoveLogicalChild(o as Element);
-                view.AddLogicalChild(n as Element);
-            });
+            propertyChanged: ReplaceLogicalChild);
 
         public View Content
         {

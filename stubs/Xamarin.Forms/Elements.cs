@@ -93,6 +93,13 @@ namespace Xamarin.Forms
             child.parent = null;
         }
 
+        /// <summary>A content property's change: the old view leaves the element's children and the new one joins them.</summary>
+        internal static void ReplaceLogicalChild(BindableObject element, object oldValue, object newValue)
+        {
+            ((Element)element).RemoveLogicalChild(oldValue as Element);
+            ((Element)element).AddLogicalChild(newValue as Element);
+        }
+
         internal void InheritBindingContext(object context)
         {
             if (BindingContext != null && !InheritedContext)
@@ -284,12 +291,7 @@ namespace Xamarin.Forms
     public class ContentView : Layout
     {
         public static readonly BindableProperty ContentProperty = BindableProperty.Create(nameof(Content), typeof(View), typeof(ContentView), null,
-            propertyChanged: (b, o, n) =>
-            {
-                var view = (ContentView)b;
-                view.RemoveLogicalChild(o as Element);
-                view.AddLogicalChild(n as Element);
-            });
+            propertyChanged: ReplaceLogicalChild);
 
         public View Content
         {

@@ -163,12 +163,7 @@ namespace Xamarin.Forms
     public class ContentPage : Page
     {
         public static readonly BindableProperty ContentProperty = BindableProperty.Create(nameof(Content), typeof(View), typeof(ContentPage), null,
-            propertyChanged: (b, o, n) =>
-            {
-                var page = (ContentPage)b;
-                page.RemoveLogicalChild(o as Element);
-                page.AddLogicalChild(n as Element);
-            });
+            propertyChanged: ReplaceLogicalChild);
 
         public View Content
         {
