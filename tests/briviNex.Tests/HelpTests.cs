@@ -26,11 +26,6 @@ namespace briviNex.Tests
     {
         static readonly string Server = ApiServer.Start().GetAwaiter().GetResult();
 
-        class NoPushRegistration : IPushNotificationRegistration
-        {
-            public Task RequestNewRegistration() => Task.CompletedTask;
-        }
-
         static async Task SignIn(string user, bool testMode = false)
         {
             AppSettings.InTestMode = testMode;

@@ -34,11 +34,6 @@ namespace briviNex.Tests
     {
         static readonly string Server = ApiServer.Start().GetAwaiter().GetResult();
 
-        class NoPushRegistration : IPushNotificationRegistration
-        {
-            public Task RequestNewRegistration() => Task.CompletedTask;
-        }
-
         static T Resolve<T>() => AppContainer.Container.Resolve<T>();
 
         public Task InitializeAsync() => Task.CompletedTask;

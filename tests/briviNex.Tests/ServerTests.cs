@@ -27,11 +27,6 @@ namespace briviNex.Tests
     {
         static readonly string Server = ApiServer.Start().GetAwaiter().GetResult();
 
-        class NoPushRegistration : IPushNotificationRegistration
-        {
-            public Task RequestNewRegistration() => Task.CompletedTask;
-        }
-
         static async Task<LoginViewModel> SignIn(string username, string password, bool testMode = false)
         {
             AppSettings.InTestMode = testMode;

@@ -33,11 +33,6 @@ namespace briviNex.Tests
             AppSettings.ForcedDelay = 0;
         }
 
-        class NoPushRegistration : IPushNotificationRegistration
-        {
-            public Task RequestNewRegistration() => Task.CompletedTask;
-        }
-
         /// <summary>Signs in (a staff member also accepts the data protection policy, as the DPA page does) and gives the server used.</summary>
         static async Task<string> SignIn(string username, bool testMode = false, bool acceptPolicy = true, string server = null)
         {
