@@ -234,11 +234,12 @@ namespace briviNex.Tests
             var notifications = new StringWriter();
             Console.SetOut(TextWriter.Synchronized(notifications));
             var all = steps(notifications);
-            // The release notes were read: the app is started by then, and Your Day opens on top.
-            all["notes-read"] = () => AppSettings.UpdateNoticeReadForCurrentVersion = true;
+            // Once the app has started, the release notes were read and the competition was seen, so Your Day opens on top
+            // (set here, not before the start: an earlier test's app may still be at work, and a sign-out clears them).
+            all["started"] = () => AppSettings.UpdateNoticeReadForCurrentVersion = AppSettings.ShownCompetitionPopup2020 = AppSettings.EnteredCompetition2020 = true;
             try
             {
-                return Run("do notes-read\n" + commands, steps: all);
+                return Run("do started\n" + commands, steps: all);
             }
             finally
             {
