@@ -179,17 +179,22 @@ namespace briviNex.Tests
         }
 
         [Fact]
-        public void The_timetable_shows_the_days_on_view_from_the_server_and_opens_an_event()
+        public void The_timetable_shows_the_days_on_view_from_the_server_opens_an_event_and_keeps_the_week_chosen()
         {
             var screens = Run(string.Format(SignIn, "student1") + "wait t-toolbar-timetable\ntap t-toolbar-timetable\nwait calendarselector\n" +
-                              "pick calendarselector 2\nwait t-appointment\ntap t-appointment\nwait == Event Details\nback\n" + SignOut);
+                              "pick calendarselector 2\nwait t-appointment\ntap t-appointment\nwait == Event Details\nback\npick calendarselector 1\n" + SignOut);
 
             var month = screens.First(s => s.Contains("[Month]") && s.Contains("[t-appointment]"));
             Assert.Contains("[calendarselector] SegmentedControl: Day | Week | [Month]", month);
             var lines = month.Split('\n').Where(l => l.StartsWith("[t-appointment] Label: ")).ToList();
             Assert.True(lines.Count >= 10);
             Assert.All(lines, l => Assert.Contains(DateTime.Today.ToString(" MMM "), l));
-            Assert.Contains("[t-title] Label: CS400", screens.First(s => s.Contains("== Event Details (back) ==")));
+            var details = Array.FindIndex(screens, s => s.Contains("== Event Details (back) =="));
+            Assert.Contains("[t-title] Label: CS400", screens[details]);
+            // Week stays chosen, with the sessions of the seven days from today.
+            var week = Enumerable.Range(0, 7).Select(i => DateTime.Today.AddDays(i).ToString("ddd dd MMM")).ToList();
+            Assert.Contains("Day | [Week] | Month", screens[details + 2]);
+            Assert.All(screens[details + 2].Split('\n').Where(l => l.StartsWith("[t-appointment] ")), l => Assert.Contains(l.Substring(23, 10), week));
         }
 
         [Fact]

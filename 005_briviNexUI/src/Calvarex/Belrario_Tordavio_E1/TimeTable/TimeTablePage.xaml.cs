@@ -75,6 +75,7 @@ namespace briviNex.UI.Pages.TimeTable
                         case CalendarViewMode.Day:
                             ViewModel.SegmentedIndex = 0;
                             break;
+                        case CalendarViewMode.Week:
                         case CalendarViewMode.MultiDay:
                             ViewModel.SegmentedIndex = 1;
                             break;
