@@ -1,6 +1,7 @@
 // Stand-in for Telerik UI for Xamarin (the RadCalendar control): an appointment model and a calendar that
 // remembers its view mode and display date and, in place of drawing, lists the appointments of the days on view,
-// each raising AppointmentTapped when touched.
+// each raising AppointmentTapped when touched, and in month view each day's cell, raising CellTapped; a swipe moves
+// the display date a period on, raising DisplayDateChanged.
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -94,25 +95,40 @@ namespace Telerik.XamarinForms.Input
         {
         }
 
-        /// <summary>What a touch on a day's cell does.</summary>
-        public void TapCell(DateTime date) => CellTapped?.Invoke(this, new CalendarDayCell { Date = date });
+        /// <summary>What a swipe does: the display date moves the given number of periods on view (back when negative).</summary>
+        public void Swipe(int periods)
+            => DisplayDate = ViewMode == CalendarViewMode.Month ? DisplayDate.AddMonths(periods) : DisplayDate.AddDays(periods * DaysOnView);
 
-        /// <summary>The appointments of the days on view, one tappable line each, in place of the drawn calendar.</summary>
+        int DaysOnView => ViewMode == CalendarViewMode.Day ? 1 : ViewMode == CalendarViewMode.Week ? 7 : MultiDayViewSettings.VisibleDays;
+
+        /// <summary>
+        /// The days on view in place of the drawn calendar: in month view each day's cell, raising CellTapped when touched,
+        /// and the appointments of each day, one line each, raising AppointmentTapped.
+        /// </summary>
         void ShowAppointments()
         {
             foreach (var line in LogicalChildren.ToList())
                 RemoveLogicalChild(line);
             var first = ViewMode == CalendarViewMode.Month ? new DateTime(DisplayDate.Year, DisplayDate.Month, 1) : DisplayDate.Date;
-            var end = ViewMode == CalendarViewMode.Month ? first.AddMonths(1)
-                : first.AddDays(ViewMode == CalendarViewMode.Day ? 1 : ViewMode == CalendarViewMode.Week ? 7 : MultiDayViewSettings.VisibleDays);
-            foreach (var appointment in (appointmentsSource ?? new object[0]).OfType<Appointment>().Where(a => a.StartDate >= first && a.StartDate < end).OrderBy(a => a.StartDate))
+            var end = ViewMode == CalendarViewMode.Month ? first.AddMonths(1) : first.AddDays(DaysOnView);
+            for (var date = first; date < end; date = date.AddDays(1))
             {
-                var line = new Label { Text = appointment.StartDate.ToString("ddd dd MMM HH:mm") + " " + appointment.Title, AutomationId = "t-appointment" };
-                var tap = new TapGestureRecognizer();
-                tap.Tapped += (sender, e) => AppointmentTapped?.Invoke(this, new AppointmentTappedEventArgs(appointment));
-                line.GestureRecognizers.Add(tap);
-                AddLogicalChild(line);
+                var day = date;
+                if (ViewMode == CalendarViewMode.Month)
+                    AddLine(day.ToString("ddd dd MMM"), null, () => CellTapped?.Invoke(this, new CalendarDayCell { Date = day }));
+                foreach (var appointment in (appointmentsSource ?? new object[0]).OfType<Appointment>().Where(a => a.StartDate.Date == day).OrderBy(a => a.StartDate))
+                    AddLine(appointment.StartDate.ToString("ddd dd MMM HH:mm") + " " + appointment.Title, "t-appointment",
+                            () => AppointmentTapped?.Invoke(this, new AppointmentTappedEventArgs(appointment)));
             }
+        }
+
+        void AddLine(string text, string id, Action tapped)
+        {
+            var line = new Label { Text = text, AutomationId = id };
+            var tap = new TapGestureRecognizer();
+            tap.Tapped += (sender, e) => tapped();
+            line.GestureRecognizers.Add(tap);
+            AddLogicalChild(line);
         }
     }
 

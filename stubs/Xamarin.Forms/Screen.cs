@@ -1,11 +1,12 @@
 // Stand-in for the phone's screen and touch under Xamarin.Forms' Android platform, on a console: it prints the page
 // on top (its title, then each visible element in order with its AutomationId or x:Name and its text or value, list
 // rows through their templates, and the alerts waiting for an answer) and carries out commands: tap ID-or-text (or a
-// web page's link text), type ID text, pick ID index (a picker's choice, a segment, a carousel's slide), item ID
-// index (tap a list row), refresh ID (pull a list), scan CODE (a code held up to the camera of the scanner view on
-// screen), alert answer, back, show, quit. It is the main thread: work queued with Device.BeginInvokeOnMainThread and
-// awaited continuations run on it, and it lets queued work settle before it prints. The Android stand-in's
-// LoadApplication drives it; a test can drive it with a reader and a writer.
+// web page's link text), type ID text, pick ID index (a picker's choice, a segment, a carousel's slide, a calendar
+// swiped index periods on, back when negative), item ID index (tap a list row), refresh ID (pull a list), scan CODE
+// (a code held up to the camera of the scanner view on screen), alert answer, back, show, quit. It is the main
+// thread: work queued with Device.BeginInvokeOnMainThread and awaited continuations run on it, and it lets queued
+// work settle before it prints. The Android stand-in's LoadApplication drives it; a test can drive it with a reader
+// and a writer.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -397,6 +398,8 @@ namespace Xamarin.Forms
                         carousel.CurrentPage = carousel.Children[int.Parse(index)];
                     else if (element?.GetType().GetProperty("SelectedSegment") is PropertyInfo segment)
                         segment.SetValue(element, int.Parse(index));
+                    else if (element?.GetType().GetMethod("Swipe") is MethodInfo swipe)
+                        swipe.Invoke(element, new object[] { int.Parse(index) });
                     else
                         return false;
                     return true;

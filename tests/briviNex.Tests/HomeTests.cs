@@ -179,10 +179,13 @@ namespace briviNex.Tests
         }
 
         [Fact]
-        public void The_timetable_shows_the_days_on_view_from_the_server_opens_an_event_and_keeps_the_week_chosen()
+        public void The_timetable_shows_the_days_on_view_from_the_server_opens_an_event_keeps_the_week_and_swipes_to_a_tapped_day()
         {
+            var later = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(2);
+            var monday = later.AddDays((8 - (int)later.DayOfWeek) % 7).ToString("ddd dd MMM");
             var screens = Run(string.Format(SignIn, "student1") + "wait t-toolbar-timetable\ntap t-toolbar-timetable\nwait calendarselector\n" +
-                              "pick calendarselector 2\nwait t-appointment\ntap t-appointment\nwait == Event Details\nback\npick calendarselector 1\n" + SignOut);
+                              "pick calendarselector 2\nwait t-appointment\ntap t-appointment\nwait == Event Details\nback\npick calendarselector 1\n" +
+                              $"pick calendarselector 2\npick CalendarControl 1\npick CalendarControl 1\nwait {later:MMM} 09:00\ntap {monday}\n" + SignOut);
 
             var month = screens.First(s => s.Contains("[Month]") && s.Contains("[t-appointment]"));
             Assert.Contains("[calendarselector] SegmentedControl: Day | Week | [Month]", month);
@@ -195,6 +198,9 @@ namespace briviNex.Tests
             var week = Enumerable.Range(0, 7).Select(i => DateTime.Today.AddDays(i).ToString("ddd dd MMM")).ToList();
             Assert.Contains("Day | [Week] | Month", screens[details + 2]);
             Assert.All(screens[details + 2].Split('\n').Where(l => l.StartsWith("[t-appointment] ")), l => Assert.Contains(l.Substring(23, 10), week));
+            // Swiped two months on and tapped, that month's first Monday shows in the week view with its sessions from the server.
+            var tapped = screens.Last(s => s.Contains("== Timetable"));
+            Assert.Contains($"[calendarselector] SegmentedControl: Day | [Week] | Month\n[t-appointment] Label: {monday} 09:00 CS4001", tapped);
         }
 
         [Fact]
