@@ -115,7 +115,8 @@ namespace briviNex.Tests
             Assert.Contains("[t-yourdaylist 1] Owen Building closed Saturday for power works", yourDay);
             Assert.Contains("[t-yourdaylist 2] Today", yourDay);
             Assert.Contains("[t-yourdaylist 3] 09:00 | CS4001 Programming Fundamentals | Lecture, Owen Building OW-101", yourDay);
-            Assert.Contains("[t-yourdaylist 5] Due back today | Clean Code is due back", yourDay);
+            // Test mode shows the mock data's own dates; the server moves them to today.
+            Assert.Contains("[t-yourdaylist 5] Due back " + (testMode && DateTime.Today != new DateTime(2026, 12, 10) ? "10 December" : "today") + " | Clean Code is due back", yourDay);
             Assert.Contains("[t-yourdaylist 6] Upcoming", yourDay);
             var notice = Array.FindIndex(screens, s => s.Contains("(web page) Owen Building closed Saturday for power works"));
             Assert.Contains("== Notice (back) ==", screens[notice]);
