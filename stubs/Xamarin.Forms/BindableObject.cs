@@ -84,8 +84,9 @@ namespace Xamarin.Forms
             values[property] = value;
             if (Equals(old, value))
                 return;
-            property.PropertyChanged?.Invoke(this, old, value);
+            // As in Xamarin.Forms, the bindings (OnPropertyChanged) take the new value before the property's callback runs.
             OnPropertyChanged(property.PropertyName);
+            property.PropertyChanged?.Invoke(this, old, value);
         }
 
         public void SetBinding(BindableProperty targetProperty, BindingBase binding)

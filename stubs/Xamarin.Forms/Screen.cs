@@ -1,11 +1,12 @@
 // Stand-in for the phone's screen and touch under Xamarin.Forms' Android platform, on a console: it prints the page
 // on top (its title, then each visible element in order with its AutomationId or x:Name and its text or value, list
 // rows through their templates, and the alerts waiting for an answer) and carries out commands: tap ID-or-text (or a
-// web page's link text), type ID text, pick ID index (a picker's choice, a segment, a carousel's slide), item ID
-// index (tap a list row), refresh ID (pull a list), scan CODE (a code held up to the camera of the scanner view on
-// screen), alert answer, back, show, quit. It is the main thread: work queued with Device.BeginInvokeOnMainThread and
-// awaited continuations run on it, and it lets queued work settle before it prints. The Android stand-in's
-// LoadApplication drives it; a test can drive it with a reader and a writer.
+// web page's link text; "tap on 1" taps the second element shown that says "on"), type ID text, pick ID index (a
+// picker's choice, a segment, a carousel's slide), item ID index (tap a list row), refresh ID (pull a list), scan CODE
+// (a code held up to the camera of the scanner view on screen), alert answer, back, show, quit. It is the main
+// thread: work queued with Device.BeginInvokeOnMainThread and awaited continuations run on it, and it lets queued
+// work settle before it prints. The Android stand-in's LoadApplication drives it; a test can drive it with a reader
+// and a writer.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -354,7 +355,10 @@ namespace Xamarin.Forms
             var shown = ShownElements().Where(e => kind == null || kind(e)).ToList();
             return shown.FirstOrDefault(e => Id(e) == idOrText)
                    ?? shown.FirstOrDefault(e => string.Equals(TextOf(e), idOrText, StringComparison.OrdinalIgnoreCase))
-                   ?? shown.FirstOrDefault(e => e is InputView input && input.Placeholder == idOrText);
+                   ?? shown.FirstOrDefault(e => e is InputView input && input.Placeholder == idOrText)
+                   // "ID-or-text N": the Nth element shown with that id or text, from 0.
+                   ?? (Split(idOrText) is var (text, n) && int.TryParse(n, out var index)
+                       ? shown.Where(e => Id(e) == text || string.Equals(TextOf(e), text, StringComparison.OrdinalIgnoreCase)).ElementAtOrDefault(index) : null);
         }
 
         static (string Id, string Index) Split(string text)

@@ -268,14 +268,14 @@ namespace briviNex.Tests
         }
 
         [Fact]
-        public void On_android_7_the_notification_settings_list_the_channels_pushed_and_turn_pushes_off_and_on()
+        public void On_android_7_the_notification_settings_list_the_channels_pushed_and_turn_pushes_and_a_channel_off_and_on()
         {
             Environment.SetEnvironmentVariable("BRIVINEX_ANDROID_VERSION", "7.0");
             try
             {
                 var screens = RunWithNotifications(string.Format(SignIn, "student1") + "wait CS4001\ndo library\ndo notified\ntap t-toolbar-more\ntap t-appdrawer-settings\n" +
-                                                   "tap Notifications\ntap NotificationsToggle\nback\ndo closing\ntap Notifications\ntap NotificationsToggle\nback\n" +
-                                                   "do careers\ndo careers-notified\ntap Logout\nwait == Welcome\n", shown => new Dictionary<string, Func<bool>>
+                                                   "tap Notifications\ntap NotificationsToggle\nback\ndo closing\ntap Notifications\ntap NotificationsToggle\ntap on 1\nback\n" +
+                                                   "tap Notifications\ntap off\nback\ntap Notifications\nback\ndo careers\ndo careers-notified\ntap Logout\nwait == Welcome\n", shown => new Dictionary<string, Func<bool>>
                 {
                     ["library"] = Push("90198", "Library hours", "library"),
                     ["notified"] = () => shown.ToString().Contains("[notification] Library hours"),
@@ -287,6 +287,10 @@ namespace briviNex.Tests
                 var settings = screens.First(s => s.Contains("== Notification Settings (back) =="));
                 Assert.Contains("[NotificationsToggle] Switch: on\nLabel: Push Notification Channels\nLabel: library\nSwitch: on", settings);
                 Assert.Contains("[NotificationsToggle] Switch: off", screens.First(s => s.Contains("Switch: off")));
+                // The library channel's switch is kept: reopened, the page shows it off, then on once it was turned on.
+                var channelOff = Array.FindIndex(screens, s => s.Contains("Label: library\nSwitch: off"));
+                Assert.Contains("Label: library\nSwitch: off", screens[channelOff + 2]);
+                Assert.Contains("Label: library\nSwitch: on", screens[channelOff + 5]);
                 Assert.Contains("== Welcome", screens.Last());
             }
             finally
