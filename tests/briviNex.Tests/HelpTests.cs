@@ -150,17 +150,21 @@ namespace briviNex.Tests
                                         "pick p-fmhelp-sites 1\nwait [p-fmhelp-buildings] Picker: () of 1\npick p-fmhelp-buildings 0\n" +
                                         "wait [p-fmhelp-floors] Picker: () of 1\npick p-fmhelp-floors 0\nwait [p-fmhelp-rooms] Picker: () of 1\n" +
                                         "pick p-fmhelp-rooms 0\npick p-fmhelp-categories 1\nwait [p-fmhelp-faults] Picker: () of 2\npick p-fmhelp-faults 0\n" +
-                                        "tap b-fmhelp-submit\ntype t-fmhelp-description The window will not close.\ntap b-fmhelp-submit\nwait Success\n" +
-                                        "alert OK\npick SegmentedControl 0\n" + (testMode ? "" : "wait CH-G01\n") + "back\n", testMode);
+                                        "tap b-fmhelp-submit\npick p-fmhelp-sites 0\nwait [p-fmhelp-buildings] Picker: () of 2\npick p-fmhelp-buildings 0\n" +
+                                        "wait [p-fmhelp-floors] Picker: () of 2\npick p-fmhelp-floors 0\nwait [p-fmhelp-rooms] Picker: () of 2\npick p-fmhelp-rooms 0\n" +
+                                        "type t-fmhelp-description The window will not close.\ntap b-fmhelp-submit\nwait Success\n" +
+                                        "alert OK\npick SegmentedControl 0\n" + (testMode ? "" : "wait OW-101\n") + "back\n", testMode);
 
             var form = screens.First(s => s.Contains("Label: All fields are required."));
             Assert.Contains("[p-fmhelp-buildings] Picker: Collegiate Hall of 1", form);
             Assert.Contains("[p-fmhelp-rooms] Picker: Common room of 1", form);
             Assert.Contains("[p-fmhelp-faults] Picker: Light not working of 2", form);
             Assert.Contains("[t-fmhelp-description] Editor: ()", form);
+            // Another site clears the building chosen, and so the floor and room below it.
+            Assert.DoesNotContain("p-fmhelp-floors", screens.First(s => s.Contains("[p-fmhelp-buildings] Picker: () of 2")));
             Assert.Contains("! Alert: Success - Your enquiry has been submitted", string.Join("", screens));
             if (!testMode)
-                Assert.Contains("[t-FMCallsList 0] Light not working - CH-G01", screens.Last(s => s.Contains("[Open Calls]")));
+                Assert.Contains("[t-FMCallsList 0] Light not working - OW-101", screens.Last(s => s.Contains("[Open Calls]")));
         }
 
         [Fact]
