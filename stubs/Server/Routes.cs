@@ -135,7 +135,7 @@ namespace briviNex.Server
                 dpa["AcceptedPolicy"] = true;
                 return "accepted";
             });
-            Post("/api/Competition/AddEntry", c => Set("competition").Add(c.User) ? "entered" : "already entered");
+            Post("/api/Competition/AddEntry", c => Set("competition").Add(c.User) ? "entered" : new Reply(409, "already entered"));
 
             // SAM attendance: sessions and their registers, kept for everyone; submitted marks and beacons seen change them.
             Get("/api/v1/staff/sessions", c => Sessions());

@@ -161,21 +161,24 @@ namespace briviNex.Tests
         }
 
         [Fact]
-        public void The_competition_pops_up_once_stays_on_Your_Day_when_declined_and_goes_once_entered()
+        public void The_competition_pops_up_once_stays_on_Your_Day_when_declined_and_goes_once_entered_but_not_twice()
         {
             AppSettings.UpdateNoticeReadForCurrentVersion = false;
 
             var screens = Run(string.Format(SignIn, "student1") + "wait What's new in briviNex\nback\nwait Yes please!\ntap No, thank you\nalert OK\n" +
-                              "wait Welcome week competition\nitem t-yourdaylist 2\ntap Yes please!\nwait Good luck!\nalert OK\nwait CS4001\n" + SignOut,
+                              "wait Welcome week competition\nitem t-yourdaylist 2\ntap Yes please!\nwait Good luck!\nalert OK\nwait CS4001\n" + SignOut +
+                              string.Format(SignIn, "student1") + "wait Yes please!\ntap Yes please!\nwait Sorry!\nalert OK\nwait CS4001\n" + SignOut,
                               competitionShown: false);
 
             Assert.Contains("! Alert: Never mind... - You can still enter the competition from Your Day [OK]", string.Join("", screens));
             var yourDay = Array.FindIndex(screens, s => s.Contains("Welcome week competition"));
             Assert.Contains("[t-yourdaylist 2] 🎉 | Welcome week competition | You still have time to enter!", screens[yourDay]);
             Assert.Contains("Button: Yes please!", screens[yourDay + 1]);
-            Assert.Contains("! Alert: Good luck!", string.Join("", screens.Skip(yourDay + 1)));
+            var entered = Array.FindIndex(screens, yourDay + 1, s => s.Contains("! Alert: Good luck!"));
             // Entered: the server took the entry, and Your Day no longer offers it.
-            Assert.DoesNotContain("Welcome week competition", screens.Last(s => s.Contains("CS4001")));
+            Assert.DoesNotContain("Welcome week competition", screens.Skip(entered + 1).First(s => s.Contains("CS4001")));
+            // Signed in again, the competition pops up once more, and the server refuses a second entry.
+            Assert.Contains("! Alert: Sorry! - Something has gone wrong registering your entry (or you may have already entered).", string.Join("", screens));
         }
 
         [Fact]
