@@ -117,7 +117,12 @@ namespace briviNex.Server
             Get("/api/users/{id}/yourcourse/courses/{key}/students", c => Where(Load("YourCourse.StudentList.json"), n =>
                 new[] { ("yearOption", "Year"), ("attendanceModeOption", "AttendanceMode"), ("occurrencesOption", "Occurrence") }
                     .All(f => string.IsNullOrEmpty(c.Query[f.Item1]) || Same(S(n, f.Item2), c.Query[f.Item1]))));
-            Get("/api/users/{id}/yourcourse/modules/{key}/students", c => Load("YourCourse.StudentList.json"));
+            // A module's students: those on the registers of its sessions (of the occurrence and period slot asked for).
+            Get("/api/users/{id}/yourcourse/modules/{key}/students", c => Where(Load("YourCourse.StudentList.json"), n => Sessions().AsArray().Any(s =>
+                s["Session"]["Groupings"].AsArray().Any(g => Same(S(g, "ModuleCode"), c["key"])
+                    && (string.IsNullOrEmpty(c.Query["occurrence"]) || Same(S(g, "OccurrenceCode"), c.Query["occurrence"]))
+                    && (string.IsNullOrEmpty(c.Query["periodslot"]) || Same(S(g, "PeriodSlot"), c.Query["periodslot"])))
+                && s["StudentAttendances"].AsArray().Any(a => S(a, "StudentId") == S(n, "Id")))));
             foreach (var (kind, file, fields) in new[]
             {
                 ("courses", "CourseSearchResults", new[] { "Code", "Title" }), ("modules", "ModuleSearchResults", new[] { "Code", "Title" }),

@@ -239,7 +239,8 @@ namespace briviNex.Tests
             Assert.Equal("Tom Nguyen", secondYear);
             Assert.Equal("Showing 0 students", list.StudentCountLabel);
             Assert.Equal("Programming Fundamentals", moduleList.Heading);
-            Assert.Equal(3, moduleList.Students.Count);
+            // The module's students are those on its registers: not Chloe Evans, in year 3 of the course.
+            Assert.Equal(new[] { "Amy Patel", "Tom Nguyen", "Priya Shah" }, moduleList.Students.Select(s => s.Name));
         }
 
         [Fact]
