@@ -260,7 +260,7 @@ namespace briviNex.Server
 
         JsonNode Session(string sessionRef) => Sessions().AsArray().FirstOrDefault(s => S(s["Session"], "SessionRef") == sessionRef);
 
-        /// <summary>Marks [{StudentId, SessionId, Status}] on the registers (a student not on one is added) and gives the marks back.</summary>
+        /// <summary>Marks [{StudentId, SessionId, Status}] on the registers (a known student not on one is added) and gives the marks back.</summary>
         object SubmitAttendances(Call c)
         {
             JsonArray marks;
@@ -282,6 +282,8 @@ namespace briviNex.Server
                 if (attendance == null)
                 {
                     var student = Load("SAM.StudentSearch.json").AsArray().FirstOrDefault(s => S(s, "StudentId") == S(mark, "StudentId"));
+                    if (student == null)
+                        continue;
                     register.Add(attendance = new JsonObject
                     {
                         ["SessionRef"] = S(mark, "SessionId"), ["AttendanceRef"] = $"A-{S(mark, "SessionId")}-{S(mark, "StudentId")}",

@@ -162,14 +162,17 @@ namespace briviNex.Tests
         [Fact]
         public async Task A_scanned_student_card_marks_that_student_present_and_any_other_code_is_refused()
         {
-            var (screens, _) = await Run("pick SegmentedControl 1\nwait ATTENDED\ntap CS4003 Databases - Seminar\ntap t-camera\n" +
-                                         "scan SAM23950\nscan S2100456\nback\npick SegmentedControl 1\n");
+            var (screens, server) = await Run("pick SegmentedControl 1\nwait ATTENDED\ntap CS4003 Databases - Seminar\ntap t-camera\n" +
+                                              "scan SAM23950\nscan S2100456\nback\npick SegmentedControl 1\ntap t-camera\nscan S2999999\nback\nback\n");
 
-            Assert.Contains("== Scan Student ID Card (back) ==", screens[^4]);
-            Assert.DoesNotContain("Found", screens[^4]);
-            Assert.Contains("[t-barcode-bottom] Label: Found: 2100456", screens[^3]);
-            Assert.Contains("Label: 3 Students are present", screens[^1]);
-            Assert.Contains("Tom Nguyen | 2100456", screens[^1]);
+            Assert.Contains("== Scan Student ID Card (back) ==", screens[^8]);
+            Assert.DoesNotContain("Found", screens[^8]);
+            Assert.Contains("[t-barcode-bottom] Label: Found: 2100456", screens[^7]);
+            Assert.Contains("Label: 3 Students are present", screens[^5]);
+            Assert.Contains("Tom Nguyen | 2100456", screens[^5]);
+            // Back on the list, the marks are posted: the server takes the student it knows and leaves out the card no one holds.
+            await TestEnvironment.Until(() => ServerRegister("SESS-23950", server).Result["2100456"] == "Present");
+            Assert.DoesNotContain("2999999", (await ServerRegister("SESS-23950", server)).Keys);
         }
 
         [Fact]
