@@ -117,7 +117,12 @@ namespace briviNex.Server
             Get("/api/users/{id}/yourcourse/courses/{key}/students", c => Where(Load("YourCourse.StudentList.json"), n =>
                 new[] { ("yearOption", "Year"), ("attendanceModeOption", "AttendanceMode"), ("occurrencesOption", "Occurrence") }
                     .All(f => string.IsNullOrEmpty(c.Query[f.Item1]) || Same(S(n, f.Item2), c.Query[f.Item1]))));
-            Get("/api/users/{id}/yourcourse/modules/{key}/students", c => Load("YourCourse.StudentList.json"));
+            // A module's students: those on the registers of its sessions (of the occurrence and period slot asked for).
+            Get("/api/users/{id}/yourcourse/modules/{key}/students", c => Where(Load("YourCourse.StudentList.json"), n => Sessions().AsArray().Any(s =>
+                s["Session"]["Groupings"].AsArray().Any(g => Same(S(g, "ModuleCode"), c["key"])
+                    && (string.IsNullOrEmpty(c.Query["occurrence"]) || Same(S(g, "OccurrenceCode"), c.Query["occurrence"]))
+                    && (string.IsNullOrEmpty(c.Query["periodslot"]) || Same(S(g, "PeriodSlot"), c.Query["periodslot"])))
+                && s["StudentAttendances"].AsArray().Any(a => S(a, "StudentId") == S(n, "Id")))));
             foreach (var (kind, file, fields) in new[]
             {
                 ("courses", "CourseSearchResults", new[] { "Code", "Title" }), ("modules", "ModuleSearchResults", new[] { "Code", "Title" }),
@@ -135,7 +140,7 @@ namespace briviNex.Server
                 dpa["AcceptedPolicy"] = true;
                 return "accepted";
             });
-            Post("/api/Competition/AddEntry", c => Set("competition").Add(c.User) ? "entered" : "already entered");
+            Post("/api/Competition/AddEntry", c => Set("competition").Add(c.User) ? "entered" : new Reply(409, "already entered"));
 
             // SAM attendance: sessions and their registers, kept for everyone; submitted marks and beacons seen change them.
             Get("/api/v1/staff/sessions", c => Sessions());
@@ -255,7 +260,7 @@ namespace briviNex.Server
 
         JsonNode Session(string sessionRef) => Sessions().AsArray().FirstOrDefault(s => S(s["Session"], "SessionRef") == sessionRef);
 
-        /// <summary>Marks [{StudentId, SessionId, Status}] on the registers (a student not on one is added) and gives the marks back.</summary>
+        /// <summary>Marks [{StudentId, SessionId, Status}] on the registers (a known student not on one is added) and gives the marks back.</summary>
         object SubmitAttendances(Call c)
         {
             JsonArray marks;
@@ -277,6 +282,8 @@ namespace briviNex.Server
                 if (attendance == null)
                 {
                     var student = Load("SAM.StudentSearch.json").AsArray().FirstOrDefault(s => S(s, "StudentId") == S(mark, "StudentId"));
+                    if (student == null)
+                        continue;
                     register.Add(attendance = new JsonObject
                     {
                         ["SessionRef"] = S(mark, "SessionId"), ["AttendanceRef"] = $"A-{S(mark, "SessionId")}-{S(mark, "StudentId")}",

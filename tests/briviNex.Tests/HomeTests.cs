@@ -162,21 +162,24 @@ namespace briviNex.Tests
         }
 
         [Fact]
-        public void The_competition_pops_up_once_stays_on_Your_Day_when_declined_and_goes_once_entered()
+        public void The_competition_pops_up_once_stays_on_Your_Day_when_declined_and_goes_once_entered_but_not_twice()
         {
             AppSettings.UpdateNoticeReadForCurrentVersion = false;
 
             var screens = Run(string.Format(SignIn, "student1") + "wait What's new in briviNex\nback\nwait Yes please!\ntap No, thank you\nalert OK\n" +
-                              "wait Welcome week competition\nitem t-yourdaylist 2\ntap Yes please!\nwait Good luck!\nalert OK\nwait CS4001\n" + SignOut,
+                              "wait Welcome week competition\nitem t-yourdaylist 2\ntap Yes please!\nwait Good luck!\nalert OK\nwait CS4001\n" + SignOut +
+                              string.Format(SignIn, "student1") + "wait Yes please!\ntap Yes please!\nwait Sorry!\nalert OK\nwait CS4001\n" + SignOut,
                               competitionShown: false);
 
             Assert.Contains("! Alert: Never mind... - You can still enter the competition from Your Day [OK]", string.Join("", screens));
             var yourDay = Array.FindIndex(screens, s => s.Contains("Welcome week competition"));
             Assert.Contains("[t-yourdaylist 2] 🎉 | Welcome week competition | You still have time to enter!", screens[yourDay]);
             Assert.Contains("Button: Yes please!", screens[yourDay + 1]);
-            Assert.Contains("! Alert: Good luck!", string.Join("", screens.Skip(yourDay + 1)));
+            var entered = Array.FindIndex(screens, yourDay + 1, s => s.Contains("! Alert: Good luck!"));
             // Entered: the server took the entry, and Your Day no longer offers it.
-            Assert.DoesNotContain("Welcome week competition", screens.Last(s => s.Contains("CS4001")));
+            Assert.DoesNotContain("Welcome week competition", screens.Skip(entered + 1).First(s => s.Contains("CS4001")));
+            // Signed in again, the competition pops up once more, and the server refuses a second entry.
+            Assert.Contains("! Alert: Sorry! - Something has gone wrong registering your entry (or you may have already entered).", string.Join("", screens));
         }
 
         [Fact]
@@ -280,14 +283,14 @@ namespace briviNex.Tests
         }
 
         [Fact]
-        public void On_android_7_the_notification_settings_list_the_channels_pushed_and_turn_pushes_off_and_on()
+        public void On_android_7_the_notification_settings_list_the_channels_pushed_and_turn_pushes_and_a_channel_off_and_on()
         {
             Environment.SetEnvironmentVariable("BRIVINEX_ANDROID_VERSION", "7.0");
             try
             {
                 var screens = RunWithNotifications(string.Format(SignIn, "student1") + "wait CS4001\ndo library\ndo notified\ntap t-toolbar-more\ntap t-appdrawer-settings\n" +
-                                                   "tap Notifications\ntap NotificationsToggle\nback\ndo closing\ntap Notifications\ntap NotificationsToggle\nback\n" +
-                                                   "do careers\ndo careers-notified\ntap Logout\nwait == Welcome\n", shown => new Dictionary<string, Func<bool>>
+                                                   "tap Notifications\ntap NotificationsToggle\nback\ndo closing\ntap Notifications\ntap NotificationsToggle\ntap on 1\nback\n" +
+                                                   "tap Notifications\ntap off\nback\ntap Notifications\nback\ndo careers\ndo careers-notified\ntap Logout\nwait == Welcome\n", shown => new Dictionary<string, Func<bool>>
                 {
                     ["library"] = Push("90198", "Library hours", "library"),
                     ["notified"] = () => shown.ToString().Contains("[notification] Library hours"),
@@ -299,6 +302,10 @@ namespace briviNex.Tests
                 var settings = screens.First(s => s.Contains("== Notification Settings (back) =="));
                 Assert.Contains("[NotificationsToggle] Switch: on\nLabel: Push Notification Channels\nLabel: library\nSwitch: on", settings);
                 Assert.Contains("[NotificationsToggle] Switch: off", screens.First(s => s.Contains("Switch: off")));
+                // The library channel's switch is kept: reopened, the page shows it off, then on once it was turned on.
+                var channelOff = Array.FindIndex(screens, s => s.Contains("Label: library\nSwitch: off"));
+                Assert.Contains("Label: library\nSwitch: off", screens[channelOff + 2]);
+                Assert.Contains("Label: library\nSwitch: on", screens[channelOff + 5]);
                 Assert.Contains("== Welcome", screens.Last());
             }
             finally
