@@ -1,9 +1,10 @@
 // Stand-in for Mono.Android's Android.Content and Android.Content.PM (contexts, intents, the package manager):
 // an intent keeps what is put in it; the package manager reports a camera (ZXing's scanner view stands in for what it
-// sees), no other hardware feature and no app to open a file;
-// system services are plain objects that accept calls and do nothing.
+// sees), no other hardware feature and no app to open a file; an activity started is one console line (the screen in
+// example/) naming its action, data and extras; system services are plain objects that accept calls and do nothing.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.App;
 using Android.App.Job;
 using Android.Content.PM;
@@ -58,6 +59,7 @@ namespace Android.Content
 
         public virtual void StartActivity(Intent intent)
         {
+            Console.WriteLine($"[activity] {intent.Action}{(intent.Data == null ? "" : " " + intent.Data)}{string.Concat(intent.extras.Select(e => $" {e.Key}={e.Value}"))}");
         }
 
         public virtual void GrantUriPermission(string toPackage, Android.Net.Uri uri, [GeneratedEnum] ActivityFlags modeFlags)
@@ -121,7 +123,7 @@ namespace Android.Content
         public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionView = "android.intent.action.VIEW";
 
-        readonly Dictionary<string, string> extras = new Dictionary<string, string>();
+        internal readonly Dictionary<string, string> extras = new Dictionary<string, string>();
 
         public Intent()
         {

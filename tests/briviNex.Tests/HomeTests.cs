@@ -195,11 +195,14 @@ namespace briviNex.Tests
         [Fact]
         public void Settings_open_the_terms_and_privacy_pages_and_sign_out()
         {
-            var screens = Run(string.Format(SignIn, "staff1") + "wait t-toolbar-more\ntap t-toolbar-more\ntap t-appdrawer-settings\n" +
-                              "tap Notifications\ntap Terms of Use\ntap Privacy Policy\ntap Logout\nwait == Welcome\n");
+            var screens = RunWithNotifications(string.Format(SignIn, "staff1") + "wait t-toolbar-more\ntap t-toolbar-more\ntap t-appdrawer-settings\n" +
+                                               "tap Notifications\ndo system-settings\ntap Terms of Use\ntap Privacy Policy\ntap Logout\nwait == Welcome\n", shown => new Dictionary<string, Func<bool>>
+            {
+                // Android 8 and later keep notification settings in the system's settings: the app starts them and stays.
+                ["system-settings"] = () => shown.ToString().Contains("[activity] android.settings.APP_NOTIFICATION_SETTINGS android.provider.extra.APP_PACKAGE=")
+            });
 
             var settings = Array.FindIndex(screens, s => s.Contains("== Settings =="));
-            // Android 8 and later keep notification settings in the system's settings: the app links there and stays.
             Assert.Contains("== Settings ==", screens[settings + 1]);
             Assert.Contains("> opened http://www.campus.example/about-us/corporate-information/policies-and-procedures/terms-of-use", screens[settings + 2]);
             Assert.Contains("> opened http://www.campus.example/about-us/corporate-information/policies-and-procedures/privacy-policy", screens[settings + 3]);
@@ -227,7 +230,7 @@ namespace briviNex.Tests
             return true;
         }
 
-        /// <summary>Runs the commands with the console, where the phone's notifications show, kept aside.</summary>
+        /// <summary>Runs the commands with the console, where the phone's notifications and the activities started show, kept aside.</summary>
         static string[] RunWithNotifications(string commands, Func<StringWriter, Dictionary<string, Func<bool>>> steps)
         {
             var console = Console.Out;
