@@ -1,7 +1,8 @@
 // Stand-in for Mono.Android's Android.App and Android.App.Job (activities, services, the application context,
 // alarms, notifications, dialogs, the job scheduler): plain objects with no system behind them. An alarm sends its
-// pending intent at its time while the program runs (a broadcast reaches its receiver class); a notification is one
-// console line; jobs, channels and dialogs are accepted and dropped; the manifest attributes are only read by the build.
+// pending intent at its time while the program runs (a broadcast reaches its receiver class), and a job starts its
+// service once its latency has passed; a notification is one console line; channels and dialogs are accepted and
+// dropped; the manifest attributes are only read by the build.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -264,17 +265,49 @@ namespace Android.App.Job
 
     public sealed class JobParameters : Java.Lang.Object
     {
+        internal JobParameters(JobInfo job, int backoffAttempts)
+        {
+            Job = job;
+            BackoffAttempts = backoffAttempts;
+        }
+
+        internal JobInfo Job { get; }
+
+        internal int BackoffAttempts { get; }
     }
 
     public sealed class JobInfo : Java.Lang.Object
     {
+        JobInfo(int id, Type service, long minLatencyMillis)
+        {
+            Id = id;
+            Service = service;
+            MinLatencyMillis = minLatencyMillis;
+        }
+
+        internal int Id { get; }
+
+        internal Type Service { get; }
+
+        internal long MinLatencyMillis { get; }
+
         public sealed class Builder : Java.Lang.Object
         {
+            readonly int jobId;
+            readonly ComponentName jobService;
+            long minLatencyMillis;
+
             public Builder(int jobId, ComponentName jobService)
             {
+                this.jobId = jobId;
+                this.jobService = jobService;
             }
 
-            public Builder SetMinimumLatency(long minLatencyMillis) => this;
+            public Builder SetMinimumLatency(long minLatencyMillis)
+            {
+                this.minLatencyMillis = minLatencyMillis;
+                return this;
+            }
 
             public Builder SetOverrideDeadline(long maxExecutionDelayMillis) => this;
 
@@ -282,13 +315,30 @@ namespace Android.App.Job
 
             public Builder SetRequiredNetworkType(NetworkType networkType) => this;
 
-            public JobInfo Build() => new JobInfo();
+            public JobInfo Build() => new JobInfo(jobId, jobService.Type, minLatencyMillis);
         }
     }
 
+    /// <summary>Keeps each job by its id (scheduled again, the new one replaces it) and starts its service once its latency has passed, while the program runs.</summary>
     public class JobScheduler : Java.Lang.Object
     {
-        public int Schedule(JobInfo job) => 1;
+        static readonly Dictionary<int, Timer> jobs = new Dictionary<int, Timer>();
+
+        public int Schedule(JobInfo job)
+        {
+            Start(new JobParameters(job, 0), job.MinLatencyMillis);
+            return 1;
+        }
+
+        internal static void Start(JobParameters job, long dueMillis)
+        {
+            lock (jobs)
+            {
+                if (jobs.Remove(job.Job.Id, out var kept))
+                    kept.Dispose();
+                jobs[job.Job.Id] = new Timer(_ => ((JobService)Activator.CreateInstance(job.Job.Service)).OnStartJob(job), null, dueMillis, Timeout.Infinite);
+            }
+        }
     }
 
     public abstract class JobService : Service
@@ -299,8 +349,11 @@ namespace Android.App.Job
 
         public abstract bool OnStopJob(JobParameters @params);
 
+        /// <summary>A job that asks to be rescheduled runs again after its back-off: 30 s, doubled each time, at most 5 hours.</summary>
         public void JobFinished(JobParameters @params, bool wantsReschedule)
         {
+            if (wantsReschedule)
+                JobScheduler.Start(new JobParameters(@params.Job, @params.BackoffAttempts + 1), Math.Min(30000L << @params.BackoffAttempts, 18000000L));
         }
     }
 }

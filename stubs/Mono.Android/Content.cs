@@ -115,7 +115,10 @@ namespace Android.Content
     {
         public ComponentName(Context pkg, Java.Lang.Class cls)
         {
+            Type = cls.Type;
         }
+
+        internal Type Type { get; }
     }
 
     public class Intent : Java.Lang.Object

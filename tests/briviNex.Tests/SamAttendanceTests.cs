@@ -1,11 +1,14 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Reflection;
 using System.Text.Json.Nodes;
+using System.Threading;
 using System.Threading.Tasks;
+using Android.App.Job;
 using Android.Runtime;
 using Autofac;
 using briviNex.Core;
@@ -16,7 +19,6 @@ using briviNex.Core.Models.Entities.SAM;
 using briviNex.Core.Models.General;
 using briviNex.Core.Models.Messages;
 using briviNex.Core.Models.ViewModels;
-using briviNex.Droid;
 using briviNex.Droid.Helpers;
 using briviNex.Server;
 using QuabeLia.BoundBeacon;
@@ -51,6 +53,10 @@ namespace briviNex.Tests
         /// <summary>Beacon managers of other tests' containers stop listening to the radio, as after a restart.</summary>
         static void QuietRadio() =>
             typeof(BLEHelper).GetField("RegionEvents", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(DependencyService.Get<IBLEHelper>(), null);
+
+        /// <summary>The hour the job waits passes: the job scheduler's timer for it fires now.</summary>
+        static void HourPasses(int jobId) =>
+            ((Timer)((IDictionary)typeof(JobScheduler).GetField("jobs", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null))[jobId]).Change(0, Timeout.Infinite);
 
         /// <summary>The program's start (Forms.Init registers the Android helpers) and a sign-in through the login page.</summary>
         static async Task SignIn(string username, bool testMode = false)
@@ -193,7 +199,9 @@ namespace briviNex.Tests
             AppSettings.ServerUrl = Server;
             await Pending(2);
 
-            new BackgroundService().OnStartJob(null);
+            // The program's start schedules the background job; the hour it waits passes and the job scheduler runs it.
+            StartTests.RunProgram("");
+            HourPasses(10);
 
             await Pending(0);
             Assert.All((await ServerRegister("SESS-23950")).Values, status => Assert.Equal("Absent", status));
