@@ -1,5 +1,6 @@
-// Stand-in for Azure Notification Hubs' client (Microsoft.Azure.NotificationHubs): registrations are accepted and
-// sent nowhere.
+// Stand-in for Azure Notification Hubs' client (Microsoft.Azure.NotificationHubs): the hub keeps the registrations it
+// is given in memory while the program runs, and prints one line for each.
+using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
@@ -23,13 +24,26 @@ namespace Microsoft.Azure.NotificationHubs
 
     public class NotificationHubClient
     {
+        static readonly List<FcmTemplateRegistrationDescription> registrations = new List<FcmTemplateRegistrationDescription>();
+
         public NotificationHubClient(string connectionString, string notificationHubPath)
         {
         }
 
-        public Task DeleteRegistrationsByChannelAsync(string pnsHandle) => Task.CompletedTask;
+        public Task DeleteRegistrationsByChannelAsync(string pnsHandle)
+        {
+            lock (registrations)
+                registrations.RemoveAll(r => r.FcmRegistrationId == pnsHandle);
+            return Task.CompletedTask;
+        }
 
-        public Task<FcmTemplateRegistrationDescription> CreateFcmTemplateRegistrationAsync(string fcmRegistrationId, string jsonPayload, IEnumerable<string> tags) =>
-            Task.FromResult(new FcmTemplateRegistrationDescription(fcmRegistrationId, jsonPayload, tags));
+        public Task<FcmTemplateRegistrationDescription> CreateFcmTemplateRegistrationAsync(string fcmRegistrationId, string jsonPayload, IEnumerable<string> tags)
+        {
+            var registration = new FcmTemplateRegistrationDescription(fcmRegistrationId, jsonPayload, tags);
+            lock (registrations)
+                registrations.Add(registration);
+            Console.WriteLine($"[registration] {fcmRegistrationId}: {string.Join(", ", registration.Tags)}");
+            return Task.FromResult(registration);
+        }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for Mono.Android's Java.* bindings (java.lang, java.io, java.util): C# peers with no Java object behind
-// them; a peer made from a handle keeps it, and a peer asked for by an empty handle is null.
+// them; a peer made from a handle keeps it, and a peer asked for by an empty handle is null; a method found by
+// reflection calls the peer's binding of it.
 using System;
 using Android.Runtime;
 
@@ -63,7 +64,19 @@ namespace Java.Lang
 
         public static Class FromType(Type type) => new Class(type);
 
-        public Reflect.Method GetMethod(string name, params Class[] parameterTypes) => new Reflect.Method();
+        public Reflect.Method GetMethod(string name, params Class[] parameterTypes) => new Reflect.Method(Type, name);
+    }
+
+    public sealed class String : Object
+    {
+        readonly string value;
+
+        public String(string value)
+        {
+            this.value = value;
+        }
+
+        public override string ToString() => value;
     }
 
     public sealed class Long : Object
@@ -113,7 +126,21 @@ namespace Java.Lang.Reflect
 {
     public sealed class Method : Java.Lang.Object
     {
-        public Java.Lang.Object Invoke(Java.Lang.Object receiver, params Java.Lang.Object[] args) => null;
+        readonly Type type;
+        readonly string name;
+
+        internal Method(Type type, string name)
+        {
+            this.type = type;
+            this.name = name;
+        }
+
+        /// <summary>Calls the method through the peer's binding of it: a getter getX is the property X; a string comes back as a Java string.</summary>
+        public Java.Lang.Object Invoke(Java.Lang.Object receiver, params Java.Lang.Object[] args)
+        {
+            var value = type.GetProperty(name.Substring(3)).GetValue(receiver);
+            return value as Java.Lang.Object ?? new Java.Lang.String((string)value);
+        }
     }
 }
 

@@ -1,6 +1,6 @@
 // Stand-in for Firebase Cloud Messaging on Android (Xamarin.Firebase.Messaging, with the Xamarin.Firebase.Iid
-// instance id and the Google Play services task it returns): no message ever arrives, and asking for the instance
-// id fails, as it does on a phone without Google Play services.
+// instance id and the Google Play services task it returns): no message ever arrives by itself; the instance id is
+// made once and its token given to whoever asks, as Firebase keeps one for the app on the phone.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -35,7 +35,15 @@ namespace Firebase.Iid
     {
         public static FirebaseInstanceId Instance { get; } = new FirebaseInstanceId();
 
-        public Android.Gms.Tasks.Task GetInstanceId() => new Android.Gms.Tasks.Task(new InvalidOperationException("Google Play services are not available."));
+        readonly InstanceIdResult instanceId = new InstanceIdResult();
+
+        public Android.Gms.Tasks.Task GetInstanceId() => new Android.Gms.Tasks.Task(instanceId);
+    }
+
+    /// <summary>The binding's peer of the instance id's result, which the app reads through Java reflection (getToken).</summary>
+    public sealed class InstanceIdResult : Java.Lang.Object
+    {
+        public string Token { get; } = Guid.NewGuid().ToString("N");
     }
 }
 
@@ -43,12 +51,12 @@ namespace Android.Gms.Tasks
 {
     public class Task : Java.Lang.Object
     {
-        internal Task(System.Exception failure)
+        internal Task(Java.Lang.Object result)
         {
-            Failure = failure;
+            Result = result;
         }
 
-        internal System.Exception Failure { get; }
+        internal Java.Lang.Object Result { get; }
     }
 }
 
@@ -56,6 +64,6 @@ namespace Android.Gms.Extensions
 {
     public static class TasksExtensions
     {
-        public static TaskAwaiter<Java.Lang.Object> GetAwaiter(this Android.Gms.Tasks.Task task) => System.Threading.Tasks.Task.FromException<Java.Lang.Object>(task.Failure).GetAwaiter();
+        public static TaskAwaiter<Java.Lang.Object> GetAwaiter(this Android.Gms.Tasks.Task task) => System.Threading.Tasks.Task.FromResult(task.Result).GetAwaiter();
     }
 }

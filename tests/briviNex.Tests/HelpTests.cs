@@ -13,6 +13,7 @@ using briviNex.Core.Models.General;
 using briviNex.Core.Models.Messages;
 using briviNex.Core.Models.ViewModels;
 using briviNex.Core.Services.Mock;
+using briviNex.Droid.Helpers.PushNotifications;
 using briviNex.Server;
 using Xamarin.Forms;
 using Xunit;
@@ -30,7 +31,7 @@ namespace briviNex.Tests
         {
             AppSettings.InTestMode = testMode;
             AppSettings.ServerUrl = Server;
-            DependencyService.Register<NoPushRegistration>();
+            DependencyService.Register<FirebaseService>(); // the phone's push registration, which the Android start registers
             GC.Collect(); // the managers of earlier tests' containers stop answering messages, as in an app with one container
             GC.WaitForPendingFinalizers();
             new AppSetup().Init();

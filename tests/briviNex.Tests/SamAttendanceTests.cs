@@ -65,7 +65,6 @@ namespace briviNex.Tests
             AppSettings.ServerUrl = Server;
             Assert.NotNull(typeof(AppLinker).Assembly);
             Forms.Init(new FormsAppCompatActivity(), null);
-            DependencyService.Register<NoPushRegistration>();
             new AppSetup().Init();
             await Resolve<ILoginManager>().Logout();
             var login = Resolve<LoginViewModel>();

@@ -13,6 +13,7 @@ using briviNex.Core.Models.General;
 using briviNex.Core.Models.ViewModels;
 using briviNex.Core.Services.Interfaces;
 using briviNex.Core.Services.Live;
+using briviNex.Droid.Helpers.PushNotifications;
 using briviNex.Server;
 using Xamarin.Forms;
 using Xunit;
@@ -31,7 +32,7 @@ namespace briviNex.Tests
         {
             AppSettings.InTestMode = testMode;
             AppSettings.ServerUrl = Server;
-            DependencyService.Register<NoPushRegistration>();
+            DependencyService.Register<FirebaseService>(); // the phone's push registration, which the Android start registers
             new AppSetup().Init();
             await AppContainer.Container.Resolve<ILoginManager>().Logout();
 

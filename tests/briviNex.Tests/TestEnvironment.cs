@@ -39,12 +39,6 @@ namespace briviNex.Tests
         }
     }
 
-    /// <summary>The phone's push registration, which the tests that sign in without the Android start leave out.</summary>
-    class NoPushRegistration : briviNex.Core.Interfaces.IPushNotificationRegistration
-    {
-        public Task RequestNewRegistration() => Task.CompletedTask;
-    }
-
     /// <summary>
     /// Each test starts the app anew: what earlier tests' apps subscribed to the messaging centre no longer answers,
     /// as in a phone that runs one app.

@@ -10,6 +10,7 @@ using briviNex.Core.Models.Entities.YourCourse;
 using briviNex.Core.Models.General.YourCourse;
 using briviNex.Core.Models.Messages;
 using briviNex.Core.Models.ViewModels;
+using briviNex.Droid.Helpers.PushNotifications;
 using briviNex.Server;
 using Xamarin.Forms;
 using Xunit;
@@ -40,7 +41,7 @@ namespace briviNex.Tests
                 await Until(() => AppContainer.Container.Resolve<IConcurrencyQueue>().ServiceQueue.Length == 0);
             AppSettings.InTestMode = testMode;
             AppSettings.ServerUrl = server ??= await ApiServer.Start();
-            DependencyService.Register<NoPushRegistration>();
+            DependencyService.Register<FirebaseService>(); // the phone's push registration, which the Android start registers
             new AppSetup().Init();
             await AppContainer.Container.Resolve<ILoginManager>().Logout();
             AppContainer.Container.Resolve<ILoginManager>().Login(username, "Password1");
