@@ -210,11 +210,14 @@ namespace briviNex.Tests
         [Fact]
         public void Settings_open_the_terms_and_privacy_pages_and_sign_out()
         {
-            var screens = Run(string.Format(SignIn, "staff1") + "wait t-toolbar-more\ntap t-toolbar-more\ntap t-appdrawer-settings\n" +
-                              "tap Notifications\ntap Terms of Use\ntap Privacy Policy\ntap Logout\nwait == Welcome\n");
+            var screens = RunWithNotifications(string.Format(SignIn, "staff1") + "wait t-toolbar-more\ntap t-toolbar-more\ntap t-appdrawer-settings\n" +
+                                               "tap Notifications\ndo system-settings\ntap Terms of Use\ntap Privacy Policy\ntap Logout\nwait == Welcome\n", shown => new Dictionary<string, Func<bool>>
+            {
+                // Android 8 and later keep notification settings in the system's settings: the app starts them and stays.
+                ["system-settings"] = () => shown.ToString().Contains("[activity] android.settings.APP_NOTIFICATION_SETTINGS android.provider.extra.APP_PACKAGE=")
+            });
 
             var settings = Array.FindIndex(screens, s => s.Contains("== Settings =="));
-            // Android 8 and later keep notification settings in the system's settings: the app links there and stays.
             Assert.Contains("== Settings ==", screens[settings + 1]);
             Assert.Contains("> opened http://www.campus.example/about-us/corporate-information/policies-and-procedures/terms-of-use", screens[settings + 2]);
             Assert.Contains("> opened http://www.campus.example/about-us/corporate-information/policies-and-procedures/privacy-policy", screens[settings + 3]);
@@ -242,7 +245,7 @@ namespace briviNex.Tests
             return true;
         }
 
-        /// <summary>Runs the commands with the console, where the phone's notifications show, kept aside.</summary>
+        /// <summary>Runs the commands with the console, where the phone's notifications and the activities started show, kept aside.</summary>
         static string[] RunWithNotifications(string commands, Func<StringWriter, Dictionary<string, Func<bool>>> steps)
         {
             var console = Console.Out;
@@ -269,9 +272,11 @@ namespace briviNex.Tests
         public void A_notice_announced_by_a_push_is_fetched_from_the_server_and_opens_from_its_notification(bool tappedWhileFetching)
         {
             AppSettings.ForcedDelay = tappedWhileFetching ? 2000 : 0;
-            var screens = RunWithNotifications(string.Format(SignIn, "student1") + "wait CS4001\ndo push\n" + (tappedWhileFetching ? "do fetching\n" : "do notified\ndo tap\n") +
+            var screens = RunWithNotifications(string.Format(SignIn, "student1") + "wait CS4001\ndo registered\ndo push\n" + (tappedWhileFetching ? "do fetching\n" : "do notified\ndo tap\n") +
                                                "wait Library extended opening\nback\n" + SignOut, shown => new Dictionary<string, Func<bool>>
             {
+                // Signed in, the phone's Firebase token is registered with the hub for the user's notices.
+                ["registered"] = () => shown.ToString().Contains($"[registration] {AppSettings.PushNotificationToken}: template_regular, device_android, userType_Student, userIdentifier_student1"),
                 ["push"] = Push("90198", "Library hours", "library"),
                 ["notified"] = () => shown.ToString().Contains("[notification] Library hours: Tap to read"),
                 ["tap"] = () => TapNotification("90198"),
