@@ -106,7 +106,7 @@ namespace briviNex.Tests
             AppSettings.UpdateNoticeReadForCurrentVersion = false;
 
             var screens = Run(string.Format(SignIn, "student1") + "wait What's new in briviNex\nback\nwait CS4001 Programming Fundamentals\nwait An briviNex update is available\n" +
-                              "item t-yourdaylist 1\nback\nitem t-yourdaylist 8\nitem t-yourdaylist 3\nback\nitem t-yourdaylist 5\nback\n" + SignOut, testMode);
+                              "item t-yourdaylist 1\nback\nitem t-yourdaylist 8\nitem t-yourdaylist 3\nback\nitem t-yourdaylist 7\nback\nitem t-yourdaylist 5\nback\n" + SignOut, testMode);
 
             var yourDay = screens.First(s => s.Contains("CS4001"));
             Assert.Contains("== Your Day ==", yourDay);
@@ -117,12 +117,14 @@ namespace briviNex.Tests
             Assert.Contains("[t-yourdaylist 3] 09:00 | CS4001 Programming Fundamentals | Lecture, Owen Building OW-101", yourDay);
             Assert.Contains("[t-yourdaylist 5] Due back today | Clean Code is due back", yourDay);
             Assert.Contains("[t-yourdaylist 6] Upcoming", yourDay);
+            Assert.Contains("[t-yourdaylist 8] 15:30 | (Outlook Event) | Personal tutor meeting", yourDay);
             var notice = Array.FindIndex(screens, s => s.Contains("(web page) Owen Building closed Saturday for power works"));
             Assert.Contains("== Notice (back) ==", screens[notice]);
-            // An Outlook event opens nothing.
+            // An Outlook event opens nothing; a session today or upcoming opens the timetable.
             Assert.Contains("== Your Day ==", screens[notice + 2]);
             Assert.Contains("== Timetable", screens[notice + 3]);
-            Assert.Contains("== Library", screens[notice + 5]);
+            Assert.Contains("== Timetable", screens[notice + 5]);
+            Assert.Contains("== Library", screens[notice + 7]);
             Assert.False(AppSettings.IsLoggedIn);
         }
 

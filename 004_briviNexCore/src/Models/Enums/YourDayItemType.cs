@@ -10,9 +10,7 @@ namespace briviNex.Core.Models
             Upcoming,
             Empty,
             Competition,
-            AppUpdate,
-            Session,
-            UpcomingSession
+            AppUpdate
         }
     }
 }

@@ -351,7 +351,7 @@ namespace briviNex.Core.Models.ViewModels
                     {
                         Title = item.Title,
                         SubTitle = item.SubTitle,
-                        Type = item.Type != "lib" ? YourDayItemType.Session : YourDayItemType.Library,
+                        Type = item.Type != "lib" ? YourDayItemType.Today : YourDayItemType.Library,
                         IsOutlook = item.Type == "outlook",
                         AllDay = item.AllDay,
                         Date = DateTime.Parse(item.Start),
@@ -378,7 +378,7 @@ namespace briviNex.Core.Models.ViewModels
                     {
                         Title = item.Title,
                         SubTitle = item.SubTitle,
-                        Type = item.Type != "lib" ? YourDayItemType.UpcomingSession : YourDayItemType.Library,
+                        Type = item.Type != "lib" ? YourDayItemType.Upcoming : YourDayItemType.Library,
                         IsOutlook = item.Type == "outlook",
                         AllDay = item.AllDay,
                         Date = DateTime.Parse(item.Start)

@@ -64,7 +64,7 @@ namespace briviNex.UI.Pages.YourDay
 					case YourDayItemType.Library:
 						await Navigation.PushAsync(new LibraryPage());
 						break;
-					case YourDayItemType.Session:
+					case YourDayItemType.Today:
 					    
                         string moduleOccurrenceKey = ((YourDayItem) e.Item).Key;
 					    if (((YourDayItem)e.Item).IsOutlook)
@@ -96,7 +96,7 @@ namespace briviNex.UI.Pages.YourDay
 					        await Navigation.PushAsync(new TimeTablePage());
 					    }
 						break;
-					case YourDayItemType.UpcomingSession:
+					case YourDayItemType.Upcoming:
 					    if (((YourDayItem)e.Item).IsOutlook)
 					        break;
 						await Navigation.PushAsync(new TimeTablePage(eventDate));
