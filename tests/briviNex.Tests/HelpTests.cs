@@ -64,22 +64,13 @@ namespace briviNex.Tests
         static string[] Run(string user, string commands, bool testMode = false, string server = null)
         {
             AppSettings.UpdateNoticeReadForCurrentVersion = true;
-            // Services answer as a remote server would: a page refreshed while covered hears the answer once it shows again.
-            AppSettings.ForcedDelay = 100;
-            try
+            return HomeTests.Run(string.Format(HomeTests.SignIn, user) + "wait t-toolbar-more\ntap t-toolbar-more\ntap t-appdrawer-help\n" + commands + HomeTests.SignOut,
+                                 testMode, server: server ?? Server, steps: new Dictionary<string, Func<bool>>
             {
-                return HomeTests.Run(string.Format(HomeTests.SignIn, user) + "wait t-toolbar-more\ntap t-toolbar-more\ntap t-appdrawer-help\n" + commands + HomeTests.SignOut,
-                                     testMode, server: server ?? Server, steps: new Dictionary<string, Func<bool>>
-                {
-                    // CAFM_HELP turned on in the app's cache, as the server would send it.
-                    ["flag"] = () => AppContainer.Container.Resolve<ICacheManager>().OverwriteCache(new List<FeatureFlag> { new FeatureFlag { Id = "CAFM_HELP", Enabled = true } }).Wait(1000),
-                    ["accepted"] = () => AppContainer.Container.Resolve<IDPAManager>().AcceptedPolicy
-                });
-            }
-            finally
-            {
-                AppSettings.ForcedDelay = 0;
-            }
+                // CAFM_HELP turned on in the app's cache, as the server would send it.
+                ["flag"] = () => AppContainer.Container.Resolve<ICacheManager>().OverwriteCache(new List<FeatureFlag> { new FeatureFlag { Id = "CAFM_HELP", Enabled = true } }).Wait(1000),
+                ["accepted"] = () => AppContainer.Container.Resolve<IDPAManager>().AcceptedPolicy
+            });
         }
 
         [Fact]

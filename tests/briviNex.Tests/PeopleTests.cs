@@ -26,7 +26,6 @@ namespace briviNex.Tests
                 AppSettings.ServerUrl = ApiServer.Start().GetAwaiter().GetResult();
             AppSettings.UserLoginId = "";
             AppSettings.UserPersonType = null;
-            AppSettings.ForcedDelay = 100; // a page's constructor asks before its view model listens: the answer waits as a remote one would
             try
             {
                 return StartTests.RunProgram(commands + "quit\n").Split("----");
@@ -34,7 +33,6 @@ namespace briviNex.Tests
             finally
             {
                 AppSettings.InTestMode = false;
-                AppSettings.ForcedDelay = 0;
             }
         }
 

@@ -30,7 +30,6 @@ namespace briviNex.Tests
             Until(() => AppContainer.Container.Resolve<IConcurrencyQueue>().ServiceQueue.Length == 0).Wait();
             AppContainer.Container.Resolve<ILoginManager>().Logout().Wait();
             AppSettings.InTestMode = false;
-            AppSettings.ForcedDelay = 0;
         }
 
         /// <summary>Signs in (a staff member also accepts the data protection policy, as the DPA page does) and gives the server used.</summary>
@@ -45,9 +44,6 @@ namespace briviNex.Tests
             await AppContainer.Container.Resolve<ILoginManager>().Logout();
             AppContainer.Container.Resolve<ILoginManager>().Login(username, "Password1");
             await Until(() => AppSettings.UserDisplayName != null);
-            // The page asks in its constructor and listens from OnAppearing; the cache and the server here answer within a
-            // millisecond, so every service waits as a remote server would, or the answer could come before anyone listens.
-            AppSettings.ForcedDelay = 100;
             if (AppSettings.PersonType == UserType.Staff && acceptPolicy)
             {
                 var policy = Open<DPAPolicyViewModel>();
@@ -58,11 +54,12 @@ namespace briviNex.Tests
             return server;
         }
 
-        /// <summary>The page's view model: what the page's constructor calls, then OnAppearing.</summary>
+        /// <summary>The page's view model: what the page's constructor calls, then OnAppearing once the server here has answered what it asked.</summary>
         static T Open<T>(Action<T> constructor = null) where T : BaseViewModel
         {
             var viewModel = AppContainer.Container.Resolve<T>();
             constructor?.Invoke(viewModel);
+            Until(() => AppContainer.Container.Resolve<IConcurrencyQueue>().ServiceQueue.Length == 0).Wait();
             viewModel.OnAppearing();
             return viewModel;
         }
@@ -329,7 +326,6 @@ namespace briviNex.Tests
         static async Task<string[]> FromTheStart(string username, string commands)
         {
             var server = await ApiServer.Start();
-            AppSettings.ForcedDelay = 100;
             var open = username.StartsWith("staff") ? "tap t-toolbar-yourcourse\nwait == DPA Policy\ntap Accept\n" : "tap t-toolbar-more\ntap t-appdrawer-yourcourse\n";
             return HomeTests.Run(string.Format(HomeTests.SignIn, username) + "wait t-toolbar-more\n" + open + "wait == Your Course ==\n" + commands, server: server);
         }

@@ -144,8 +144,6 @@ namespace briviNex.Core.Models.ViewModels
         public override void OnAppearing()
         {
             base.OnAppearing();
-            MessagingCenter.Subscribe<ServiceResultMessage<List<FMHelpdeskEnquiry>>>(this, "uk.ac.melvorix.ac.service.fmhelpdeskget",
-                UpdateCalls);
 
             SegmentSource = new List<string>(_segmentOptions);
 
@@ -173,6 +171,9 @@ namespace briviNex.Core.Models.ViewModels
 
         public async void LoadDataAsync(bool refresh = false)
         {
+            MessagingCenter.Unsubscribe<ServiceResultMessage<List<FMHelpdeskEnquiry>>>(this, "uk.ac.melvorix.ac.service.fmhelpdeskget");
+            MessagingCenter.Subscribe<ServiceResultMessage<List<FMHelpdeskEnquiry>>>(this, "uk.ac.melvorix.ac.service.fmhelpdeskget",
+                UpdateCalls);
             _calls = new List<FMHelpdeskEnquiry>(await _fmHelpdeskManager.GetData(refresh));
 
             IsLoading = _fmHelpdeskManager.IsRefreshing;

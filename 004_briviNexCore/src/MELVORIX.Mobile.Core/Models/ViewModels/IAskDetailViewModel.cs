@@ -46,6 +46,7 @@ namespace briviNex.Core.Models.ViewModels
         {
             base.OnAppearing();
 
+            MessagingCenter.Unsubscribe<ServiceResultMessage<IAskEnquiry>>(this, "uk.ac.melvorix.service.iaskenquiryget");
             MessagingCenter.Subscribe<ServiceResultMessage<IAskEnquiry>>(this, "uk.ac.melvorix.service.iaskenquiryget",
                 EnquiryLoaded);
 
@@ -61,6 +62,7 @@ namespace briviNex.Core.Models.ViewModels
 
         public async void LoadData(string enquiryID)
         {
+            MessagingCenter.Subscribe<ServiceResultMessage<IAskEnquiry>>(this, "uk.ac.melvorix.service.iaskenquiryget", EnquiryLoaded);
             var cached = await _iAskManager.GetEnquiry(enquiryID);
             if (Enquiry != null)
                 return; // the service has answered already

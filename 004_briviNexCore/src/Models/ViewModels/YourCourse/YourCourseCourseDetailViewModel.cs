@@ -131,6 +131,8 @@ namespace briviNex.Core.Models.ViewModels
         {
             base.OnAppearing();
 
+            MessagingCenter.Unsubscribe<ServiceResultMessage<YourCourseCourse>>(this, "uk.ac.melvorix.ac.service.yourcourse.coursedetail");
+            MessagingCenter.Unsubscribe<ServiceResultMessage<List<YourCourseModule>>>(this, "uk.ac.melvorix.ac.service.yourcourse.course.modules");
             MessagingCenter.Subscribe<ServiceResultMessage<YourCourseCourse>>(this, "uk.ac.melvorix.ac.service.yourcourse.coursedetail", UpdateData);
             MessagingCenter.Subscribe<ServiceResultMessage<List<YourCourseModule>>>(this, "uk.ac.melvorix.ac.service.yourcourse.course.modules", UpdateModulesData);
             MessagingCenter.Subscribe<ServiceResultMessage<YourCourseCourse>>(this, "uk.ac.melvorix.ac.service.yourcourse.coursebookmark.add", UpdateAddBookmark);
@@ -151,6 +153,8 @@ namespace briviNex.Core.Models.ViewModels
 
         public async void LoadData(YourCourseCourse course)
         {
+            MessagingCenter.Subscribe<ServiceResultMessage<YourCourseCourse>>(this, "uk.ac.melvorix.ac.service.yourcourse.coursedetail", UpdateData);
+            MessagingCenter.Subscribe<ServiceResultMessage<List<YourCourseModule>>>(this, "uk.ac.melvorix.ac.service.yourcourse.course.modules", UpdateModulesData);
             Course = await _courseDetailManager.GetCourse(course);
             if (AppSettings.PersonType == Enums.UserType.Student)
             {

@@ -102,6 +102,7 @@ namespace briviNex.Core.Models.ViewModels
         {
             base.OnAppearing();
 
+            MessagingCenter.Unsubscribe<ServiceResultMessage<YourCourseModule>>(this, "uk.ac.melvorix.ac.service.yourcourse.moduledetail");
             MessagingCenter.Subscribe<ServiceResultMessage<YourCourseModule>>(this, "uk.ac.melvorix.ac.service.yourcourse.moduledetail", UpdateData);
             MessagingCenter.Subscribe<ServiceResultMessage<YourCourseModule>>(this, "uk.ac.melvorix.ac.service.yourcourse.modulebookmark.add", UpdateAddBookmark);
             MessagingCenter.Subscribe<ServiceResultMessage<string>>(this, "uk.ac.melvorix.ac.service.yourcourse.modulebookmark.remove", UpdateRemoveBookmark);
@@ -121,6 +122,7 @@ namespace briviNex.Core.Models.ViewModels
 
         public async void LoadData(YourCourseModule module)
         {
+            MessagingCenter.Subscribe<ServiceResultMessage<YourCourseModule>>(this, "uk.ac.melvorix.ac.service.yourcourse.moduledetail", UpdateData);
             Module = await _moduleDetailManager.GetModule(module);
 
             SetBookmarkedState();

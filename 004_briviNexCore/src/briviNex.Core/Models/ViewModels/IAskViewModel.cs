@@ -176,7 +176,6 @@ namespace briviNex.Core.Models.ViewModels
         public override void OnAppearing()
         {
             base.OnAppearing();
-            MessagingCenter.Subscribe<ServiceResultMessage<List<IAskEnquiry>>>(this, "uk.ac.melvorix.service.iaskget", UpdateCalls);
             SegmentSource = new List<string>(_segmentOptions);
             LoadDataAsync();
             AnalyticsHelper.LogPageNavigation("iAsk Enquiry List Page");
@@ -190,6 +189,8 @@ namespace briviNex.Core.Models.ViewModels
 
         public async void LoadDataAsync(bool refresh = false)
         {
+            MessagingCenter.Unsubscribe<ServiceResultMessage<List<IAskEnquiry>>>(this, "uk.ac.melvorix.service.iaskget");
+            MessagingCenter.Subscribe<ServiceResultMessage<List<IAskEnquiry>>>(this, "uk.ac.melvorix.service.iaskget", UpdateCalls);
             _calls = new List<IAskEnquiry>(await _iAskManager.GetData(refresh));
             IsLoading = _iAskManager.IsRefreshing;
             FilterLists();

@@ -150,6 +150,8 @@ namespace briviNex.Core.Models.ViewModels
         {
             base.OnAppearing();
 
+            MessagingCenter.Unsubscribe<ServiceResultMessage<briviNex.Core.Models.Entities.YourCourse.YourCourseStudent>>(this,
+                "uk.ac.melvorix.ac.service.yourcourse.studentdetail");
             MessagingCenter.Subscribe<ServiceResultMessage<briviNex.Core.Models.Entities.YourCourse.YourCourseStudent>>(
                 this, "uk.ac.melvorix.ac.service.yourcourse.studentdetail", UpdateData);
             MessagingCenter.Subscribe<ServiceResultMessage<briviNex.Core.Models.Entities.YourCourse.YourCourseStudent>>(
@@ -179,6 +181,8 @@ namespace briviNex.Core.Models.ViewModels
 
         public async void LoadData(briviNex.Core.Models.Entities.YourCourse.YourCourseStudent student)
         {
+            MessagingCenter.Subscribe<ServiceResultMessage<briviNex.Core.Models.Entities.YourCourse.YourCourseStudent>>(
+                this, "uk.ac.melvorix.ac.service.yourcourse.studentdetail", UpdateData);
             Student = await _studentDetailManager.GetStudent(student, false);
             SetBookmarkedState();
             IsLoading = _studentDetailManager.IsRefreshing;

@@ -257,6 +257,8 @@ namespace briviNex.Core.Models.ViewModels
         public override void OnAppearing()
         {
             base.OnAppearing();
+            MessagingCenter.Unsubscribe<ServiceResultMessage<List<YourCourseStudent>>>(this, "uk.ac.melvorix.ac.service.yourcourse.course.students");
+            MessagingCenter.Unsubscribe<ServiceResultMessage<List<YourCourseStudent>>>(this, "uk.ac.melvorix.ac.service.yourcourse.module.students");
             MessagingCenter.Subscribe<ServiceResultMessage<List<YourCourseStudent>>>(this, "uk.ac.melvorix.ac.service.yourcourse.course.students", UpdateData);
             MessagingCenter.Subscribe<ServiceResultMessage<List<YourCourseStudent>>>(this, "uk.ac.melvorix.ac.service.yourcourse.module.students", UpdateData);
             AnalyticsHelper.LogPageNavigation("Your Course Student List Page");
@@ -286,6 +288,7 @@ namespace briviNex.Core.Models.ViewModels
             _selectedYear = Course.YearOptions.FirstOrDefault();
             _selectedAttendance = Course.AttendanceModeOptions.FirstOrDefault();
             _selectedOccurrence = Course.OccurrencesOptions.FirstOrDefault();
+            MessagingCenter.Subscribe<ServiceResultMessage<List<YourCourseStudent>>>(this, "uk.ac.melvorix.ac.service.yourcourse.course.students", UpdateData);
             GetData();
         }
 
@@ -299,6 +302,7 @@ namespace briviNex.Core.Models.ViewModels
             Course = null;
 
             ShowCourseFilters = false;
+            MessagingCenter.Subscribe<ServiceResultMessage<List<YourCourseStudent>>>(this, "uk.ac.melvorix.ac.service.yourcourse.module.students", UpdateData);
             GetData();
         }
 

@@ -204,6 +204,7 @@ namespace briviNex.Core.Models.ViewModels
         public override void OnAppearing()
         {
             base.OnAppearing();
+            MessagingCenter.Unsubscribe<ServiceResultMessage<UserProfile>>(this, "uk.ac.melvorix.service.directoryprofile");
             MessagingCenter.Subscribe<ServiceResultMessage<UserProfile>>(this, "uk.ac.melvorix.service.directoryprofile", UpdateProfile);
             MessagingCenter.Subscribe<ServiceResultMessage<List<PersonalContact>>>(this, "uk.ac.melvorix.services.personalcontacts", UpdatePersonalContacts);
 
@@ -224,6 +225,7 @@ namespace briviNex.Core.Models.ViewModels
         public void LoadData(UserProfile profile)
         {
             if (profile == null) return;
+            MessagingCenter.Subscribe<ServiceResultMessage<UserProfile>>(this, "uk.ac.melvorix.service.directoryprofile", UpdateProfile);
             LoadDirectoryProfileAsync(profile.LoginID);
         }
 
