@@ -181,11 +181,15 @@ namespace briviNex.Tests
         [Fact]
         public void The_directory_search_finds_people_by_name_and_no_one_for_an_unknown_name()
         {
-            var screens = Run(string.Format(SignIn, "student1") + Directory + "tap t-search-contact\ntype t-directory-search zzzz\ntype t-directory-search walker\n", true);
+            var screens = Run(string.Format(SignIn, "student1") + Directory + "tap t-search-contact\ntype t-directory-search zzzz\ntype t-directory-search walker\n" +
+                              "type t-directory-search\n", true);
 
-            Assert.Contains("[t-directory-results] ListView: 0 rows", screens[^2]);
-            Assert.Contains("[t-directory-results] ListView: 1 rows", screens[^1]);
+            Assert.Contains("[t-directory-results] ListView: 0 rows", screens[^3]);
+            Assert.Contains("[t-directory-results] ListView: 1 rows", screens[^2]);
+            Assert.Contains("[t-directory-results 0] James | Lecturer in Computer Systems", screens[^2]);
+            // An empty search sends nothing and leaves the page as it was, not busy.
             Assert.Contains("[t-directory-results 0] James | Lecturer in Computer Systems", screens[^1]);
+            Assert.DoesNotContain("(busy)", screens[^1]);
         }
 
         [Fact]

@@ -108,8 +108,8 @@ namespace briviNex.Core.Models.ViewModels
 
         private void GetData()
         {
-            IsLoading = true;
             _directorySearchManager.Search(Query);
+            IsLoading = _directorySearchManager.IsRefreshing;
         }
 
         private void UpdateResults(ServiceResultMessage<List<UserProfile>> obj)
