@@ -132,6 +132,7 @@ namespace briviNex.UI.Pages
 
             _bleManager = AppContainer.Container.Resolve<IBLEBeaconManager>();
 
+            MessagingCenter.Subscribe<DPAMessage>(this, "DPAChanged", DPAChanged);
             SetFeatureList();
 
             MessagingCenter.Subscribe<string>(this, "ApplicationEvent", ApplicationEvent);
@@ -214,18 +215,21 @@ namespace briviNex.UI.Pages
                 });
             });
 
-            MessagingCenter.Subscribe<DPAMessage>(this, "DPAChanged", (message) =>
-            {
-                if(message.TappedDecline)
-                    DPARedirectFeature = FeatureType.Unknown;
-
-                Device.BeginInvokeOnMainThread(() =>
-                {                    
-                    SetFeatureList(dpaMessage: message, redirect: DPARedirectFeature);
-                });
-            });
+            MessagingCenter.Unsubscribe<DPAMessage>(this, "DPAChanged");
+            MessagingCenter.Subscribe<DPAMessage>(this, "DPAChanged", DPAChanged);
 
             MessagingCenter.Subscribe<Dictionary<string, string>>(this, "NotificationReceived", NotificationEvent);
+        }
+
+        private void DPAChanged(DPAMessage message)
+        {
+            if(message.TappedDecline)
+                DPARedirectFeature = FeatureType.Unknown;
+
+            Device.BeginInvokeOnMainThread(() =>
+            {                    
+                SetFeatureList(dpaMessage: message, redirect: DPARedirectFeature);
+            });
         }
 
         protected override void OnDisappearing()
