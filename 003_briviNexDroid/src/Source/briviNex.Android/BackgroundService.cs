@@ -30,7 +30,7 @@ namespace briviNex.Droid
                     {
                         backgroundManager.RunBackgroundTasks();
                         JobFinished(jobParams, true);
-                    });
+                    }).Wait();
                 }
             });
             return true;
