@@ -181,12 +181,14 @@ namespace briviNex.Droid.Helpers
                     // Most likely due to device rotating and Android destroying the service.
                     // No consequences to user as monitoring and ranging will be resolved when service is refreshed.
                 }
+
+                _regionsRegistered.Remove(identifier);
             }
         }
 
         public void UnregisterAllBeaconRegions()
         {
-            foreach (var identifier in _regionsRegistered.Keys)
+            foreach (var identifier in new List<string>(_regionsRegistered.Keys))
             {
                 UnregisterBeaconRegion(identifier);
             }
