@@ -161,6 +161,7 @@ namespace Android.App
 
     public enum NotificationImportance
     {
+        Default = 3,
         High = 4
     }
 

@@ -1,5 +1,6 @@
 using Android.App;
 using Android.Content;
+using Android.OS;
 using Android.Support.V4.App;
 using System.IO;
 using System.Xml.Serialization;
@@ -13,13 +14,21 @@ namespace briviNex.Droid.Helpers.Notifications
     public class ScheduledAlarmHandler : BroadcastReceiver
     {
         public const string LocalNotificationKey = "LocalNotification";
+        private const string LocalNotificationChannelId = "LocalNotifications";
 
         public override void OnReceive(Context context, Intent intent)
         {
             var extra = intent.GetStringExtra(LocalNotificationKey);
             var notification = DeserializeNotification(extra);
 
-            var builder = new NotificationCompat.Builder(global::Android.App.Application.Context)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
+            {
+                var channel = new NotificationChannel(LocalNotificationChannelId, "Local Notifications", NotificationImportance.Default);
+                var systemManager = (NotificationManager)global::Android.App.Application.Context.GetSystemService(Context.NotificationService);
+                systemManager.CreateNotificationChannel(channel);
+            }
+
+            var builder = new NotificationCompat.Builder(global::Android.App.Application.Context, LocalNotificationChannelId)
                 .SetContentTitle(notification.Title)
                 .SetContentText(notification.Body)
                 .SetSmallIcon(notification.IconId)
