@@ -92,7 +92,7 @@ namespace briviNex.Droid.Helpers.PushNotifications
 
         private async Task UpdateSAMRegister(string payload)
         {
-            var container = new AppSetup().InitIocContainer();
+            var container = AppContainer.Container ?? new AppSetup().InitIocContainer();
 
             AppContainer.Container = container;
 
@@ -138,7 +138,7 @@ namespace briviNex.Droid.Helpers.PushNotifications
         {
             if (entityType == "notice")
             {
-                var container = new AppSetup().InitIocContainer();
+                var container = AppContainer.Container ?? new AppSetup().InitIocContainer();
 
                 AppContainer.Container = container;
 
