@@ -54,7 +54,7 @@ namespace briviNex.Core.Helpers.BLE
                                 using (var streamReader = new StreamReader(stream, Encoding.UTF8))
                                 {
                                     string json = streamReader.ReadToEnd();
-                                    _beaconLog = JsonConvert.DeserializeObject<Dictionary<string, DateTime>>(json);
+                                    _beaconLog = JsonConvert.DeserializeObject<Dictionary<string, DateTime>>(json) ?? new Dictionary<string, DateTime>();
                                 }
                             }
                         }
