@@ -60,7 +60,7 @@ namespace briviNex.Core.Helpers.Collections
             }
             else
             {
-                eventArgs = items == null ? new NotifyCollectionChangedEventArgs(action) : new NotifyCollectionChangedEventArgs(action, items);
+                eventArgs = items == null ? new NotifyCollectionChangedEventArgs(action) : new NotifyCollectionChangedEventArgs(action, items.ToList());
             }
 
             OnCollectionChanged(eventArgs);
