@@ -10,7 +10,7 @@ namespace briviNex.Core.Helpers.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            var html = Regex.Replace((string)value, "<.*?>", string.Empty);
+            var html = Regex.Replace((string)value ?? string.Empty, "<.*?>", string.Empty);
 
             // decode
             html = WebUtility.HtmlDecode(html);
