@@ -33,6 +33,7 @@ namespace briviNex.Tests
             Assert.True(UpdateNagHelper.ShouldUpdate(Remote("2.1.0", -1), "2.0.9"));
             Assert.False(UpdateNagHelper.ShouldUpdate(Remote("2.1.0", 1), "2.0.9"));
             Assert.False(UpdateNagHelper.ShouldUpdate(Remote("2.0.9", -1), "2.0.9"));
+            Assert.True(UpdateNagHelper.ShouldUpdate(Remote("2.10.0", -1), "2.9.0"));
             Assert.False(UpdateNagHelper.ShouldUpdate(Remote("not.a.version", -1), "2.0.9"));
             Assert.False(UpdateNagHelper.ShouldUpdate(null, "2.0.9"));
         }

@@ -14,7 +14,8 @@ using Xunit.Sdk;
 namespace briviNex.Tests
 {
     /// <summary>
-    /// Points the app's data folder (preferences, cache) at a fresh temporary folder for the test run.
+    /// Points the app's data folder (preferences, cache) at a fresh temporary folder for the test run, and makes the
+    /// program the entry assembly.
     /// </summary>
     static class TestEnvironment
     {
@@ -24,6 +25,8 @@ namespace briviNex.Tests
             var folder = Path.Combine(Path.GetTempPath(), "brivinex-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             Environment.SetEnvironmentVariable("BRIVINEX_DATA", folder);
+            // The app's version is the program's own, as on a phone, not the test host's.
+            Assembly.SetEntryAssembly(typeof(briviNex.Droid.MainActivity).Assembly);
         }
 
         /// <summary>Waits for a condition that background work makes true.</summary>

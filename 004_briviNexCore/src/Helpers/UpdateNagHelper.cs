@@ -20,15 +20,28 @@ namespace briviNex.Core.Helpers
 
             try
             {
-                var remote = int.Parse(appVersions.briviNex.Version.Replace(".", "").PadRight(8, '0'));
-                var local = int.Parse(currentVersion.Replace(".", "").PadRight(8, '0'));
-
-                return remote > local && appVersions.briviNex.UpdateBy < DateTime.Now;
+                return CompareVersions(appVersions.briviNex.Version, currentVersion) > 0 && appVersions.briviNex.UpdateBy < DateTime.Now;
             }
             catch
             {
                 return false;
             }
+        }
+
+        private static int CompareVersions(string a, string b)
+        {
+            var x = a.Split('.');
+            var y = b.Split('.');
+            for (var i = 0; i < Math.Max(x.Length, y.Length); i++)
+            {
+                var p = i < x.Length ? int.Parse(x[i]) : 0;
+                var q = i < y.Length ? int.Parse(y[i]) : 0;
+                if (p != q)
+                {
+                    return p.CompareTo(q);
+                }
+            }
+            return 0;
         }
     }
 }
