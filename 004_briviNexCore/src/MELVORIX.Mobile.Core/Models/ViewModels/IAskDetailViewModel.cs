@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Net;
 using Autofac;
 using briviNex.Core.Helpers;
 using briviNex.Core.Interfaces;
@@ -87,7 +88,7 @@ namespace briviNex.Core.Models.ViewModels
                 string outputString = "<html><body style='margin: 0;'>";
 
                 outputString +=
-                    $"<div style='font-family: Arial; padding: 0 16px 16px 16px; margin: 0'>{_enquiry.Comment.Replace("\n", "<br />")}</div>";
+                    $"<div style='font-family: Arial; padding: 0 16px 16px 16px; margin: 0'>{WebUtility.HtmlEncode(_enquiry.Comment).Replace("\n", "<br />")}</div>";
 
                 var items = _enquiry.Items.OrderByDescending(x => DateTime.ParseExact(x.CreatedDate, "dd/MM/yyyy HH:mm:ss", new CultureInfo("en-GB"))).ToList();
                 if (items.Any())
@@ -101,9 +102,9 @@ namespace briviNex.Core.Models.ViewModels
 
                         displayWeb += $"<div style='font-family: Arial; padding: 0 16px 16px 16px; margin: 0'>";
                         displayWeb +=
-                            $"<p style='font-size: 14px; color: white; background-color: #aaa; padding: 4px; margin: 0; margin-bottom: 16px; font-weight: bold;'>{item.Author} on {item.CreatedDate}</p>";
+                            $"<p style='font-size: 14px; color: white; background-color: #aaa; padding: 4px; margin: 0; margin-bottom: 16px; font-weight: bold;'>{WebUtility.HtmlEncode(item.Author)} on {WebUtility.HtmlEncode(item.CreatedDate)}</p>";
                         displayWeb +=
-                            $"<p style='font-size: 16px; color: #555; margin: 0;'>{item.Comment}</p>";
+                            $"<p style='font-size: 16px; color: #555; margin: 0;'>{WebUtility.HtmlEncode(item.Comment)}</p>";
                         displayWeb += "</div>";
 
                         outputString += displayWeb;
