@@ -4,7 +4,7 @@ namespace briviNex.Core.Models.Entities
 {
     public class PrintData : BaseEntity
     {
-        public override string UniqueRef => $"{Credit}-{History.Count}";
+        public override string UniqueRef => $"{Credit}-{History?.Count ?? 0}";
 
         public string Credit { get; set; }
 
