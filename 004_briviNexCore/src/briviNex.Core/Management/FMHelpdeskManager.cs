@@ -41,7 +41,7 @@ namespace briviNex.Core.Management
                 _serviceQueue.QueueForegroundCachingService(service);
             }
 
-            return data.OrderBy(x => x.IsOpen).ToList();
+            return (data ?? Enumerable.Empty<FMHelpdeskEnquiry>()).OrderBy(x => x.IsOpen).ToList();
         }
 
         private async void UpdateCache(ServiceResultMessage<List<FMHelpdeskEnquiry>> obj)
