@@ -74,6 +74,7 @@ namespace briviNex.Core.Management
                     {
                         var timestampedFileName = $"{DateTime.Now:yyyy-MM-dd}_{fileName}";
                         var folder = Path.Combine(FileSystem.AppDataDirectory, folderName);
+                        Directory.CreateDirectory(folder);
                         using (FileStream file = File.Create(Path.Combine(folder, timestampedFileName)))
                         {
                             await response.Content.CopyToAsync(file);
@@ -109,7 +110,7 @@ namespace briviNex.Core.Management
 
             return Directory
                 .GetFiles(Path.Combine(FileSystem.AppDataDirectory, folderName))
-                .Select(x => x.Replace(folderName, ""))
+                .Select(x => Path.GetFileName(x))
                 .ToList();
         }
 
