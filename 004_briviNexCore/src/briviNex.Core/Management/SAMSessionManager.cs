@@ -188,13 +188,17 @@ namespace briviNex.Core.Management
             {
                 attendance = new StudentAttendance()
                 {
+                    SessionRef = sessionRef,
                     AttendanceStatus = attendanceStatus,
                     StudentId = studentId,
                     HasChangedDate = DateTime.Now
                 };
                 session?.StudentAttendances.Add(attendance);
             }
-            await _cacheManager.Update(session);
+            if (session != null)
+            {
+                await _cacheManager.Update(session);
+            }
         }
 
         private async void UpdateAttendanceList(
@@ -204,7 +208,8 @@ namespace briviNex.Core.Management
             var sessionRef = ((ISAMSessionGetService) obj.Service).SessionRef;
             var cache = await _cacheManager.GetCacheItems<SAMSession>();
             var session =
-                cache.Where(x => x.Session.SessionRef == sessionRef).First();
+                cache.Where(x => x.Session.SessionRef == sessionRef).FirstOrDefault();
+            if (session == null) return;
             obj.Data.ForEach(x => x.SessionRef = sessionRef);
             var newAttendances = obj.Data
                 .Where(x => !session.StudentAttendances.Any(y =>
