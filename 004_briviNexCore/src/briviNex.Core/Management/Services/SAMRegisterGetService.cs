@@ -7,7 +7,17 @@ namespace briviNex.Core.Management.Services
 {
     public class SAMRegisterGetService : BaseGetService<List<IAskEnquiry>>
     {
-        public string SessionRef { get; set; }
+        private string _sessionRef;
+
+        public string SessionRef
+        {
+            get { return _sessionRef; }
+            set
+            {
+                _sessionRef = value;
+                Url = "https://sam.university.example/api/v1/v1/staff/" + AppSettings.UserLoginId + "/sessions/" + _sessionRef + "?pk=" + AppSettings.UserPublicKey + "&prk=" + AppSettings.UserPrivateKey;
+            }
+        }
 
         public SAMRegisterGetService()
         {
