@@ -43,12 +43,12 @@ namespace briviNex.Core.Models.ViewModels
 
         public ITHelpContactPoint Telephone
         {
-            get { return SiteData?.ContactPoints.Where(x => x.Value.ToLower().StartsWith("tel:")).First(); }
+            get { return SiteData?.ContactPoints.Where(x => x.Value.ToLower().StartsWith("tel:")).FirstOrDefault(); }
         }
 
         public ITHelpContactPoint Email
         {
-            get { return SiteData?.ContactPoints.Where(x => x.Value.ToLower().StartsWith("mailto:")).First(); }
+            get { return SiteData?.ContactPoints.Where(x => x.Value.ToLower().StartsWith("mailto:")).FirstOrDefault(); }
         }
 
         public string ContactDisplay
