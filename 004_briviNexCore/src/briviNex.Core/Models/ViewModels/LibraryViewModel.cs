@@ -93,7 +93,7 @@ namespace briviNex.Core.Models.ViewModels
             HasCharges = Library != null && Library.UnPaidCharge != "0.00";
             Charges = Library != null ? $"You have £{Library.UnPaidCharge} in unpaid charges" : "";
             HasLibrary = !IsLoading && Library != null;
-            HasError = !HasLibrary || (!IsLoading && Library == null);
+            HasError = !IsLoading && Library == null;
             ErrorMessage = HasError ? "Sorry, there was a problem retrieving your library account. If this issue persists, please contact IT support." : "";
         }
 
