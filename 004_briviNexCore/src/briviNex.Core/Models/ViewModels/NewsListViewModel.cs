@@ -100,7 +100,7 @@ namespace briviNex.Core.Models.ViewModels
 
 		private void EvaluateData()
 		{
-			NoData = !News.Any();
+			NoData = News == null || !News.Any();
 
 			if ((News == null || NoData) && !IsLoading)
 			{
