@@ -69,8 +69,9 @@ namespace briviNex.Core.Models.ViewModels
         public bool HasAttendanceInLastTwoWeeks => Student?.AttendanceLastTwoWeeks != null;
 
         public string LastAttendanceDate =>
-            Student?.LastAttendanceDate != null
-                ? DateTime.ParseExact(Student?.LastAttendanceDate, "dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture).ToString("dd/MM/yyyy")
+            DateTime.TryParseExact(Student?.LastAttendanceDate, "dd/MM/yyyy HH:mm:ss",
+                CultureInfo.InvariantCulture, DateTimeStyles.None, out var lastAttendanceDate)
+                ? lastAttendanceDate.ToString("dd/MM/yyyy")
                 : "";
 
         public bool HasLastAttendance => !string.IsNullOrEmpty(Student?.LastAttendanceDate) &&
