@@ -345,7 +345,7 @@ namespace briviNex.Core.Models.ViewModels
         {
             var groupedCourses = new List<YourCourseCourseGroup>();
 
-            var academicYears = Dashboard.Courses?.Select(x => x.AcademicYear).Distinct().OrderByDescending(x => x).ToList() ?? new List<string>();
+            var academicYears = Dashboard?.Courses?.Select(x => x.AcademicYear).Distinct().OrderByDescending(x => x).ToList() ?? new List<string>();
             foreach (var year in academicYears)
             {
                 var group = new YourCourseCourseGroup(year ?? "No academic year");
@@ -394,7 +394,7 @@ namespace briviNex.Core.Models.ViewModels
         /// </summary>
         private void EvaluateData()
         {
-            NoData = Dashboard.Courses == null && Dashboard.Modules == null && Dashboard.Students == null;
+            NoData = Dashboard?.Courses == null && Dashboard?.Modules == null && Dashboard?.Students == null;
 
             if (Dashboard == null || NoData)
             {
