@@ -339,6 +339,10 @@ namespace briviNex.Core.Models.ViewModels
             {
                 Students = new ObservableCollection<YourCourseStudent>(obj.Data);
             }
+            else
+            {
+                Students = null;
+            }
             IsLoading = _courseManager.IsStudentsRefreshing || _moduleManager.IsStudentsRefreshing;
             EvaluateData();
         }
