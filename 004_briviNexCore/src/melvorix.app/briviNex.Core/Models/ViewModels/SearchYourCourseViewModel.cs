@@ -278,6 +278,8 @@ namespace briviNex.Core.Models.ViewModels
             SearchResults = results;
             IsLoading = false;
             HasSearched = true;
+            OnPropertyChanged(nameof(SearchResultsVisible));
+            OnPropertyChanged(nameof(EmptySearchResultsVisible));
         }
     }
 }
