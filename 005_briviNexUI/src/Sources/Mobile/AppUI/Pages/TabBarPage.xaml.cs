@@ -101,7 +101,8 @@ namespace briviNex.UI.Pages
                     TapGestureRecognizer gesture = new TapGestureRecognizer();
                     gesture.Tapped += async (object s, EventArgs e) =>
                     {
-                        await Master?.NavigateToAsync(feature.Feature);
+                        if (Master != null)
+                            await Master.NavigateToAsync(feature.Feature);
                     };
                     tab.GestureRecognizers.Add(gesture);
 
