@@ -466,6 +466,7 @@ namespace briviNex.UI.Pages
 
             if (AppSettings.PersonType == UserType.Guest)
             {
+                _isAlwaysVisible = false;
                 ContentWrapper.TranslationX = 0;
                 ContentWrapper.TranslationY = 0;
                 ContentWrapper.HeightRequest = Height;
