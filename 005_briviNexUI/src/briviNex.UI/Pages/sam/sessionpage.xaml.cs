@@ -40,7 +40,7 @@ namespace briviNex.UI.Pages.SAM
             base.OnAppearing();
             MessagingCenter.Subscribe<SAMSessionViewModel, DisplayAlert>(this, "ShowAlert", async (sender, message) =>
             {
-                var result = true;
+                var result = false;
                 if (!String.IsNullOrEmpty(message.Accept))
                     result = await DisplayAlert("Please Confirm", message.Message, message.Accept, "No, Cancel action");
                 else
