@@ -128,7 +128,7 @@ namespace briviNex.UI.Pages
 						tab.IconLabel.FontSize = 32;
 						tab.Padding = 8;
 						var tapGestureRecognizer = new TapGestureRecognizer();
-						tapGestureRecognizer.Tapped += async (s, e) => { await Master?.NavigateToAsync(feature.Feature); };
+						tapGestureRecognizer.Tapped += async (s, e) => { if (Master != null) await Master.NavigateToAsync(feature.Feature); };
 						tab.GestureRecognizers.Add(tapGestureRecognizer);
 						FeatureItems.Children.Add(tab, col, row);
 						if(++col > 2){ col = 0;row++; }						
