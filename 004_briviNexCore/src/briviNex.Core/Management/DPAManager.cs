@@ -42,7 +42,7 @@ namespace briviNex.Core.Management
 
         public async Task<DPAEntity> GetData(bool refresh = false)
         {
-            _dpaEntity = (await _cacheManager.GetCacheItems<DPAEntity>()).FirstOrDefault();
+            _dpaEntity = (await _cacheManager.GetCacheItems<DPAEntity>())?.FirstOrDefault();
 
             if (CacheExpired(_dpaEntity) | refresh)
             {

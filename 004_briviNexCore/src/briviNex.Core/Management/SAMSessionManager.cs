@@ -99,7 +99,7 @@ namespace briviNex.Core.Management
         public async Task<IEnumerable<StudentAttendance>> GetSessionAttendancesAsync(
             string reference, bool refresh = false)
         {
-            var sessions = await _cacheManager.GetCacheItems<SAMSession>();
+            var sessions = await _cacheManager.GetCacheItems<SAMSession>() ?? new List<SAMSession>();
             var session = sessions.Where(x => x.Session.SessionRef == reference)
                 .FirstOrDefault();
             if (session != null)

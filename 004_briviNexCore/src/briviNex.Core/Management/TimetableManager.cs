@@ -30,7 +30,7 @@ namespace briviNex.Core.Management
 
         public async Task<IEnumerable<TimetableEvent>> GetData(DateTime start, DateTime end, bool refresh = false)
         {
-            var data = (await _cacheManager.GetCacheItems<TimetableEvent>()).Where(x => x.Start.CompareTo(start) >= 0 && x.End.CompareTo(end) <= 0);
+            var data = (await _cacheManager.GetCacheItems<TimetableEvent>() ?? new List<TimetableEvent>()).Where(x => x.Start.CompareTo(start) >= 0 && x.End.CompareTo(end) <= 0);
             if (CacheExpired(data) || refresh)
             {
                 var service = AppContainer.Container.Resolve<ITimetableService>();

@@ -29,7 +29,7 @@ namespace briviNex.Core.Management
 
         public async Task<IEnumerable<Tweet>> GetData(string twitterUsername, bool refresh = false)
         {
-            var data = await _cacheManager.GetCacheItems<Tweet>();
+            var data = await _cacheManager.GetCacheItems<Tweet>() ?? new List<Tweet>();
 
             if (CacheExpired(data) || refresh)
             {

@@ -55,7 +55,7 @@ namespace briviNex.Core.Management
 
         public async Task<List<YourCourseModule>> GetModules(YourCourseCourse course, bool refresh = false)
         {
-            var data = (await _cacheManager.GetCacheItems<YourCourseModule>()).Where(x => x.CourseCode == course.Code).ToList();
+            var data = (await _cacheManager.GetCacheItems<YourCourseModule>() ?? new List<YourCourseModule>()).Where(x => x.CourseCode == course.Code).ToList();
             if (CacheExpired(data) || refresh)
             {
                 var service = AppContainer.Container.Resolve<ICourseModulesService>();

@@ -34,7 +34,7 @@ namespace briviNex.Core.Management
 
         public async Task<IEnumerable<CampusDetail>> GetData()
         {
-            var data = await _cacheManager.GetCacheItems<CampusDetail>();
+            var data = await _cacheManager.GetCacheItems<CampusDetail>() ?? new List<CampusDetail>();
             if(CacheExpired(data))
             {
                 var service = AppContainer.Container.Resolve<ICampusDetailsService>();

@@ -41,7 +41,7 @@ namespace briviNex.Core.Management
 
         public async Task<IEnumerable<Contact>> GetData(Models.Enums.ContactType contactType)
         {
-            var data = (await _cacheManager.GetCacheItems<Contact>()).Where(x => x.ContactType == contactType);
+            var data = (await _cacheManager.GetCacheItems<Contact>() ?? new List<Contact>()).Where(x => x.ContactType == contactType);
             if (CacheExpired(data))
             {
                 if(contactType == Models.Enums.ContactType.Faculty)

@@ -4,6 +4,7 @@ using briviNex.Core.Models.Entities;
 using briviNex.Core.Models.Entities.YourDay;
 using briviNex.Core.Models.General;
 using briviNex.Core.Services.Interfaces;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using briviNex.Core.Helpers;
@@ -32,7 +33,7 @@ namespace briviNex.Core.Management
         {
             var todayCache = await _cacheManager.GetCacheItems<TodayHomeFeedItem>();
             var upcomingCache = await _cacheManager.GetCacheItems<UpcomingHomeFeedItem>();
-            var noticeCache = (await _cacheManager.GetCacheItems<Notice>()).Where(x => x.Piority != "0").ToList();
+            var noticeCache = (await _cacheManager.GetCacheItems<Notice>() ?? new List<Notice>()).Where(x => x.Piority != "0").ToList();
 
             var yourday = new YourDay
             {

@@ -48,7 +48,7 @@ namespace briviNex.Core.Management
 
         public async Task<IEnumerable<PersonalContact>> GetData()
         {
-            var data = await _cacheManager.GetCacheItems<PersonalContact>();
+            var data = await _cacheManager.GetCacheItems<PersonalContact>() ?? new List<PersonalContact>();
 
             if (CacheExpired(new ObservableCollection<PersonalContact>(data)))
             {

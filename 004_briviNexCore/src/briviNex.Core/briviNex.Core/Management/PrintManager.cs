@@ -37,7 +37,7 @@ namespace briviNex.Core.Management
 
         public async Task<PrintData> GetData()
         {
-            var data = (await _cacheManager.GetCacheItems<PrintData>()).FirstOrDefault();
+            var data = (await _cacheManager.GetCacheItems<PrintData>())?.FirstOrDefault();
 
             if (CacheExpired(data))
             {

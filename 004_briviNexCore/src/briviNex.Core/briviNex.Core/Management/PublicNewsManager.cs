@@ -53,7 +53,7 @@ namespace briviNex.Core.Management
 
         public async Task<IEnumerable<PublicNews>> GetData(bool refresh)
         {
-            var data = await _cacheManager.GetCacheItems<PublicNews> ();
+            var data = await _cacheManager.GetCacheItems<PublicNews> () ?? new List<PublicNews>();
 
 			if (CacheExpired(new ObservableCollection<PublicNews>(data)) || refresh)
 			{

@@ -41,7 +41,7 @@ namespace briviNex.Core.Management
 
         public async Task<NotificationNotice> GetData(string reference)
         {
-            var data = (await _cacheManager.GetCacheItems<NotificationNotice>()).FirstOrDefault(x => x.Ref == reference);
+            var data = (await _cacheManager.GetCacheItems<NotificationNotice>())?.FirstOrDefault(x => x.Ref == reference);
 
             if (CacheExpired(data))
             {

@@ -40,7 +40,7 @@ namespace briviNex.Core.Management
         public async Task<ITHelpSite> GetData()
         {
             var cache = await _cacheManager.GetCacheItems<ITHelpSite>();
-            var data = cache.FirstOrDefault();
+            var data = cache?.FirstOrDefault();
 
             if (CacheExpired(data))
             {

@@ -30,7 +30,7 @@ namespace briviNex.Core.Management
         public async Task<Library> GetData()
         {
             var cache = await _cacheManager.GetCacheItems<Library>();
-            var data = cache.FirstOrDefault();
+            var data = cache?.FirstOrDefault();
 
             if (CacheExpired(data))
             {

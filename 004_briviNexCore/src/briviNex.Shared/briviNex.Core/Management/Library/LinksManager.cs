@@ -31,7 +31,7 @@ namespace briviNex.Core.Management
 
         public async Task<IEnumerable<Link>> GetData()
         {
-            var data = await _cacheManager.GetCacheItems<Link>();
+            var data = await _cacheManager.GetCacheItems<Link>() ?? new List<Link>();
 
             if (CacheExpired(new ObservableCollection<Link>(data)))
             {

@@ -36,7 +36,7 @@ namespace briviNex.Core.Management
 
         public async Task<IEnumerable<MoodleCourse>> GetCourses(bool refresh = false)
         {
-            var cache = await _cacheManager.GetCacheItems<MoodleCourse>();
+            var cache = await _cacheManager.GetCacheItems<MoodleCourse>() ?? new List<MoodleCourse>();
             var data = cache;
 
             if (CourseListCacheExpired(new ObservableCollection<MoodleCourse>(data)) || refresh)

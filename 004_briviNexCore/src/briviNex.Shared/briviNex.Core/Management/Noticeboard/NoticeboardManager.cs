@@ -44,7 +44,7 @@ namespace briviNex.Core.Management
 
         public async Task<IEnumerable<Notice>> GetData(bool refresh, bool ignoreNews = false)
         {
-            var data = await _cacheManager.GetCacheItems<Notice>();
+            var data = await _cacheManager.GetCacheItems<Notice>() ?? new List<Notice>();
 
             if (CacheExpired(new ObservableCollection<Notice>(data), ignoreNews) || refresh)
             {
