@@ -11,7 +11,7 @@ using briviNex.Core.Helpers.BLE;
 using briviNex.Core.Services.Interfaces.SAM;
 using briviNex.Droid.Helpers;
 using briviNex.Droid.Helpers.Notifications;
-using QuabeLia.BoundBeacon;
+using AltBeaconOrg.BoundBeacon;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xunit;

@@ -21,7 +21,7 @@ using briviNex.Core.Models.Messages;
 using briviNex.Core.Models.ViewModels;
 using briviNex.Droid.Helpers;
 using briviNex.Server;
-using QuabeLia.BoundBeacon;
+using AltBeaconOrg.BoundBeacon;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xunit;

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using Android.Runtime;
 
-namespace QuabeLia.BoundBeacon {
+namespace AltBeaconOrg.BoundBeacon {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']"
 	[global::Android.Runtime.Register ("org/altbeacon/beacon/BeaconManager", DoNotGenerateAcw=true)]
@@ -51,23 +51,23 @@ namespace QuabeLia.BoundBeacon {
 		static IntPtr id_getInstanceForApplication_Landroid_content_Context_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='getInstanceForApplication' and count(parameter)=1 and parameter[1][@type='android.content.Context']]"
 		[Register ("getInstanceForApplication", "(Landroid/content/Context;)Lorg/altbeacon/beacon/BeaconManager;", "")]
-		public static unsafe global::QuabeLia.BoundBeacon.BeaconManager GetInstanceForApplication (global::Android.Content.Context context)
+		public static unsafe global::AltBeaconOrg.BoundBeacon.BeaconManager GetInstanceForApplication (global::Android.Content.Context context)
 		{
 			if (id_getInstanceForApplication_Landroid_content_Context_ == IntPtr.Zero)
 				id_getInstanceForApplication_Landroid_content_Context_ = JNIEnv.GetStaticMethodID (class_ref, "getInstanceForApplication", "(Landroid/content/Context;)Lorg/altbeacon/beacon/BeaconManager;");
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (context);
-			return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.BeaconManager> (JNIEnv.CallStaticObjectMethod (class_ref, id_getInstanceForApplication_Landroid_content_Context_, __args), JniHandleOwnership.TransferLocalRef);
+			return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.BeaconManager> (JNIEnv.CallStaticObjectMethod (class_ref, id_getInstanceForApplication_Landroid_content_Context_, __args), JniHandleOwnership.TransferLocalRef);
 		}
 
 		static IntPtr id_getBeaconParsers;
-		public unsafe global::System.Collections.Generic.IList<global::QuabeLia.BoundBeacon.BeaconParser> BeaconParsers {
+		public unsafe global::System.Collections.Generic.IList<global::AltBeaconOrg.BoundBeacon.BeaconParser> BeaconParsers {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='getBeaconParsers' and count(parameter)=0]"
 			[Register ("getBeaconParsers", "()Ljava/util/List;", "")]
 			get {
 				if (id_getBeaconParsers == IntPtr.Zero)
 					id_getBeaconParsers = JNIEnv.GetMethodID (class_ref, "getBeaconParsers", "()Ljava/util/List;");
-				return global::Android.Runtime.JavaList<global::QuabeLia.BoundBeacon.BeaconParser>.FromJniHandle (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_getBeaconParsers), JniHandleOwnership.TransferLocalRef);
+				return global::Android.Runtime.JavaList<global::AltBeaconOrg.BoundBeacon.BeaconParser>.FromJniHandle (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_getBeaconParsers), JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
@@ -144,7 +144,7 @@ namespace QuabeLia.BoundBeacon {
 		static IntPtr id_bind_Lorg_altbeacon_beacon_BeaconConsumer_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='bind' and count(parameter)=1 and parameter[1][@type='org.altbeacon.beacon.BeaconConsumer']]"
 		[Register ("bind", "(Lorg/altbeacon/beacon/BeaconConsumer;)V", "")]
-		public unsafe void Bind (global::QuabeLia.BoundBeacon.IBeaconConsumer consumer)
+		public unsafe void Bind (global::AltBeaconOrg.BoundBeacon.IBeaconConsumer consumer)
 		{
 			if (id_bind_Lorg_altbeacon_beacon_BeaconConsumer_ == IntPtr.Zero)
 				id_bind_Lorg_altbeacon_beacon_BeaconConsumer_ = JNIEnv.GetMethodID (class_ref, "bind", "(Lorg/altbeacon/beacon/BeaconConsumer;)V");
@@ -156,7 +156,7 @@ namespace QuabeLia.BoundBeacon {
 		static IntPtr id_addMonitorNotifier_Lorg_altbeacon_beacon_MonitorNotifier_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='addMonitorNotifier' and count(parameter)=1 and parameter[1][@type='org.altbeacon.beacon.MonitorNotifier']]"
 		[Register ("addMonitorNotifier", "(Lorg/altbeacon/beacon/MonitorNotifier;)V", "")]
-		public unsafe void AddMonitorNotifier (global::QuabeLia.BoundBeacon.IMonitorNotifier notifier)
+		public unsafe void AddMonitorNotifier (global::AltBeaconOrg.BoundBeacon.IMonitorNotifier notifier)
 		{
 			if (id_addMonitorNotifier_Lorg_altbeacon_beacon_MonitorNotifier_ == IntPtr.Zero)
 				id_addMonitorNotifier_Lorg_altbeacon_beacon_MonitorNotifier_ = JNIEnv.GetMethodID (class_ref, "addMonitorNotifier", "(Lorg/altbeacon/beacon/MonitorNotifier;)V");
@@ -168,7 +168,7 @@ namespace QuabeLia.BoundBeacon {
 		static IntPtr id_addRangeNotifier_Lorg_altbeacon_beacon_RangeNotifier_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='addRangeNotifier' and count(parameter)=1 and parameter[1][@type='org.altbeacon.beacon.RangeNotifier']]"
 		[Register ("addRangeNotifier", "(Lorg/altbeacon/beacon/RangeNotifier;)V", "")]
-		public unsafe void AddRangeNotifier (global::QuabeLia.BoundBeacon.IRangeNotifier notifier)
+		public unsafe void AddRangeNotifier (global::AltBeaconOrg.BoundBeacon.IRangeNotifier notifier)
 		{
 			if (id_addRangeNotifier_Lorg_altbeacon_beacon_RangeNotifier_ == IntPtr.Zero)
 				id_addRangeNotifier_Lorg_altbeacon_beacon_RangeNotifier_ = JNIEnv.GetMethodID (class_ref, "addRangeNotifier", "(Lorg/altbeacon/beacon/RangeNotifier;)V");
@@ -180,7 +180,7 @@ namespace QuabeLia.BoundBeacon {
 		static IntPtr id_startMonitoringBeaconsInRegion_Lorg_altbeacon_beacon_Region_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='startMonitoringBeaconsInRegion' and count(parameter)=1 and parameter[1][@type='org.altbeacon.beacon.Region']]"
 		[Register ("startMonitoringBeaconsInRegion", "(Lorg/altbeacon/beacon/Region;)V", "")]
-		public unsafe void StartMonitoringBeaconsInRegion (global::QuabeLia.BoundBeacon.Region region)
+		public unsafe void StartMonitoringBeaconsInRegion (global::AltBeaconOrg.BoundBeacon.Region region)
 		{
 			if (id_startMonitoringBeaconsInRegion_Lorg_altbeacon_beacon_Region_ == IntPtr.Zero)
 				id_startMonitoringBeaconsInRegion_Lorg_altbeacon_beacon_Region_ = JNIEnv.GetMethodID (class_ref, "startMonitoringBeaconsInRegion", "(Lorg/altbeacon/beacon/Region;)V");
@@ -192,7 +192,7 @@ namespace QuabeLia.BoundBeacon {
 		static IntPtr id_stopMonitoringBeaconsInRegion_Lorg_altbeacon_beacon_Region_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='stopMonitoringBeaconsInRegion' and count(parameter)=1 and parameter[1][@type='org.altbeacon.beacon.Region']]"
 		[Register ("stopMonitoringBeaconsInRegion", "(Lorg/altbeacon/beacon/Region;)V", "")]
-		public unsafe void StopMonitoringBeaconsInRegion (global::QuabeLia.BoundBeacon.Region region)
+		public unsafe void StopMonitoringBeaconsInRegion (global::AltBeaconOrg.BoundBeacon.Region region)
 		{
 			if (id_stopMonitoringBeaconsInRegion_Lorg_altbeacon_beacon_Region_ == IntPtr.Zero)
 				id_stopMonitoringBeaconsInRegion_Lorg_altbeacon_beacon_Region_ = JNIEnv.GetMethodID (class_ref, "stopMonitoringBeaconsInRegion", "(Lorg/altbeacon/beacon/Region;)V");
@@ -204,7 +204,7 @@ namespace QuabeLia.BoundBeacon {
 		static IntPtr id_startRangingBeaconsInRegion_Lorg_altbeacon_beacon_Region_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='startRangingBeaconsInRegion' and count(parameter)=1 and parameter[1][@type='org.altbeacon.beacon.Region']]"
 		[Register ("startRangingBeaconsInRegion", "(Lorg/altbeacon/beacon/Region;)V", "")]
-		public unsafe void StartRangingBeaconsInRegion (global::QuabeLia.BoundBeacon.Region region)
+		public unsafe void StartRangingBeaconsInRegion (global::AltBeaconOrg.BoundBeacon.Region region)
 		{
 			if (id_startRangingBeaconsInRegion_Lorg_altbeacon_beacon_Region_ == IntPtr.Zero)
 				id_startRangingBeaconsInRegion_Lorg_altbeacon_beacon_Region_ = JNIEnv.GetMethodID (class_ref, "startRangingBeaconsInRegion", "(Lorg/altbeacon/beacon/Region;)V");
@@ -216,7 +216,7 @@ namespace QuabeLia.BoundBeacon {
 		static IntPtr id_stopRangingBeaconsInRegion_Lorg_altbeacon_beacon_Region_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconManager']/method[@name='stopRangingBeaconsInRegion' and count(parameter)=1 and parameter[1][@type='org.altbeacon.beacon.Region']]"
 		[Register ("stopRangingBeaconsInRegion", "(Lorg/altbeacon/beacon/Region;)V", "")]
-		public unsafe void StopRangingBeaconsInRegion (global::QuabeLia.BoundBeacon.Region region)
+		public unsafe void StopRangingBeaconsInRegion (global::AltBeaconOrg.BoundBeacon.Region region)
 		{
 			if (id_stopRangingBeaconsInRegion_Lorg_altbeacon_beacon_Region_ == IntPtr.Zero)
 				id_stopRangingBeaconsInRegion_Lorg_altbeacon_beacon_Region_ = JNIEnv.GetMethodID (class_ref, "stopRangingBeaconsInRegion", "(Lorg/altbeacon/beacon/Region;)V");

@@ -3,7 +3,7 @@
 using System;
 using Android.Runtime;
 
-namespace QuabeLia.BoundBeacon {
+namespace AltBeaconOrg.BoundBeacon {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Region']"
 	[global::Android.Runtime.Register ("org/altbeacon/beacon/Region", DoNotGenerateAcw=true)]
@@ -29,7 +29,7 @@ namespace QuabeLia.BoundBeacon {
 		static IntPtr id_ctor_Ljava_lang_String_Lorg_altbeacon_beacon_Identifier_Lorg_altbeacon_beacon_Identifier_Lorg_altbeacon_beacon_Identifier_;
 		// Metadata.xml XPath constructor reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Region']/constructor[@name='Region' and count(parameter)=4 and parameter[1][@type='java.lang.String'] and parameter[2][@type='org.altbeacon.beacon.Identifier'] and parameter[3][@type='org.altbeacon.beacon.Identifier'] and parameter[4][@type='org.altbeacon.beacon.Identifier']]"
 		[Register (".ctor", "(Ljava/lang/String;Lorg/altbeacon/beacon/Identifier;Lorg/altbeacon/beacon/Identifier;Lorg/altbeacon/beacon/Identifier;)V", "")]
-		public unsafe Region (string uniqueId, global::QuabeLia.BoundBeacon.Identifier id1, global::QuabeLia.BoundBeacon.Identifier id2, global::QuabeLia.BoundBeacon.Identifier id3)
+		public unsafe Region (string uniqueId, global::AltBeaconOrg.BoundBeacon.Identifier id1, global::AltBeaconOrg.BoundBeacon.Identifier id2, global::AltBeaconOrg.BoundBeacon.Identifier id3)
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
@@ -62,35 +62,35 @@ namespace QuabeLia.BoundBeacon {
 		}
 
 		static IntPtr id_getId1;
-		public unsafe global::QuabeLia.BoundBeacon.Identifier Id1 {
+		public unsafe global::AltBeaconOrg.BoundBeacon.Identifier Id1 {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Region']/method[@name='getId1' and count(parameter)=0]"
 			[Register ("getId1", "()Lorg/altbeacon/beacon/Identifier;", "")]
 			get {
 				if (id_getId1 == IntPtr.Zero)
 					id_getId1 = JNIEnv.GetMethodID (class_ref, "getId1", "()Lorg/altbeacon/beacon/Identifier;");
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Identifier> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_getId1), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Identifier> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_getId1), JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		static IntPtr id_getId2;
-		public unsafe global::QuabeLia.BoundBeacon.Identifier Id2 {
+		public unsafe global::AltBeaconOrg.BoundBeacon.Identifier Id2 {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Region']/method[@name='getId2' and count(parameter)=0]"
 			[Register ("getId2", "()Lorg/altbeacon/beacon/Identifier;", "")]
 			get {
 				if (id_getId2 == IntPtr.Zero)
 					id_getId2 = JNIEnv.GetMethodID (class_ref, "getId2", "()Lorg/altbeacon/beacon/Identifier;");
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Identifier> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_getId2), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Identifier> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_getId2), JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		static IntPtr id_getId3;
-		public unsafe global::QuabeLia.BoundBeacon.Identifier Id3 {
+		public unsafe global::AltBeaconOrg.BoundBeacon.Identifier Id3 {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Region']/method[@name='getId3' and count(parameter)=0]"
 			[Register ("getId3", "()Lorg/altbeacon/beacon/Identifier;", "")]
 			get {
 				if (id_getId3 == IntPtr.Zero)
 					id_getId3 = JNIEnv.GetMethodID (class_ref, "getId3", "()Lorg/altbeacon/beacon/Identifier;");
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Identifier> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_getId3), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Identifier> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_getId3), JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
@@ -167,7 +167,7 @@ namespace QuabeLia.BoundBeacon {
 		static IntPtr id_setBeaconLayout_Ljava_lang_String_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconParser']/method[@name='setBeaconLayout' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 		[Register ("setBeaconLayout", "(Ljava/lang/String;)Lorg/altbeacon/beacon/BeaconParser;", "")]
-		public unsafe global::QuabeLia.BoundBeacon.BeaconParser SetBeaconLayout (string beaconLayout)
+		public unsafe global::AltBeaconOrg.BoundBeacon.BeaconParser SetBeaconLayout (string beaconLayout)
 		{
 			if (id_setBeaconLayout_Ljava_lang_String_ == IntPtr.Zero)
 				id_setBeaconLayout_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setBeaconLayout", "(Ljava/lang/String;)Lorg/altbeacon/beacon/BeaconParser;");
@@ -175,7 +175,7 @@ namespace QuabeLia.BoundBeacon {
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_beaconLayout);
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.BeaconParser> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setBeaconLayout_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.BeaconParser> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_setBeaconLayout_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_beaconLayout);
 			}
@@ -206,7 +206,7 @@ namespace QuabeLia.BoundBeacon {
 		static IntPtr id_ctor_Landroid_content_Context_Lorg_altbeacon_beacon_BeaconParser_;
 		// Metadata.xml XPath constructor reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconTransmitter']/constructor[@name='BeaconTransmitter' and count(parameter)=2 and parameter[1][@type='android.content.Context'] and parameter[2][@type='org.altbeacon.beacon.BeaconParser']]"
 		[Register (".ctor", "(Landroid/content/Context;Lorg/altbeacon/beacon/BeaconParser;)V", "")]
-		public unsafe BeaconTransmitter (global::Android.Content.Context context, global::QuabeLia.BoundBeacon.BeaconParser parser)
+		public unsafe BeaconTransmitter (global::Android.Content.Context context, global::AltBeaconOrg.BoundBeacon.BeaconParser parser)
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
@@ -234,7 +234,7 @@ namespace QuabeLia.BoundBeacon {
 		static IntPtr id_startAdvertising_Lorg_altbeacon_beacon_Beacon_Landroid_bluetooth_le_AdvertiseCallback_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='BeaconTransmitter']/method[@name='startAdvertising' and count(parameter)=2 and parameter[1][@type='org.altbeacon.beacon.Beacon'] and parameter[2][@type='android.bluetooth.le.AdvertiseCallback']]"
 		[Register ("startAdvertising", "(Lorg/altbeacon/beacon/Beacon;Landroid/bluetooth/le/AdvertiseCallback;)V", "")]
-		public unsafe void StartAdvertising (global::QuabeLia.BoundBeacon.Beacon beacon, global::Android.Bluetooth.LE.AdvertiseCallback callback)
+		public unsafe void StartAdvertising (global::AltBeaconOrg.BoundBeacon.Beacon beacon, global::Android.Bluetooth.LE.AdvertiseCallback callback)
 		{
 			if (id_startAdvertising_Lorg_altbeacon_beacon_Beacon_Landroid_bluetooth_le_AdvertiseCallback_ == IntPtr.Zero)
 				id_startAdvertising_Lorg_altbeacon_beacon_Beacon_Landroid_bluetooth_le_AdvertiseCallback_ = JNIEnv.GetMethodID (class_ref, "startAdvertising", "(Lorg/altbeacon/beacon/Beacon;Landroid/bluetooth/le/AdvertiseCallback;)V");
@@ -256,7 +256,7 @@ namespace QuabeLia.BoundBeacon {
 	}
 }
 
-namespace QuabeLia.BoundBeacon.Service {
+namespace AltBeaconOrg.BoundBeacon.Service {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.altbeacon.beacon.service']/class[@name='RegionMonitoringState']"
 	[global::Android.Runtime.Register ("org/altbeacon/beacon/service/RegionMonitoringState", DoNotGenerateAcw=true)]
@@ -266,7 +266,7 @@ namespace QuabeLia.BoundBeacon.Service {
 	}
 }
 
-namespace QuabeLia.Bluetooth {
+namespace AltBeaconOrg.Bluetooth {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.altbeacon.bluetooth']/class[@name='BluetoothCrashResolver']"
 	[global::Android.Runtime.Register ("org/altbeacon/bluetooth/BluetoothCrashResolver", DoNotGenerateAcw=true)]

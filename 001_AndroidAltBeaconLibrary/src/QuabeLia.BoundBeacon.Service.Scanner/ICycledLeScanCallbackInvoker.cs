@@ -1,11 +1,11 @@
 using System;
 using Android.Runtime;
 
-namespace QuabeLia.BoundBeacon.Service.Scanner {
+namespace AltBeaconOrg.BoundBeacon.Service.Scanner {
 
 	// Metadata.xml XPath interface reference: path="/api/package[@name='org.altbeacon.beacon.service.scanner']/interface[@name='CycledLeScanCallback']"
 	[global::Android.Runtime.Register ("org/altbeacon/beacon/service/scanner/CycledLeScanCallback", DoNotGenerateAcw=true)]
-	internal class ICycledLeScanCallbackInvoker : global::Java.Lang.Object, global::QuabeLia.BoundBeacon.Service.Scanner.ICycledLeScanCallback {
+	internal class ICycledLeScanCallbackInvoker : global::Java.Lang.Object, global::AltBeaconOrg.BoundBeacon.Service.Scanner.ICycledLeScanCallback {
 		IntPtr class_ref;
 
 		static IntPtr java_class_ref = JNIEnv.FindClass ("org/altbeacon/beacon/service/scanner/CycledLeScanCallback");
@@ -57,7 +57,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner {
 
 		static void n_OnCycleEnd (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.ICycledLeScanCallback __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.ICycledLeScanCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.ICycledLeScanCallback __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.ICycledLeScanCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.OnCycleEnd ();
 		}
 #pragma warning restore 0169
@@ -81,7 +81,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner {
 
 		static void n_OnLeScan_Landroid_bluetooth_BluetoothDevice_IarrayB (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, int p1, IntPtr native_p2)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.ICycledLeScanCallback __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.ICycledLeScanCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.ICycledLeScanCallback __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.ICycledLeScanCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::Android.Bluetooth.BluetoothDevice p0 = global::Java.Lang.Object.GetObject<global::Android.Bluetooth.BluetoothDevice> (native_p0, JniHandleOwnership.DoNotTransfer);
 			byte[] p2 = (byte[]) JNIEnv.GetArray (native_p2, JniHandleOwnership.DoNotTransfer, typeof (byte));
 			__this.OnLeScan (p0, p1, p2);

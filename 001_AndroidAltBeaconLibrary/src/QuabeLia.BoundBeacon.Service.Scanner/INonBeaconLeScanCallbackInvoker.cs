@@ -1,11 +1,11 @@
 using System;
 using Android.Runtime;
 
-namespace QuabeLia.BoundBeacon.Service.Scanner {
+namespace AltBeaconOrg.BoundBeacon.Service.Scanner {
 
 	// Metadata.xml XPath interface reference: path="/api/package[@name='org.altbeacon.beacon.service.scanner']/interface[@name='NonBeaconLeScanCallback']"
 	[global::Android.Runtime.Register ("org/altbeacon/beacon/service/scanner/NonBeaconLeScanCallback", DoNotGenerateAcw=true)]
-	internal class INonBeaconLeScanCallbackInvoker : global::Java.Lang.Object, global::QuabeLia.BoundBeacon.Service.Scanner.INonBeaconLeScanCallback {
+	internal class INonBeaconLeScanCallbackInvoker : global::Java.Lang.Object, global::AltBeaconOrg.BoundBeacon.Service.Scanner.INonBeaconLeScanCallback {
 		IntPtr class_ref;
 
 		static IntPtr java_class_ref = JNIEnv.FindClass ("org/altbeacon/beacon/service/scanner/NonBeaconLeScanCallback");
@@ -57,7 +57,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner {
 
 		static void n_OnNonBeaconLeScan_Landroid_bluetooth_BluetoothDevice_IarrayB (IntPtr jnienv, IntPtr native__this, IntPtr native_p0, int p1, IntPtr native_p2)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.INonBeaconLeScanCallback __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.INonBeaconLeScanCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.INonBeaconLeScanCallback __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.INonBeaconLeScanCallback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::Android.Bluetooth.BluetoothDevice p0 = global::Java.Lang.Object.GetObject<global::Android.Bluetooth.BluetoothDevice> (native_p0, JniHandleOwnership.DoNotTransfer);
 			byte[] p2 = (byte[]) JNIEnv.GetArray (native_p2, JniHandleOwnership.DoNotTransfer, typeof (byte));
 			__this.OnNonBeaconLeScan (p0, p1, p2);

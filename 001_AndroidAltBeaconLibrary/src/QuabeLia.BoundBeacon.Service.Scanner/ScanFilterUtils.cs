@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Android.Runtime;
 
-namespace QuabeLia.BoundBeacon.Service.Scanner {
+namespace AltBeaconOrg.BoundBeacon.Service.Scanner {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.altbeacon.beacon.service.scanner']/class[@name='ScanFilterUtils']"
 	[global::Android.Runtime.Register ("org/altbeacon/beacon/service/scanner/ScanFilterUtils", DoNotGenerateAcw=true)]
@@ -65,9 +65,9 @@ namespace QuabeLia.BoundBeacon.Service.Scanner {
 
 		static IntPtr n_CreateScanFilterDataForBeaconParser_Lorg_altbeacon_beacon_BeaconParser_ (IntPtr jnienv, IntPtr native__this, IntPtr native_beaconParser)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.ScanFilterUtils __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.ScanFilterUtils> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.BeaconParser p0 = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.BeaconParser> (native_beaconParser, JniHandleOwnership.DoNotTransfer);
-			IntPtr __ret = JavaList<global::QuabeLia.BoundBeacon.Service.Scanner.ScanFilterUtils.ScanFilterData>.ToLocalJniHandle (__this.CreateScanFilterDataForBeaconParser (p0));
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.ScanFilterUtils __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.ScanFilterUtils> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.BeaconParser p0 = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.BeaconParser> (native_beaconParser, JniHandleOwnership.DoNotTransfer);
+			IntPtr __ret = JavaList<global::AltBeaconOrg.BoundBeacon.Service.Scanner.ScanFilterUtils.ScanFilterData>.ToLocalJniHandle (__this.CreateScanFilterDataForBeaconParser (p0));
 			return __ret;
 		}
 #pragma warning restore 0169
@@ -75,7 +75,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner {
 		static IntPtr id_createScanFilterDataForBeaconParser_Lorg_altbeacon_beacon_BeaconParser_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon.service.scanner']/class[@name='ScanFilterUtils']/method[@name='createScanFilterDataForBeaconParser' and count(parameter)=1 and parameter[1][@type='org.altbeacon.beacon.BeaconParser']]"
 		[global::Android.Runtime.Register ("createScanFilterDataForBeaconParser", "(Lorg/altbeacon/beacon/BeaconParser;)Ljava/util/List;", "GetCreateScanFilterDataForBeaconParser_Lorg_altbeacon_beacon_BeaconParser_Handler")]
-		public virtual unsafe global::System.Collections.Generic.IList<global::QuabeLia.BoundBeacon.Service.Scanner.ScanFilterUtils.ScanFilterData> CreateScanFilterDataForBeaconParser (global::QuabeLia.BoundBeacon.BeaconParser beaconParser)
+		public virtual unsafe global::System.Collections.Generic.IList<global::AltBeaconOrg.BoundBeacon.Service.Scanner.ScanFilterUtils.ScanFilterData> CreateScanFilterDataForBeaconParser (global::AltBeaconOrg.BoundBeacon.BeaconParser beaconParser)
 		{
 			if (id_createScanFilterDataForBeaconParser_Lorg_altbeacon_beacon_BeaconParser_ == IntPtr.Zero)
 				id_createScanFilterDataForBeaconParser_Lorg_altbeacon_beacon_BeaconParser_ = JNIEnv.GetMethodID (class_ref, "createScanFilterDataForBeaconParser", "(Lorg/altbeacon/beacon/BeaconParser;)Ljava/util/List;");
@@ -83,9 +83,9 @@ namespace QuabeLia.BoundBeacon.Service.Scanner {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (beaconParser);
 				if (GetType () == ThresholdType)
-					return JavaList<global::QuabeLia.BoundBeacon.Service.Scanner.ScanFilterUtils.ScanFilterData>.FromJniHandle (JNIEnv.CallObjectMethod (Handle, id_createScanFilterDataForBeaconParser_Lorg_altbeacon_beacon_BeaconParser_, __args), JniHandleOwnership.TransferLocalRef);
+					return JavaList<global::AltBeaconOrg.BoundBeacon.Service.Scanner.ScanFilterUtils.ScanFilterData>.FromJniHandle (JNIEnv.CallObjectMethod (Handle, id_createScanFilterDataForBeaconParser_Lorg_altbeacon_beacon_BeaconParser_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					return JavaList<global::QuabeLia.BoundBeacon.Service.Scanner.ScanFilterUtils.ScanFilterData>.FromJniHandle (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "createScanFilterDataForBeaconParser", "(Lorg/altbeacon/beacon/BeaconParser;)Ljava/util/List;"), __args), JniHandleOwnership.TransferLocalRef);
+					return JavaList<global::AltBeaconOrg.BoundBeacon.Service.Scanner.ScanFilterUtils.ScanFilterData>.FromJniHandle (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "createScanFilterDataForBeaconParser", "(Lorg/altbeacon/beacon/BeaconParser;)Ljava/util/List;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 			}
 		}
@@ -101,8 +101,8 @@ namespace QuabeLia.BoundBeacon.Service.Scanner {
 
 		static IntPtr n_CreateScanFiltersForBeaconParsers_Ljava_util_List_ (IntPtr jnienv, IntPtr native__this, IntPtr native_beaconParsers)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.ScanFilterUtils __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.ScanFilterUtils> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::System.Collections.Generic.IList<global::QuabeLia.BoundBeacon.BeaconParser> p0 = JavaList<global::QuabeLia.BoundBeacon.BeaconParser>.FromJniHandle (native_beaconParsers, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.ScanFilterUtils __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.ScanFilterUtils> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::System.Collections.Generic.IList<global::AltBeaconOrg.BoundBeacon.BeaconParser> p0 = JavaList<global::AltBeaconOrg.BoundBeacon.BeaconParser>.FromJniHandle (native_beaconParsers, JniHandleOwnership.DoNotTransfer);
 			IntPtr __ret = JavaList<global::Android.Bluetooth.LE.ScanFilter>.ToLocalJniHandle (__this.CreateScanFiltersForBeaconParsers (p0));
 			return __ret;
 		}
@@ -111,11 +111,11 @@ namespace QuabeLia.BoundBeacon.Service.Scanner {
 		static IntPtr id_createScanFiltersForBeaconParsers_Ljava_util_List_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon.service.scanner']/class[@name='ScanFilterUtils']/method[@name='createScanFiltersForBeaconParsers' and count(parameter)=1 and parameter[1][@type='java.util.List']]"
 		[global::Android.Runtime.Register ("createScanFiltersForBeaconParsers", "(Ljava/util/List;)Ljava/util/List;", "GetCreateScanFiltersForBeaconParsers_Ljava_util_List_Handler")]
-		public virtual unsafe global::System.Collections.Generic.IList<global::Android.Bluetooth.LE.ScanFilter> CreateScanFiltersForBeaconParsers (global::System.Collections.Generic.IList<global::QuabeLia.BoundBeacon.BeaconParser> beaconParsers)
+		public virtual unsafe global::System.Collections.Generic.IList<global::Android.Bluetooth.LE.ScanFilter> CreateScanFiltersForBeaconParsers (global::System.Collections.Generic.IList<global::AltBeaconOrg.BoundBeacon.BeaconParser> beaconParsers)
 		{
 			if (id_createScanFiltersForBeaconParsers_Ljava_util_List_ == IntPtr.Zero)
 				id_createScanFiltersForBeaconParsers_Ljava_util_List_ = JNIEnv.GetMethodID (class_ref, "createScanFiltersForBeaconParsers", "(Ljava/util/List;)Ljava/util/List;");
-			IntPtr native_beaconParsers = JavaList<global::QuabeLia.BoundBeacon.BeaconParser>.ToLocalJniHandle (beaconParsers);
+			IntPtr native_beaconParsers = JavaList<global::AltBeaconOrg.BoundBeacon.BeaconParser>.ToLocalJniHandle (beaconParsers);
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (native_beaconParsers);

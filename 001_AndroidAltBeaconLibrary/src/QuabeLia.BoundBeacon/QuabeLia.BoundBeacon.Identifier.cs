@@ -1,7 +1,7 @@
 using System;
 using Android.Runtime;
 
-namespace QuabeLia.BoundBeacon
+namespace AltBeaconOrg.BoundBeacon
 {
 	[Register ("org/altbeacon/beacon/Identifier", DoNotGenerateAcw=true)]
 	public class Identifier : Java.Lang.Object, Java.IO.ISerializable, Java.Lang.IComparable

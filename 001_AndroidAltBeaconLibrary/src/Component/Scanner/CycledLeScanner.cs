@@ -1,7 +1,7 @@
 using System;
 using Android.Runtime;
 
-namespace QuabeLia.BoundBeacon.Service.Scanner
+namespace AltBeaconOrg.BoundBeacon.Service.Scanner
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.altbeacon.beacon.service.scanner']/class[@name='CycledLeScanner']"
 	[global::Android.Runtime.Register ("org/altbeacon/beacon/service/scanner/CycledLeScanner", DoNotGenerateAcw=true)]
@@ -46,12 +46,12 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='org.altbeacon.beacon.service.scanner']/class[@name='CycledLeScanner']/field[@name='mBluetoothCrashResolver']"
 		[Register ("mBluetoothCrashResolver")]
-		protected QuabeLia.Bluetooth.BluetoothCrashResolver MBluetoothCrashResolver {
+		protected AltBeaconOrg.Bluetooth.BluetoothCrashResolver MBluetoothCrashResolver {
 		get {
 				if (id_mBluetoothCrashResolver == IntPtr.Zero)
 					id_mBluetoothCrashResolver = JNIEnv.GetFieldID (class_ref, "mBluetoothCrashResolver", "Lorg/altbeacon/bluetooth/BluetoothCrashResolver;");
 				IntPtr __ret = JNIEnv.GetObjectField (Handle, id_mBluetoothCrashResolver);
-				return global::Java.Lang.Object.GetObject<QuabeLia.Bluetooth.BluetoothCrashResolver> (__ret, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<AltBeaconOrg.Bluetooth.BluetoothCrashResolver> (__ret, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
 				if (id_mBluetoothCrashResolver == IntPtr.Zero)
@@ -234,7 +234,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 		static IntPtr id_ctor_Landroid_content_Context_JJZLorg_altbeacon_beacon_service_scanner_CycledLeScanCallback_Lorg_altbeacon_bluetooth_BluetoothCrashResolver_;
 
 		[Register (".ctor", "(Landroid/content/Context;JJZLorg/altbeacon/beacon/service/scanner/CycledLeScanCallback;Lorg/altbeacon/bluetooth/BluetoothCrashResolver;)V", "")]
-		protected unsafe CycledLeScanner (global::Android.Content.Context context, long scanPeriod, long betweenScanPeriod, bool backgroundFlag, ICycledLeScanCallback cycledLeScanCallback, global::QuabeLia.Bluetooth.BluetoothCrashResolver crashResolver) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		protected unsafe CycledLeScanner (global::Android.Content.Context context, long scanPeriod, long betweenScanPeriod, bool backgroundFlag, ICycledLeScanCallback cycledLeScanCallback, global::AltBeaconOrg.Bluetooth.BluetoothCrashResolver crashResolver) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			if (Handle != IntPtr.Zero)
 				return;
@@ -276,7 +276,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 
 		static IntPtr n_GetBluetoothAdapter (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JNIEnv.ToLocalJniHandle (__this.BluetoothAdapter);
 		}
 #pragma warning restore 0169
@@ -311,7 +311,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 
 		static bool n_GetDistinctPacketsDetectedPerScan (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.DistinctPacketsDetectedPerScan;
 		}
 #pragma warning restore 0169
@@ -327,7 +327,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 
 		static void n_SetDistinctPacketsDetectedPerScan_Z (IntPtr jnienv, IntPtr native__this, bool detected)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.DistinctPacketsDetectedPerScan = detected;
 		}
 #pragma warning restore 0169
@@ -378,7 +378,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 
 		static IntPtr n_GetWakeUpOperation (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JNIEnv.ToLocalJniHandle (__this.WakeUpOperation);
 		}
 #pragma warning restore 0169
@@ -413,7 +413,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 
 		static void n_CancelWakeUpAlarm (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.CancelWakeUpAlarm ();
 		}
 #pragma warning restore 0169
@@ -438,7 +438,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 
 		static IntPtr id_createScanner_Landroid_content_Context_JJZLorg_altbeacon_beacon_service_scanner_CycledLeScanCallback_Lorg_altbeacon_bluetooth_BluetoothCrashResolver_;
 		[Register ("createScanner", "(Landroid/content/Context;JJZLorg/altbeacon/beacon/service/scanner/CycledLeScanCallback;Lorg/altbeacon/bluetooth/BluetoothCrashResolver;)Lorg/altbeacon/beacon/service/scanner/CycledLeScanner;", "")]
-		public static unsafe global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner CreateScanner (global::Android.Content.Context context, long scanPeriod, long betweenScanPeriod, bool backgroundFlag, ICycledLeScanCallback cycledLeScanCallback, global::QuabeLia.Bluetooth.BluetoothCrashResolver crashResolver)
+		public static unsafe global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner CreateScanner (global::Android.Content.Context context, long scanPeriod, long betweenScanPeriod, bool backgroundFlag, ICycledLeScanCallback cycledLeScanCallback, global::AltBeaconOrg.Bluetooth.BluetoothCrashResolver crashResolver)
 		{
 			if (id_createScanner_Landroid_content_Context_JJZLorg_altbeacon_beacon_service_scanner_CycledLeScanCallback_Lorg_altbeacon_bluetooth_BluetoothCrashResolver_ == IntPtr.Zero)
 				id_createScanner_Landroid_content_Context_JJZLorg_altbeacon_beacon_service_scanner_CycledLeScanCallback_Lorg_altbeacon_bluetooth_BluetoothCrashResolver_ = JNIEnv.GetStaticMethodID (class_ref, "createScanner", "(Landroid/content/Context;JJZLorg/altbeacon/beacon/service/scanner/CycledLeScanCallback;Lorg/altbeacon/bluetooth/BluetoothCrashResolver;)Lorg/altbeacon/beacon/service/scanner/CycledLeScanner;");
@@ -450,7 +450,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 				__args [3] = new JValue (backgroundFlag);
 				__args [4] = new JValue (cycledLeScanCallback);
 				__args [5] = new JValue (crashResolver);
-				global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner __ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner> (JNIEnv.CallStaticObjectMethod  (class_ref, id_createScanner_Landroid_content_Context_JJZLorg_altbeacon_beacon_service_scanner_CycledLeScanCallback_Lorg_altbeacon_bluetooth_BluetoothCrashResolver_, __args), JniHandleOwnership.TransferLocalRef);
+				global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner __ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner> (JNIEnv.CallStaticObjectMethod  (class_ref, id_createScanner_Landroid_content_Context_JJZLorg_altbeacon_beacon_service_scanner_CycledLeScanCallback_Lorg_altbeacon_bluetooth_BluetoothCrashResolver_, __args), JniHandleOwnership.TransferLocalRef);
 				return __ret;
 			} finally {
 			}
@@ -467,7 +467,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 
 		static bool n_DeferScanIfNeeded (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.DeferScanIfNeeded ();
 		}
 #pragma warning restore 0169
@@ -483,7 +483,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 
 		static void n_Destroy (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.Destroy ();
 		}
 #pragma warning restore 0169
@@ -517,7 +517,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 
 		static void n_FinishScan (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.FinishScan ();
 		}
 #pragma warning restore 0169
@@ -533,7 +533,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 
 		static void n_ScanLeDevice_Ljava_lang_Boolean_ (IntPtr jnienv, IntPtr native__this, IntPtr native_enable)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::Java.Lang.Boolean enable = global::Java.Lang.Object.GetObject<global::Java.Lang.Boolean> (native_enable, JniHandleOwnership.DoNotTransfer);
 			__this.ScanLeDevice (enable);
 		}
@@ -569,7 +569,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 
 		static void n_ScheduleScanCycleStop (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.ScheduleScanCycleStop ();
 		}
 #pragma warning restore 0169
@@ -603,7 +603,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 
 		static void n_SetScanPeriods_JJZ (IntPtr jnienv, IntPtr native__this, long scanPeriod, long betweenScanPeriod, bool backgroundFlag)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.SetScanPeriods (scanPeriod, betweenScanPeriod, backgroundFlag);
 		}
 #pragma warning restore 0169
@@ -640,7 +640,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 
 		static void n_SetWakeUpAlarm (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.SetWakeUpAlarm ();
 		}
 #pragma warning restore 0169
@@ -674,7 +674,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 
 		static void n_Start (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.Start ();
 		}
 #pragma warning restore 0169
@@ -708,7 +708,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 
 		static void n_StartScan (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.StartScan ();
 		}
 #pragma warning restore 0169
@@ -724,7 +724,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 
 		static void n_Stop (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.Stop ();
 		}
 #pragma warning restore 0169
@@ -758,7 +758,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner
 
 		static void n_StopScan (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.CycledLeScanner> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.StopScan ();
 		}
 #pragma warning restore 0169

@@ -9,10 +9,10 @@ using Android.Content;
 using Java.Lang;
 using Java.Lang.Reflect;
 using Java.Util;
-using QuabeLia.BoundBeacon.Client;
-using QuabeLia.BoundBeacon.Distance;
+using AltBeaconOrg.BoundBeacon.Client;
+using AltBeaconOrg.BoundBeacon.Distance;
 
-namespace QuabeLia.BoundBeacon {
+namespace AltBeaconOrg.BoundBeacon {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon']"
 	[global::Android.Runtime.Register ("org/altbeacon/beacon/Beacon", DoNotGenerateAcw=true)]
 	public class Beacon : global::Java.Lang.Object, global::Android.OS.IParcelable {
@@ -20,14 +20,14 @@ namespace QuabeLia.BoundBeacon {
 
 		/// <java-name>beaconDataFactory</java-name>
 		[global::Android.Runtime.Register ("beaconDataFactory")]
-		protected static global::QuabeLia.BoundBeacon.Client.IBeaconDataFactory BeaconDataFactory
+		protected static global::AltBeaconOrg.BoundBeacon.Client.IBeaconDataFactory BeaconDataFactory
 		{
 			get
 			{
 				if (beaconDataFactory_jfieldId == System.IntPtr.Zero)
 					beaconDataFactory_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "beaconDataFactory", "Lorg/altbeacon/beacon/client/BeaconDataFactory;");
 				IntPtr __retval = JNIEnv.GetStaticObjectField (class_ref, beaconDataFactory_jfieldId);
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Client.IBeaconDataFactory> (__retval, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Client.IBeaconDataFactory> (__retval, JniHandleOwnership.TransferLocalRef);
 			}
 			set
 			{
@@ -189,14 +189,14 @@ namespace QuabeLia.BoundBeacon {
 
 		/// <java-name>sDistanceCalculator</java-name>
 		[global::Android.Runtime.Register ("sDistanceCalculator")]
-		protected static global::QuabeLia.BoundBeacon.Distance.IDistanceCalculator SDistanceCalculator
+		protected static global::AltBeaconOrg.BoundBeacon.Distance.IDistanceCalculator SDistanceCalculator
 		{
 			get
 			{
 				if (sDistanceCalculator_jfieldId == System.IntPtr.Zero)
 					sDistanceCalculator_jfieldId = JNIEnv.GetStaticFieldID (class_ref, "sDistanceCalculator", "Lorg/altbeacon/beacon/distance/DistanceCalculator;");
 				IntPtr __retval = JNIEnv.GetStaticObjectField (class_ref, sDistanceCalculator_jfieldId);
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Distance.IDistanceCalculator> (__retval, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Distance.IDistanceCalculator> (__retval, JniHandleOwnership.TransferLocalRef);
 			}
 			set
 			{
@@ -505,7 +505,7 @@ namespace QuabeLia.BoundBeacon {
 		static IntPtr id_ctor_Lorg_altbeacon_beacon_Beacon_;
 		// Metadata.xml XPath constructor reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon']/constructor[@name='Beacon' and count(parameter)=1 and parameter[1][@type='org.altbeacon.beacon.Beacon']]"
 		[global::Android.Runtime.Register (".ctor", "(Lorg/altbeacon/beacon/Beacon;)V", "")]
-		protected unsafe Beacon (global::QuabeLia.BoundBeacon.Beacon otherBeacon) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+		protected unsafe Beacon (global::AltBeaconOrg.BoundBeacon.Beacon otherBeacon) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			if (Handle != IntPtr.Zero)
 				return;
@@ -544,7 +544,7 @@ namespace QuabeLia.BoundBeacon {
 
 		static int n_GetBeaconTypeCode (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.BeaconTypeCode;
 		}
 #pragma warning restore 0169
@@ -578,7 +578,7 @@ namespace QuabeLia.BoundBeacon {
 
 		static IntPtr n_GetBluetoothAddress (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JNIEnv.NewString (__this.BluetoothAddress);
 		}
 #pragma warning restore 0169
@@ -612,7 +612,7 @@ namespace QuabeLia.BoundBeacon {
 
 		static IntPtr n_GetBluetoothName (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JNIEnv.NewString (__this.BluetoothName);
 		}
 #pragma warning restore 0169
@@ -646,7 +646,7 @@ namespace QuabeLia.BoundBeacon {
 
 		static IntPtr n_GetDataFields (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JavaList<global::Java.Lang.Long>.ToLocalJniHandle (__this.DataFields);
 		}
 #pragma warning restore 0169
@@ -680,7 +680,7 @@ namespace QuabeLia.BoundBeacon {
 
 		static double n_GetDistance (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.Distance;
 		}
 #pragma warning restore 0169
@@ -706,14 +706,14 @@ namespace QuabeLia.BoundBeacon {
 		static IntPtr id_getDistanceCalculator;
 		static IntPtr id_setDistanceCalculator_Lorg_altbeacon_beacon_distance_DistanceCalculator_;
 // Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon']/method[@name='setDistanceCalculator' and count(parameter)=1 and parameter[1][@type='org.altbeacon.beacon.distance.DistanceCalculator']]"
-		public static unsafe global::QuabeLia.BoundBeacon.Distance.IDistanceCalculator DistanceCalculator {
+		public static unsafe global::AltBeaconOrg.BoundBeacon.Distance.IDistanceCalculator DistanceCalculator {
 			[global::Android.Runtime.Register ("getDistanceCalculator", "()Lorg/altbeacon/beacon/distance/DistanceCalculator;", "GetGetDistanceCalculatorHandler")]
 			get {
 				if (id_getDistanceCalculator == IntPtr.Zero)
 					id_getDistanceCalculator = JNIEnv.GetStaticMethodID (class_ref, "getDistanceCalculator", "()Lorg/altbeacon/beacon/distance/DistanceCalculator;");
 				try {
 
-					return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Distance.IDistanceCalculator> (JNIEnv.CallStaticObjectMethod (class_ref, id_getDistanceCalculator), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Distance.IDistanceCalculator> (JNIEnv.CallStaticObjectMethod (class_ref, id_getDistanceCalculator), JniHandleOwnership.TransferLocalRef);
 				} finally {
 				}
 			}
@@ -741,7 +741,7 @@ namespace QuabeLia.BoundBeacon {
 
 		static IntPtr n_GetExtraDataFields (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JavaList<global::Java.Lang.Long>.ToLocalJniHandle (__this.ExtraDataFields);
 		}
 #pragma warning restore 0169
@@ -757,7 +757,7 @@ namespace QuabeLia.BoundBeacon {
 
 		static void n_SetExtraDataFields_Ljava_util_List_ (IntPtr jnienv, IntPtr native__this, IntPtr native_fields)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::System.Collections.Generic.IList<global::Java.Lang.Long> fields = global::Android.Runtime.JavaList<global::Java.Lang.Long>.FromJniHandle (native_fields, JniHandleOwnership.DoNotTransfer);
 			__this.ExtraDataFields = fields;
 		}
@@ -810,14 +810,14 @@ namespace QuabeLia.BoundBeacon {
 
 		static IntPtr n_GetId1 (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JNIEnv.ToLocalJniHandle (__this.Id1);
 		}
 #pragma warning restore 0169
 
 		static IntPtr id_getId1;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon']/method[@name='getId1' and count(parameter)=0]"
-		public virtual unsafe global::QuabeLia.BoundBeacon.Identifier Id1 {
+		public virtual unsafe global::AltBeaconOrg.BoundBeacon.Identifier Id1 {
 			[global::Android.Runtime.Register ("getId1", "()Lorg/altbeacon/beacon/Identifier;", "GetGetId1Handler")]
 			get {
 				if (id_getId1 == IntPtr.Zero)
@@ -825,9 +825,9 @@ namespace QuabeLia.BoundBeacon {
 				try {
 
 					if (GetType () == ThresholdType)
-						return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Identifier> (JNIEnv.CallObjectMethod  (Handle, id_getId1), JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Identifier> (JNIEnv.CallObjectMethod  (Handle, id_getId1), JniHandleOwnership.TransferLocalRef);
 					else
-						return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Identifier> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getId1", "()Lorg/altbeacon/beacon/Identifier;")), JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Identifier> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getId1", "()Lorg/altbeacon/beacon/Identifier;")), JniHandleOwnership.TransferLocalRef);
 				} finally {
 				}
 			}
@@ -844,14 +844,14 @@ namespace QuabeLia.BoundBeacon {
 
 		static IntPtr n_GetId2 (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JNIEnv.ToLocalJniHandle (__this.Id2);
 		}
 #pragma warning restore 0169
 
 		static IntPtr id_getId2;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon']/method[@name='getId2' and count(parameter)=0]"
-		public virtual unsafe global::QuabeLia.BoundBeacon.Identifier Id2 {
+		public virtual unsafe global::AltBeaconOrg.BoundBeacon.Identifier Id2 {
 			[global::Android.Runtime.Register ("getId2", "()Lorg/altbeacon/beacon/Identifier;", "GetGetId2Handler")]
 			get {
 				if (id_getId2 == IntPtr.Zero)
@@ -859,9 +859,9 @@ namespace QuabeLia.BoundBeacon {
 				try {
 
 					if (GetType () == ThresholdType)
-						return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Identifier> (JNIEnv.CallObjectMethod  (Handle, id_getId2), JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Identifier> (JNIEnv.CallObjectMethod  (Handle, id_getId2), JniHandleOwnership.TransferLocalRef);
 					else
-						return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Identifier> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getId2", "()Lorg/altbeacon/beacon/Identifier;")), JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Identifier> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getId2", "()Lorg/altbeacon/beacon/Identifier;")), JniHandleOwnership.TransferLocalRef);
 				} finally {
 				}
 			}
@@ -878,14 +878,14 @@ namespace QuabeLia.BoundBeacon {
 
 		static IntPtr n_GetId3 (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JNIEnv.ToLocalJniHandle (__this.Id3);
 		}
 #pragma warning restore 0169
 
 		static IntPtr id_getId3;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon']/method[@name='getId3' and count(parameter)=0]"
-		public virtual unsafe global::QuabeLia.BoundBeacon.Identifier Id3 {
+		public virtual unsafe global::AltBeaconOrg.BoundBeacon.Identifier Id3 {
 			[global::Android.Runtime.Register ("getId3", "()Lorg/altbeacon/beacon/Identifier;", "GetGetId3Handler")]
 			get {
 				if (id_getId3 == IntPtr.Zero)
@@ -893,9 +893,9 @@ namespace QuabeLia.BoundBeacon {
 				try {
 
 					if (GetType () == ThresholdType)
-						return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Identifier> (JNIEnv.CallObjectMethod  (Handle, id_getId3), JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Identifier> (JNIEnv.CallObjectMethod  (Handle, id_getId3), JniHandleOwnership.TransferLocalRef);
 					else
-						return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Identifier> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getId3", "()Lorg/altbeacon/beacon/Identifier;")), JniHandleOwnership.TransferLocalRef);
+						return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Identifier> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getId3", "()Lorg/altbeacon/beacon/Identifier;")), JniHandleOwnership.TransferLocalRef);
 				} finally {
 				}
 			}
@@ -912,14 +912,14 @@ namespace QuabeLia.BoundBeacon {
 
 		static IntPtr n_GetIdentifiers (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			return JavaList<global::QuabeLia.BoundBeacon.Identifier>.ToLocalJniHandle (__this.Identifiers);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			return JavaList<global::AltBeaconOrg.BoundBeacon.Identifier>.ToLocalJniHandle (__this.Identifiers);
 		}
 #pragma warning restore 0169
 
 		static IntPtr id_getIdentifiers;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon']/method[@name='getIdentifiers' and count(parameter)=0]"
-		public virtual unsafe global::System.Collections.Generic.IList<global::QuabeLia.BoundBeacon.Identifier> Identifiers {
+		public virtual unsafe global::System.Collections.Generic.IList<global::AltBeaconOrg.BoundBeacon.Identifier> Identifiers {
 			[global::Android.Runtime.Register ("getIdentifiers", "()Ljava/util/List;", "GetGetIdentifiersHandler")]
 			get {
 				if (id_getIdentifiers == IntPtr.Zero)
@@ -927,9 +927,9 @@ namespace QuabeLia.BoundBeacon {
 				try {
 
 					if (GetType () == ThresholdType)
-						return JavaList<global::QuabeLia.BoundBeacon.Identifier>.FromJniHandle (JNIEnv.CallObjectMethod  (Handle, id_getIdentifiers), JniHandleOwnership.TransferLocalRef);
+						return JavaList<global::AltBeaconOrg.BoundBeacon.Identifier>.FromJniHandle (JNIEnv.CallObjectMethod  (Handle, id_getIdentifiers), JniHandleOwnership.TransferLocalRef);
 					else
-						return JavaList<global::QuabeLia.BoundBeacon.Identifier>.FromJniHandle (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getIdentifiers", "()Ljava/util/List;")), JniHandleOwnership.TransferLocalRef);
+						return JavaList<global::AltBeaconOrg.BoundBeacon.Identifier>.FromJniHandle (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getIdentifiers", "()Ljava/util/List;")), JniHandleOwnership.TransferLocalRef);
 				} finally {
 				}
 			}
@@ -946,7 +946,7 @@ namespace QuabeLia.BoundBeacon {
 
 		static bool n_IsExtraBeaconData (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.IsExtraBeaconData;
 		}
 #pragma warning restore 0169
@@ -980,7 +980,7 @@ namespace QuabeLia.BoundBeacon {
 
 		static bool n_IsMultiFrameBeacon (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.IsMultiFrameBeacon;
 		}
 #pragma warning restore 0169
@@ -1014,7 +1014,7 @@ namespace QuabeLia.BoundBeacon {
 
 		static int n_GetManufacturer (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.Manufacturer;
 		}
 #pragma warning restore 0169
@@ -1048,7 +1048,7 @@ namespace QuabeLia.BoundBeacon {
 
 		static IntPtr n_GetParserIdentifier (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JNIEnv.NewString (__this.ParserIdentifier);
 		}
 #pragma warning restore 0169
@@ -1082,7 +1082,7 @@ namespace QuabeLia.BoundBeacon {
 
 		static int n_GetRssi (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.Rssi;
 		}
 #pragma warning restore 0169
@@ -1098,7 +1098,7 @@ namespace QuabeLia.BoundBeacon {
 
 		static void n_SetRssi_I (IntPtr jnienv, IntPtr native__this, int rssi)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.Rssi = rssi;
 		}
 #pragma warning restore 0169
@@ -1148,7 +1148,7 @@ namespace QuabeLia.BoundBeacon {
 
 		static int n_GetServiceUuid (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.ServiceUuid;
 		}
 #pragma warning restore 0169
@@ -1182,7 +1182,7 @@ namespace QuabeLia.BoundBeacon {
 
 		static int n_GetTxPower (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.TxPower;
 		}
 #pragma warning restore 0169
@@ -1232,7 +1232,7 @@ namespace QuabeLia.BoundBeacon {
 
 		static int n_DescribeContents (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.DescribeContents ();
 		}
 #pragma warning restore 0169
@@ -1265,7 +1265,7 @@ namespace QuabeLia.BoundBeacon {
 
 		static IntPtr n_GetIdentifier_I (IntPtr jnienv, IntPtr native__this, int i)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JNIEnv.ToLocalJniHandle (__this.GetIdentifier (i));
 		}
 #pragma warning restore 0169
@@ -1273,7 +1273,7 @@ namespace QuabeLia.BoundBeacon {
 		static IntPtr id_getIdentifier_I;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon']/method[@name='getIdentifier' and count(parameter)=1 and parameter[1][@type='int']]"
 		[global::Android.Runtime.Register ("getIdentifier", "(I)Lorg/altbeacon/beacon/Identifier;", "GetGetIdentifier_IHandler")]
-		public virtual unsafe global::QuabeLia.BoundBeacon.Identifier GetIdentifier (int i)
+		public virtual unsafe global::AltBeaconOrg.BoundBeacon.Identifier GetIdentifier (int i)
 		{
 			if (id_getIdentifier_I == IntPtr.Zero)
 				id_getIdentifier_I = JNIEnv.GetMethodID (class_ref, "getIdentifier", "(I)Lorg/altbeacon/beacon/Identifier;");
@@ -1281,9 +1281,9 @@ namespace QuabeLia.BoundBeacon {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (i);
 				if (GetType () == ThresholdType)
-					return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Identifier> (JNIEnv.CallObjectMethod  (Handle, id_getIdentifier_I, __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Identifier> (JNIEnv.CallObjectMethod  (Handle, id_getIdentifier_I, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Identifier> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getIdentifier", "(I)Lorg/altbeacon/beacon/Identifier;"), __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Identifier> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getIdentifier", "(I)Lorg/altbeacon/beacon/Identifier;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 			}
 		}
@@ -1299,8 +1299,8 @@ namespace QuabeLia.BoundBeacon {
 
 		static void n_RequestData_Lorg_altbeacon_beacon_BeaconDataNotifier_ (IntPtr jnienv, IntPtr native__this, IntPtr native_notifier)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.IBeaconDataNotifier notifier = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.IBeaconDataNotifier> (native_notifier, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.IBeaconDataNotifier notifier = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.IBeaconDataNotifier> (native_notifier, JniHandleOwnership.DoNotTransfer);
 			__this.RequestData (notifier);
 		}
 #pragma warning restore 0169
@@ -1308,7 +1308,7 @@ namespace QuabeLia.BoundBeacon {
 		static IntPtr id_requestData_Lorg_altbeacon_beacon_BeaconDataNotifier_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon']/method[@name='requestData' and count(parameter)=1 and parameter[1][@type='org.altbeacon.beacon.BeaconDataNotifier']]"
 		[global::Android.Runtime.Register ("requestData", "(Lorg/altbeacon/beacon/BeaconDataNotifier;)V", "GetRequestData_Lorg_altbeacon_beacon_BeaconDataNotifier_Handler")]
-		public virtual unsafe void RequestData (global::QuabeLia.BoundBeacon.IBeaconDataNotifier notifier)
+		public virtual unsafe void RequestData (global::AltBeaconOrg.BoundBeacon.IBeaconDataNotifier notifier)
 		{
 			if (id_requestData_Lorg_altbeacon_beacon_BeaconDataNotifier_ == IntPtr.Zero)
 				id_requestData_Lorg_altbeacon_beacon_BeaconDataNotifier_ = JNIEnv.GetMethodID (class_ref, "requestData", "(Lorg/altbeacon/beacon/BeaconDataNotifier;)V");
@@ -1349,7 +1349,7 @@ namespace QuabeLia.BoundBeacon {
 
 		static void n_SetRunningAverageRssi_D (IntPtr jnienv, IntPtr native__this, double rssi)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.SetRunningAverageRssi (rssi);
 		}
 #pragma warning restore 0169
@@ -1383,7 +1383,7 @@ namespace QuabeLia.BoundBeacon {
 
 		static void n_WriteToParcel_Landroid_os_Parcel_I (IntPtr jnienv, IntPtr native__this, IntPtr native__out, int native_flags)
 		{
-			global::QuabeLia.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::Android.OS.Parcel p0 = global::Java.Lang.Object.GetObject<global::Android.OS.Parcel> (native__out, JniHandleOwnership.DoNotTransfer);
 			global::Android.OS.ParcelableWriteFlags p1 = (global::Android.OS.ParcelableWriteFlags) native_flags;
 			__this.WriteToParcel (p0, p1);
@@ -1416,14 +1416,14 @@ namespace QuabeLia.BoundBeacon {
 
 			/// <java-name>mBeacon</java-name>
 			[global::Android.Runtime.Register ("mBeacon")]
-			protected global::QuabeLia.BoundBeacon.Beacon MBeacon
+			protected global::AltBeaconOrg.BoundBeacon.Beacon MBeacon
 			{
 				get
 				{
 					if (mBeacon_jfieldId == System.IntPtr.Zero)
 						mBeacon_jfieldId = JNIEnv.GetFieldID (class_ref, "mBeacon", "Lorg/altbeacon/beacon/Beacon;");
 					IntPtr __retval = JNIEnv.GetObjectField (Handle, mBeacon_jfieldId);
-					return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (__retval, JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (__retval, JniHandleOwnership.TransferLocalRef);
 				}
 				set
 				{
@@ -1493,7 +1493,7 @@ namespace QuabeLia.BoundBeacon {
 
 	static IntPtr n_Build (IntPtr jnienv, IntPtr native__this)
 	{
-		global::QuabeLia.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+		global::AltBeaconOrg.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 		return JNIEnv.ToLocalJniHandle (__this.Build ());
 	}
 #pragma warning restore 0169
@@ -1501,16 +1501,16 @@ namespace QuabeLia.BoundBeacon {
 	static IntPtr id_build;
 	// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon.Builder']/method[@name='build' and count(parameter)=0]"
 	[global::Android.Runtime.Register ("build", "()Lorg/altbeacon/beacon/Beacon;", "GetBuildHandler")]
-	public virtual unsafe global::QuabeLia.BoundBeacon.Beacon Build ()
+	public virtual unsafe global::AltBeaconOrg.BoundBeacon.Beacon Build ()
 	{
 		if (id_build == IntPtr.Zero)
 			id_build = JNIEnv.GetMethodID (class_ref, "build", "()Lorg/altbeacon/beacon/Beacon;");
 		try {
 
 			if (GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (JNIEnv.CallObjectMethod  (Handle, id_build), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (JNIEnv.CallObjectMethod  (Handle, id_build), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "build", "()Lorg/altbeacon/beacon/Beacon;")), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "build", "()Lorg/altbeacon/beacon/Beacon;")), JniHandleOwnership.TransferLocalRef);
 		} finally {
 		}
 	}
@@ -1526,8 +1526,8 @@ namespace QuabeLia.BoundBeacon {
 
 	static IntPtr n_CopyBeaconFields_Lorg_altbeacon_beacon_Beacon_ (IntPtr jnienv, IntPtr native__this, IntPtr native_beacon)
 	{
-		global::QuabeLia.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-		global::QuabeLia.BoundBeacon.Beacon beacon = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (native_beacon, JniHandleOwnership.DoNotTransfer);
+		global::AltBeaconOrg.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+		global::AltBeaconOrg.BoundBeacon.Beacon beacon = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (native_beacon, JniHandleOwnership.DoNotTransfer);
 		IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.CopyBeaconFields (beacon));
 		return __ret;
 	}
@@ -1536,18 +1536,18 @@ namespace QuabeLia.BoundBeacon {
 	static IntPtr id_copyBeaconFields_Lorg_altbeacon_beacon_Beacon_;
 	// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon.Builder']/method[@name='copyBeaconFields' and count(parameter)=1 and parameter[1][@type='org.altbeacon.beacon.Beacon']]"
 	[global::Android.Runtime.Register ("copyBeaconFields", "(Lorg/altbeacon/beacon/Beacon;)Lorg/altbeacon/beacon/Beacon$Builder;", "GetCopyBeaconFields_Lorg_altbeacon_beacon_Beacon_Handler")]
-	public virtual unsafe global::QuabeLia.BoundBeacon.Beacon.Builder CopyBeaconFields (global::QuabeLia.BoundBeacon.Beacon beacon)
+	public virtual unsafe global::AltBeaconOrg.BoundBeacon.Beacon.Builder CopyBeaconFields (global::AltBeaconOrg.BoundBeacon.Beacon beacon)
 	{
 		if (id_copyBeaconFields_Lorg_altbeacon_beacon_Beacon_ == IntPtr.Zero)
 			id_copyBeaconFields_Lorg_altbeacon_beacon_Beacon_ = JNIEnv.GetMethodID (class_ref, "copyBeaconFields", "(Lorg/altbeacon/beacon/Beacon;)Lorg/altbeacon/beacon/Beacon$Builder;");
 		try {
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (beacon);
-			global::QuabeLia.BoundBeacon.Beacon.Builder __ret;
+			global::AltBeaconOrg.BoundBeacon.Beacon.Builder __ret;
 			if (GetType () == ThresholdType)
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_copyBeaconFields_Lorg_altbeacon_beacon_Beacon_, __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_copyBeaconFields_Lorg_altbeacon_beacon_Beacon_, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "copyBeaconFields", "(Lorg/altbeacon/beacon/Beacon;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "copyBeaconFields", "(Lorg/altbeacon/beacon/Beacon;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
 			return __ret;
 		} finally {
 		}
@@ -1564,7 +1564,7 @@ namespace QuabeLia.BoundBeacon {
 
 	static IntPtr n_SetBeaconTypeCode_I (IntPtr jnienv, IntPtr native__this, int beaconTypeCode)
 	{
-		global::QuabeLia.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+		global::AltBeaconOrg.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 		return JNIEnv.ToLocalJniHandle (__this.SetBeaconTypeCode (beaconTypeCode));
 	}
 #pragma warning restore 0169
@@ -1572,7 +1572,7 @@ namespace QuabeLia.BoundBeacon {
 	static IntPtr id_setBeaconTypeCode_I;
 	// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon.Builder']/method[@name='setBeaconTypeCode' and count(parameter)=1 and parameter[1][@type='int']]"
 	[global::Android.Runtime.Register ("setBeaconTypeCode", "(I)Lorg/altbeacon/beacon/Beacon$Builder;", "GetSetBeaconTypeCode_IHandler")]
-	public virtual unsafe global::QuabeLia.BoundBeacon.Beacon.Builder SetBeaconTypeCode (int beaconTypeCode)
+	public virtual unsafe global::AltBeaconOrg.BoundBeacon.Beacon.Builder SetBeaconTypeCode (int beaconTypeCode)
 	{
 		if (id_setBeaconTypeCode_I == IntPtr.Zero)
 			id_setBeaconTypeCode_I = JNIEnv.GetMethodID (class_ref, "setBeaconTypeCode", "(I)Lorg/altbeacon/beacon/Beacon$Builder;");
@@ -1580,9 +1580,9 @@ namespace QuabeLia.BoundBeacon {
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (beaconTypeCode);
 			if (GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setBeaconTypeCode_I, __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setBeaconTypeCode_I, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setBeaconTypeCode", "(I)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setBeaconTypeCode", "(I)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
 		} finally {
 		}
 	}
@@ -1598,7 +1598,7 @@ namespace QuabeLia.BoundBeacon {
 
 	static IntPtr n_SetBluetoothAddress_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_bluetoothAddress)
 	{
-		global::QuabeLia.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+		global::AltBeaconOrg.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 		string bluetoothAddress = JNIEnv.GetString (native_bluetoothAddress, JniHandleOwnership.DoNotTransfer);
 		IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.SetBluetoothAddress (bluetoothAddress));
 		return __ret;
@@ -1608,7 +1608,7 @@ namespace QuabeLia.BoundBeacon {
 	static IntPtr id_setBluetoothAddress_Ljava_lang_String_;
 	// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon.Builder']/method[@name='setBluetoothAddress' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 	[global::Android.Runtime.Register ("setBluetoothAddress", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;", "GetSetBluetoothAddress_Ljava_lang_String_Handler")]
-	public virtual unsafe global::QuabeLia.BoundBeacon.Beacon.Builder SetBluetoothAddress (string bluetoothAddress)
+	public virtual unsafe global::AltBeaconOrg.BoundBeacon.Beacon.Builder SetBluetoothAddress (string bluetoothAddress)
 	{
 		if (id_setBluetoothAddress_Ljava_lang_String_ == IntPtr.Zero)
 			id_setBluetoothAddress_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setBluetoothAddress", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;");
@@ -1616,11 +1616,11 @@ namespace QuabeLia.BoundBeacon {
 		try {
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (native_bluetoothAddress);
-			global::QuabeLia.BoundBeacon.Beacon.Builder __ret;
+			global::AltBeaconOrg.BoundBeacon.Beacon.Builder __ret;
 			if (GetType () == ThresholdType)
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setBluetoothAddress_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setBluetoothAddress_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setBluetoothAddress", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setBluetoothAddress", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
 			return __ret;
 		} finally {
 			JNIEnv.DeleteLocalRef (native_bluetoothAddress);
@@ -1638,7 +1638,7 @@ namespace QuabeLia.BoundBeacon {
 
 	static IntPtr n_SetBluetoothName_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_name)
 	{
-		global::QuabeLia.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+		global::AltBeaconOrg.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 		string name = JNIEnv.GetString (native_name, JniHandleOwnership.DoNotTransfer);
 		IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.SetBluetoothName (name));
 		return __ret;
@@ -1648,7 +1648,7 @@ namespace QuabeLia.BoundBeacon {
 	static IntPtr id_setBluetoothName_Ljava_lang_String_;
 	// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon.Builder']/method[@name='setBluetoothName' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 	[global::Android.Runtime.Register ("setBluetoothName", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;", "GetSetBluetoothName_Ljava_lang_String_Handler")]
-	public virtual unsafe global::QuabeLia.BoundBeacon.Beacon.Builder SetBluetoothName (string name)
+	public virtual unsafe global::AltBeaconOrg.BoundBeacon.Beacon.Builder SetBluetoothName (string name)
 	{
 		if (id_setBluetoothName_Ljava_lang_String_ == IntPtr.Zero)
 			id_setBluetoothName_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setBluetoothName", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;");
@@ -1656,11 +1656,11 @@ namespace QuabeLia.BoundBeacon {
 		try {
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (native_name);
-			global::QuabeLia.BoundBeacon.Beacon.Builder __ret;
+			global::AltBeaconOrg.BoundBeacon.Beacon.Builder __ret;
 			if (GetType () == ThresholdType)
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setBluetoothName_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setBluetoothName_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setBluetoothName", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setBluetoothName", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
 			return __ret;
 		} finally {
 			JNIEnv.DeleteLocalRef (native_name);
@@ -1678,7 +1678,7 @@ namespace QuabeLia.BoundBeacon {
 
 	static IntPtr n_SetDataFields_Ljava_util_List_ (IntPtr jnienv, IntPtr native__this, IntPtr native_dataFields)
 	{
-		global::QuabeLia.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+		global::AltBeaconOrg.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 		global::System.Collections.Generic.IList<global::Java.Lang.Long> dataFields = global::Android.Runtime.JavaList<global::Java.Lang.Long>.FromJniHandle (native_dataFields, JniHandleOwnership.DoNotTransfer);
 		IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.SetDataFields (dataFields));
 		return __ret;
@@ -1688,7 +1688,7 @@ namespace QuabeLia.BoundBeacon {
 	static IntPtr id_setDataFields_Ljava_util_List_;
 	// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon.Builder']/method[@name='setDataFields' and count(parameter)=1 and parameter[1][@type='java.util.List&lt;java.lang.Long&gt;']]"
 	[global::Android.Runtime.Register ("setDataFields", "(Ljava/util/List;)Lorg/altbeacon/beacon/Beacon$Builder;", "GetSetDataFields_Ljava_util_List_Handler")]
-	public virtual unsafe global::QuabeLia.BoundBeacon.Beacon.Builder SetDataFields (global::System.Collections.Generic.IList<global::Java.Lang.Long> dataFields)
+	public virtual unsafe global::AltBeaconOrg.BoundBeacon.Beacon.Builder SetDataFields (global::System.Collections.Generic.IList<global::Java.Lang.Long> dataFields)
 	{
 		if (id_setDataFields_Ljava_util_List_ == IntPtr.Zero)
 			id_setDataFields_Ljava_util_List_ = JNIEnv.GetMethodID (class_ref, "setDataFields", "(Ljava/util/List;)Lorg/altbeacon/beacon/Beacon$Builder;");
@@ -1696,11 +1696,11 @@ namespace QuabeLia.BoundBeacon {
 		try {
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (native_dataFields);
-			global::QuabeLia.BoundBeacon.Beacon.Builder __ret;
+			global::AltBeaconOrg.BoundBeacon.Beacon.Builder __ret;
 			if (GetType () == ThresholdType)
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setDataFields_Ljava_util_List_, __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setDataFields_Ljava_util_List_, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setDataFields", "(Ljava/util/List;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setDataFields", "(Ljava/util/List;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
 			return __ret;
 		} finally {
 			JNIEnv.DeleteLocalRef (native_dataFields);
@@ -1718,7 +1718,7 @@ namespace QuabeLia.BoundBeacon {
 
 	static IntPtr n_SetExtraDataFields_Ljava_util_List_ (IntPtr jnienv, IntPtr native__this, IntPtr native_extraDataFields)
 	{
-		global::QuabeLia.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+		global::AltBeaconOrg.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 		global::System.Collections.Generic.IList<global::Java.Lang.Long> extraDataFields = global::Android.Runtime.JavaList<global::Java.Lang.Long>.FromJniHandle (native_extraDataFields, JniHandleOwnership.DoNotTransfer);
 		IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.SetExtraDataFields (extraDataFields));
 		return __ret;
@@ -1728,7 +1728,7 @@ namespace QuabeLia.BoundBeacon {
 	static IntPtr id_setExtraDataFields_Ljava_util_List_;
 	// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon.Builder']/method[@name='setExtraDataFields' and count(parameter)=1 and parameter[1][@type='java.util.List&lt;java.lang.Long&gt;']]"
 	[global::Android.Runtime.Register ("setExtraDataFields", "(Ljava/util/List;)Lorg/altbeacon/beacon/Beacon$Builder;", "GetSetExtraDataFields_Ljava_util_List_Handler")]
-	public virtual unsafe global::QuabeLia.BoundBeacon.Beacon.Builder SetExtraDataFields (global::System.Collections.Generic.IList<global::Java.Lang.Long> extraDataFields)
+	public virtual unsafe global::AltBeaconOrg.BoundBeacon.Beacon.Builder SetExtraDataFields (global::System.Collections.Generic.IList<global::Java.Lang.Long> extraDataFields)
 	{
 		if (id_setExtraDataFields_Ljava_util_List_ == IntPtr.Zero)
 			id_setExtraDataFields_Ljava_util_List_ = JNIEnv.GetMethodID (class_ref, "setExtraDataFields", "(Ljava/util/List;)Lorg/altbeacon/beacon/Beacon$Builder;");
@@ -1736,11 +1736,11 @@ namespace QuabeLia.BoundBeacon {
 		try {
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (native_extraDataFields);
-			global::QuabeLia.BoundBeacon.Beacon.Builder __ret;
+			global::AltBeaconOrg.BoundBeacon.Beacon.Builder __ret;
 			if (GetType () == ThresholdType)
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setExtraDataFields_Ljava_util_List_, __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setExtraDataFields_Ljava_util_List_, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setExtraDataFields", "(Ljava/util/List;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setExtraDataFields", "(Ljava/util/List;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
 			return __ret;
 		} finally {
 			JNIEnv.DeleteLocalRef (native_extraDataFields);
@@ -1758,7 +1758,7 @@ namespace QuabeLia.BoundBeacon {
 
 	static IntPtr n_SetId1_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_id1String)
 	{
-		global::QuabeLia.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+		global::AltBeaconOrg.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 		string id1String = JNIEnv.GetString (native_id1String, JniHandleOwnership.DoNotTransfer);
 		IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.SetId1 (id1String));
 		return __ret;
@@ -1768,7 +1768,7 @@ namespace QuabeLia.BoundBeacon {
 	static IntPtr id_setId1_Ljava_lang_String_;
 	// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon.Builder']/method[@name='setId1' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 	[global::Android.Runtime.Register ("setId1", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;", "GetSetId1_Ljava_lang_String_Handler")]
-	public virtual unsafe global::QuabeLia.BoundBeacon.Beacon.Builder SetId1 (string id1String)
+	public virtual unsafe global::AltBeaconOrg.BoundBeacon.Beacon.Builder SetId1 (string id1String)
 	{
 		if (id_setId1_Ljava_lang_String_ == IntPtr.Zero)
 			id_setId1_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setId1", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;");
@@ -1776,11 +1776,11 @@ namespace QuabeLia.BoundBeacon {
 		try {
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (native_id1String);
-			global::QuabeLia.BoundBeacon.Beacon.Builder __ret;
+			global::AltBeaconOrg.BoundBeacon.Beacon.Builder __ret;
 			if (GetType () == ThresholdType)
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setId1_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setId1_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setId1", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setId1", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
 			return __ret;
 		} finally {
 			JNIEnv.DeleteLocalRef (native_id1String);
@@ -1798,7 +1798,7 @@ namespace QuabeLia.BoundBeacon {
 
 	static IntPtr n_SetId2_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_id2String)
 	{
-		global::QuabeLia.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+		global::AltBeaconOrg.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 		string id2String = JNIEnv.GetString (native_id2String, JniHandleOwnership.DoNotTransfer);
 		IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.SetId2 (id2String));
 		return __ret;
@@ -1808,7 +1808,7 @@ namespace QuabeLia.BoundBeacon {
 	static IntPtr id_setId2_Ljava_lang_String_;
 	// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon.Builder']/method[@name='setId2' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 	[global::Android.Runtime.Register ("setId2", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;", "GetSetId2_Ljava_lang_String_Handler")]
-	public virtual unsafe global::QuabeLia.BoundBeacon.Beacon.Builder SetId2 (string id2String)
+	public virtual unsafe global::AltBeaconOrg.BoundBeacon.Beacon.Builder SetId2 (string id2String)
 	{
 		if (id_setId2_Ljava_lang_String_ == IntPtr.Zero)
 			id_setId2_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setId2", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;");
@@ -1816,11 +1816,11 @@ namespace QuabeLia.BoundBeacon {
 		try {
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (native_id2String);
-			global::QuabeLia.BoundBeacon.Beacon.Builder __ret;
+			global::AltBeaconOrg.BoundBeacon.Beacon.Builder __ret;
 			if (GetType () == ThresholdType)
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setId2_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setId2_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setId2", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setId2", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
 			return __ret;
 		} finally {
 			JNIEnv.DeleteLocalRef (native_id2String);
@@ -1838,7 +1838,7 @@ namespace QuabeLia.BoundBeacon {
 
 	static IntPtr n_SetId3_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_id3String)
 	{
-		global::QuabeLia.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+		global::AltBeaconOrg.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 		string id3String = JNIEnv.GetString (native_id3String, JniHandleOwnership.DoNotTransfer);
 		IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.SetId3 (id3String));
 		return __ret;
@@ -1848,7 +1848,7 @@ namespace QuabeLia.BoundBeacon {
 	static IntPtr id_setId3_Ljava_lang_String_;
 	// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon.Builder']/method[@name='setId3' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 	[global::Android.Runtime.Register ("setId3", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;", "GetSetId3_Ljava_lang_String_Handler")]
-	public virtual unsafe global::QuabeLia.BoundBeacon.Beacon.Builder SetId3 (string id3String)
+	public virtual unsafe global::AltBeaconOrg.BoundBeacon.Beacon.Builder SetId3 (string id3String)
 	{
 		if (id_setId3_Ljava_lang_String_ == IntPtr.Zero)
 			id_setId3_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setId3", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;");
@@ -1856,11 +1856,11 @@ namespace QuabeLia.BoundBeacon {
 		try {
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (native_id3String);
-			global::QuabeLia.BoundBeacon.Beacon.Builder __ret;
+			global::AltBeaconOrg.BoundBeacon.Beacon.Builder __ret;
 			if (GetType () == ThresholdType)
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setId3_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setId3_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setId3", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setId3", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
 			return __ret;
 		} finally {
 			JNIEnv.DeleteLocalRef (native_id3String);
@@ -1878,8 +1878,8 @@ namespace QuabeLia.BoundBeacon {
 
 	static IntPtr n_SetIdentifiers_Ljava_util_List_ (IntPtr jnienv, IntPtr native__this, IntPtr native_identifiers)
 	{
-		global::QuabeLia.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-		global::System.Collections.Generic.IList<global::QuabeLia.BoundBeacon.Identifier> identifiers = global::Android.Runtime.JavaList<global::QuabeLia.BoundBeacon.Identifier>.FromJniHandle (native_identifiers, JniHandleOwnership.DoNotTransfer);
+		global::AltBeaconOrg.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+		global::System.Collections.Generic.IList<global::AltBeaconOrg.BoundBeacon.Identifier> identifiers = global::Android.Runtime.JavaList<global::AltBeaconOrg.BoundBeacon.Identifier>.FromJniHandle (native_identifiers, JniHandleOwnership.DoNotTransfer);
 		IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.SetIdentifiers (identifiers));
 		return __ret;
 	}
@@ -1888,19 +1888,19 @@ namespace QuabeLia.BoundBeacon {
 	static IntPtr id_setIdentifiers_Ljava_util_List_;
 	// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon.Builder']/method[@name='setIdentifiers' and count(parameter)=1 and parameter[1][@type='java.util.List&lt;org.altbeacon.beacon.Identifier&gt;']]"
 	[global::Android.Runtime.Register ("setIdentifiers", "(Ljava/util/List;)Lorg/altbeacon/beacon/Beacon$Builder;", "GetSetIdentifiers_Ljava_util_List_Handler")]
-	public virtual unsafe global::QuabeLia.BoundBeacon.Beacon.Builder SetIdentifiers (global::System.Collections.Generic.IList<global::QuabeLia.BoundBeacon.Identifier> identifiers)
+	public virtual unsafe global::AltBeaconOrg.BoundBeacon.Beacon.Builder SetIdentifiers (global::System.Collections.Generic.IList<global::AltBeaconOrg.BoundBeacon.Identifier> identifiers)
 	{
 		if (id_setIdentifiers_Ljava_util_List_ == IntPtr.Zero)
 			id_setIdentifiers_Ljava_util_List_ = JNIEnv.GetMethodID (class_ref, "setIdentifiers", "(Ljava/util/List;)Lorg/altbeacon/beacon/Beacon$Builder;");
-		IntPtr native_identifiers = global::Android.Runtime.JavaList<global::QuabeLia.BoundBeacon.Identifier>.ToLocalJniHandle (identifiers);
+		IntPtr native_identifiers = global::Android.Runtime.JavaList<global::AltBeaconOrg.BoundBeacon.Identifier>.ToLocalJniHandle (identifiers);
 		try {
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (native_identifiers);
-			global::QuabeLia.BoundBeacon.Beacon.Builder __ret;
+			global::AltBeaconOrg.BoundBeacon.Beacon.Builder __ret;
 			if (GetType () == ThresholdType)
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setIdentifiers_Ljava_util_List_, __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setIdentifiers_Ljava_util_List_, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setIdentifiers", "(Ljava/util/List;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setIdentifiers", "(Ljava/util/List;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
 			return __ret;
 		} finally {
 			JNIEnv.DeleteLocalRef (native_identifiers);
@@ -1918,7 +1918,7 @@ namespace QuabeLia.BoundBeacon {
 
 	static IntPtr n_SetManufacturer_I (IntPtr jnienv, IntPtr native__this, int manufacturer)
 	{
-		global::QuabeLia.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+		global::AltBeaconOrg.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 		return JNIEnv.ToLocalJniHandle (__this.SetManufacturer (manufacturer));
 	}
 #pragma warning restore 0169
@@ -1926,7 +1926,7 @@ namespace QuabeLia.BoundBeacon {
 	static IntPtr id_setManufacturer_I;
 	// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon.Builder']/method[@name='setManufacturer' and count(parameter)=1 and parameter[1][@type='int']]"
 	[global::Android.Runtime.Register ("setManufacturer", "(I)Lorg/altbeacon/beacon/Beacon$Builder;", "GetSetManufacturer_IHandler")]
-	public virtual unsafe global::QuabeLia.BoundBeacon.Beacon.Builder SetManufacturer (int manufacturer)
+	public virtual unsafe global::AltBeaconOrg.BoundBeacon.Beacon.Builder SetManufacturer (int manufacturer)
 	{
 		if (id_setManufacturer_I == IntPtr.Zero)
 			id_setManufacturer_I = JNIEnv.GetMethodID (class_ref, "setManufacturer", "(I)Lorg/altbeacon/beacon/Beacon$Builder;");
@@ -1934,9 +1934,9 @@ namespace QuabeLia.BoundBeacon {
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (manufacturer);
 			if (GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setManufacturer_I, __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setManufacturer_I, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setManufacturer", "(I)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setManufacturer", "(I)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
 		} finally {
 		}
 	}
@@ -1952,7 +1952,7 @@ namespace QuabeLia.BoundBeacon {
 
 	static IntPtr n_SetMultiFrameBeacon_Z (IntPtr jnienv, IntPtr native__this, bool multiFrameBeacon)
 	{
-		global::QuabeLia.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+		global::AltBeaconOrg.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 		return JNIEnv.ToLocalJniHandle (__this.SetMultiFrameBeacon (multiFrameBeacon));
 	}
 #pragma warning restore 0169
@@ -1960,7 +1960,7 @@ namespace QuabeLia.BoundBeacon {
 	static IntPtr id_setMultiFrameBeacon_Z;
 	// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon.Builder']/method[@name='setMultiFrameBeacon' and count(parameter)=1 and parameter[1][@type='boolean']]"
 	[global::Android.Runtime.Register ("setMultiFrameBeacon", "(Z)Lorg/altbeacon/beacon/Beacon$Builder;", "GetSetMultiFrameBeacon_ZHandler")]
-	public virtual unsafe global::QuabeLia.BoundBeacon.Beacon.Builder SetMultiFrameBeacon (bool multiFrameBeacon)
+	public virtual unsafe global::AltBeaconOrg.BoundBeacon.Beacon.Builder SetMultiFrameBeacon (bool multiFrameBeacon)
 	{
 		if (id_setMultiFrameBeacon_Z == IntPtr.Zero)
 			id_setMultiFrameBeacon_Z = JNIEnv.GetMethodID (class_ref, "setMultiFrameBeacon", "(Z)Lorg/altbeacon/beacon/Beacon$Builder;");
@@ -1968,9 +1968,9 @@ namespace QuabeLia.BoundBeacon {
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (multiFrameBeacon);
 			if (GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setMultiFrameBeacon_Z, __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setMultiFrameBeacon_Z, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setMultiFrameBeacon", "(Z)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setMultiFrameBeacon", "(Z)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
 		} finally {
 		}
 	}
@@ -1986,7 +1986,7 @@ namespace QuabeLia.BoundBeacon {
 
 	static IntPtr n_SetParserIdentifier_Ljava_lang_String_ (IntPtr jnienv, IntPtr native__this, IntPtr native_id)
 	{
-		global::QuabeLia.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+		global::AltBeaconOrg.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 		string id = JNIEnv.GetString (native_id, JniHandleOwnership.DoNotTransfer);
 		IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.SetParserIdentifier (id));
 		return __ret;
@@ -1996,7 +1996,7 @@ namespace QuabeLia.BoundBeacon {
 	static IntPtr id_setParserIdentifier_Ljava_lang_String_;
 	// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon.Builder']/method[@name='setParserIdentifier' and count(parameter)=1 and parameter[1][@type='java.lang.String']]"
 	[global::Android.Runtime.Register ("setParserIdentifier", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;", "GetSetParserIdentifier_Ljava_lang_String_Handler")]
-	public virtual unsafe global::QuabeLia.BoundBeacon.Beacon.Builder SetParserIdentifier (string id)
+	public virtual unsafe global::AltBeaconOrg.BoundBeacon.Beacon.Builder SetParserIdentifier (string id)
 	{
 		if (id_setParserIdentifier_Ljava_lang_String_ == IntPtr.Zero)
 			id_setParserIdentifier_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "setParserIdentifier", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;");
@@ -2004,11 +2004,11 @@ namespace QuabeLia.BoundBeacon {
 		try {
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (native_id);
-			global::QuabeLia.BoundBeacon.Beacon.Builder __ret;
+			global::AltBeaconOrg.BoundBeacon.Beacon.Builder __ret;
 			if (GetType () == ThresholdType)
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setParserIdentifier_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setParserIdentifier_Ljava_lang_String_, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setParserIdentifier", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+				__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setParserIdentifier", "(Ljava/lang/String;)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
 			return __ret;
 		} finally {
 			JNIEnv.DeleteLocalRef (native_id);
@@ -2026,7 +2026,7 @@ namespace QuabeLia.BoundBeacon {
 
 	static IntPtr n_SetRssi_I (IntPtr jnienv, IntPtr native__this, int rssi)
 	{
-		global::QuabeLia.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+		global::AltBeaconOrg.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 		return JNIEnv.ToLocalJniHandle (__this.SetRssi (rssi));
 	}
 #pragma warning restore 0169
@@ -2034,7 +2034,7 @@ namespace QuabeLia.BoundBeacon {
 	static IntPtr id_setRssi_I;
 	// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon.Builder']/method[@name='setRssi' and count(parameter)=1 and parameter[1][@type='int']]"
 	[global::Android.Runtime.Register ("setRssi", "(I)Lorg/altbeacon/beacon/Beacon$Builder;", "GetSetRssi_IHandler")]
-	public virtual unsafe global::QuabeLia.BoundBeacon.Beacon.Builder SetRssi (int rssi)
+	public virtual unsafe global::AltBeaconOrg.BoundBeacon.Beacon.Builder SetRssi (int rssi)
 	{
 		if (id_setRssi_I == IntPtr.Zero)
 			id_setRssi_I = JNIEnv.GetMethodID (class_ref, "setRssi", "(I)Lorg/altbeacon/beacon/Beacon$Builder;");
@@ -2042,9 +2042,9 @@ namespace QuabeLia.BoundBeacon {
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (rssi);
 			if (GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setRssi_I, __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setRssi_I, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRssi", "(I)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setRssi", "(I)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
 		} finally {
 		}
 	}
@@ -2060,7 +2060,7 @@ namespace QuabeLia.BoundBeacon {
 
 	static IntPtr n_SetServiceUuid_I (IntPtr jnienv, IntPtr native__this, int serviceUuid)
 	{
-		global::QuabeLia.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+		global::AltBeaconOrg.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 		return JNIEnv.ToLocalJniHandle (__this.SetServiceUuid (serviceUuid));
 	}
 #pragma warning restore 0169
@@ -2068,7 +2068,7 @@ namespace QuabeLia.BoundBeacon {
 	static IntPtr id_setServiceUuid_I;
 	// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon.Builder']/method[@name='setServiceUuid' and count(parameter)=1 and parameter[1][@type='int']]"
 	[global::Android.Runtime.Register ("setServiceUuid", "(I)Lorg/altbeacon/beacon/Beacon$Builder;", "GetSetServiceUuid_IHandler")]
-	public virtual unsafe global::QuabeLia.BoundBeacon.Beacon.Builder SetServiceUuid (int serviceUuid)
+	public virtual unsafe global::AltBeaconOrg.BoundBeacon.Beacon.Builder SetServiceUuid (int serviceUuid)
 	{
 		if (id_setServiceUuid_I == IntPtr.Zero)
 			id_setServiceUuid_I = JNIEnv.GetMethodID (class_ref, "setServiceUuid", "(I)Lorg/altbeacon/beacon/Beacon$Builder;");
@@ -2076,9 +2076,9 @@ namespace QuabeLia.BoundBeacon {
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (serviceUuid);
 			if (GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setServiceUuid_I, __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setServiceUuid_I, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setServiceUuid", "(I)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setServiceUuid", "(I)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
 		} finally {
 		}
 	}
@@ -2094,7 +2094,7 @@ namespace QuabeLia.BoundBeacon {
 
 	static IntPtr n_SetTxPower_I (IntPtr jnienv, IntPtr native__this, int txPower)
 	{
-		global::QuabeLia.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+		global::AltBeaconOrg.BoundBeacon.Beacon.Builder __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 		return JNIEnv.ToLocalJniHandle (__this.SetTxPower (txPower));
 	}
 #pragma warning restore 0169
@@ -2102,7 +2102,7 @@ namespace QuabeLia.BoundBeacon {
 	static IntPtr id_setTxPower_I;
 	// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon']/class[@name='Beacon.Builder']/method[@name='setTxPower' and count(parameter)=1 and parameter[1][@type='int']]"
 	[global::Android.Runtime.Register ("setTxPower", "(I)Lorg/altbeacon/beacon/Beacon$Builder;", "GetSetTxPower_IHandler")]
-	public virtual unsafe global::QuabeLia.BoundBeacon.Beacon.Builder SetTxPower (int txPower)
+	public virtual unsafe global::AltBeaconOrg.BoundBeacon.Beacon.Builder SetTxPower (int txPower)
 	{
 		if (id_setTxPower_I == IntPtr.Zero)
 			id_setTxPower_I = JNIEnv.GetMethodID (class_ref, "setTxPower", "(I)Lorg/altbeacon/beacon/Beacon$Builder;");
@@ -2110,9 +2110,9 @@ namespace QuabeLia.BoundBeacon {
 			JValue* __args = stackalloc JValue [1];
 			__args [0] = new JValue (txPower);
 			if (GetType () == ThresholdType)
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setTxPower_I, __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallObjectMethod  (Handle, id_setTxPower_I, __args), JniHandleOwnership.TransferLocalRef);
 			else
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setTxPower", "(I)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon.Builder> (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "setTxPower", "(I)Lorg/altbeacon/beacon/Beacon$Builder;"), __args), JniHandleOwnership.TransferLocalRef);
 		} finally {
 		}
 	}

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Android.Runtime;
 
-namespace QuabeLia.BoundBeacon.Service
+namespace AltBeaconOrg.BoundBeacon.Service
 {
 	[global::Android.Runtime.Register ("org/altbeacon/beacon/service/Stats", DoNotGenerateAcw=true)]
 	public class Stats : global::Java.Lang.Object
@@ -204,7 +204,7 @@ namespace QuabeLia.BoundBeacon.Service
 
 		static bool n_IsEnabled (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.Enabled;
 		}
 #pragma warning restore 0169
@@ -220,7 +220,7 @@ namespace QuabeLia.BoundBeacon.Service
 
 		static void n_SetEnabled_Z (IntPtr jnienv, IntPtr native__this, bool enabled)
 		{
-			global::QuabeLia.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.Enabled = enabled;
 		}
 #pragma warning restore 0169
@@ -261,14 +261,14 @@ namespace QuabeLia.BoundBeacon.Service
 		}
 
 		static IntPtr id_getInstance;
-		public static unsafe global::QuabeLia.BoundBeacon.Service.Stats Instance {
+		public static unsafe global::AltBeaconOrg.BoundBeacon.Service.Stats Instance {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon.service']/class[@name='Stats']/method[@name='getInstance' and count(parameter)=0]"
 			[global::Android.Runtime.Register ("getInstance", "()Lorg/altbeacon/beacon/service/Stats;", "GetGetInstanceHandler")]
 			get {
 				if (id_getInstance == IntPtr.Zero)
 					id_getInstance = JNIEnv.GetStaticMethodID (class_ref, "getInstance", "()Lorg/altbeacon/beacon/service/Stats;");
 				try {
-					return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Stats> (JNIEnv.CallStaticObjectMethod  (class_ref, id_getInstance), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Stats> (JNIEnv.CallStaticObjectMethod  (class_ref, id_getInstance), JniHandleOwnership.TransferLocalRef);
 				} finally {
 				}
 			}
@@ -285,13 +285,13 @@ namespace QuabeLia.BoundBeacon.Service
 
 		static IntPtr n_GetSamples (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			return JavaList<global::QuabeLia.BoundBeacon.Service.Stats.Sample>.ToLocalJniHandle (__this.Samples);
+			global::AltBeaconOrg.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			return JavaList<global::AltBeaconOrg.BoundBeacon.Service.Stats.Sample>.ToLocalJniHandle (__this.Samples);
 		}
 #pragma warning restore 0169
 
 		static IntPtr id_getSamples;
-		public virtual unsafe global::System.Collections.Generic.IList<global::QuabeLia.BoundBeacon.Service.Stats.Sample> Samples {
+		public virtual unsafe global::System.Collections.Generic.IList<global::AltBeaconOrg.BoundBeacon.Service.Stats.Sample> Samples {
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon.service']/class[@name='Stats']/method[@name='getSamples' and count(parameter)=0]"
 			[global::Android.Runtime.Register ("getSamples", "()Ljava/util/ArrayList;", "GetGetSamplesHandler")]
 			get {
@@ -300,9 +300,9 @@ namespace QuabeLia.BoundBeacon.Service
 				try {
 
 					if (GetType () == ThresholdType)
-						return JavaList<global::QuabeLia.BoundBeacon.Service.Stats.Sample>.FromJniHandle (JNIEnv.CallObjectMethod  (Handle, id_getSamples), JniHandleOwnership.TransferLocalRef);
+						return JavaList<global::AltBeaconOrg.BoundBeacon.Service.Stats.Sample>.FromJniHandle (JNIEnv.CallObjectMethod  (Handle, id_getSamples), JniHandleOwnership.TransferLocalRef);
 					else
-						return JavaList<global::QuabeLia.BoundBeacon.Service.Stats.Sample>.FromJniHandle (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getSamples", "()Ljava/util/ArrayList;")), JniHandleOwnership.TransferLocalRef);
+						return JavaList<global::AltBeaconOrg.BoundBeacon.Service.Stats.Sample>.FromJniHandle (JNIEnv.CallNonvirtualObjectMethod  (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getSamples", "()Ljava/util/ArrayList;")), JniHandleOwnership.TransferLocalRef);
 				} finally {
 				}
 			}
@@ -319,7 +319,7 @@ namespace QuabeLia.BoundBeacon.Service
 
 		static void n_ClearSample (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.ClearSample ();
 		}
 #pragma warning restore 0169
@@ -352,7 +352,7 @@ namespace QuabeLia.BoundBeacon.Service
 
 		static void n_ClearSamples (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.ClearSamples ();
 		}
 #pragma warning restore 0169
@@ -385,8 +385,8 @@ namespace QuabeLia.BoundBeacon.Service
 
 		static void n_Log_Lorg_altbeacon_beacon_Beacon_ (IntPtr jnienv, IntPtr native__this, IntPtr native_beacon)
 		{
-			global::QuabeLia.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.Beacon beacon = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (native_beacon, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon beacon = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (native_beacon, JniHandleOwnership.DoNotTransfer);
 			__this.Log (beacon);
 		}
 #pragma warning restore 0169
@@ -394,7 +394,7 @@ namespace QuabeLia.BoundBeacon.Service
 		static IntPtr id_log_Lorg_altbeacon_beacon_Beacon_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon.service']/class[@name='Stats']/method[@name='log' and count(parameter)=1 and parameter[1][@type='org.altbeacon.beacon.Beacon']]"
 		[global::Android.Runtime.Register ("log", "(Lorg/altbeacon/beacon/Beacon;)V", "GetLog_Lorg_altbeacon_beacon_Beacon_Handler")]
-		public virtual unsafe void Log (global::QuabeLia.BoundBeacon.Beacon beacon)
+		public virtual unsafe void Log (global::AltBeaconOrg.BoundBeacon.Beacon beacon)
 		{
 			if (id_log_Lorg_altbeacon_beacon_Beacon_ == IntPtr.Zero)
 				id_log_Lorg_altbeacon_beacon_Beacon_ = JNIEnv.GetMethodID (class_ref, "log", "(Lorg/altbeacon/beacon/Beacon;)V");
@@ -421,7 +421,7 @@ namespace QuabeLia.BoundBeacon.Service
 
 		static void n_NewSampleInterval (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.NewSampleInterval ();
 		}
 #pragma warning restore 0169
@@ -454,7 +454,7 @@ namespace QuabeLia.BoundBeacon.Service
 
 		static void n_SetHistoricalLoggingEnabled_Z (IntPtr jnienv, IntPtr native__this, bool enabled)
 		{
-			global::QuabeLia.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.SetHistoricalLoggingEnabled (enabled);
 		}
 #pragma warning restore 0169
@@ -489,7 +489,7 @@ namespace QuabeLia.BoundBeacon.Service
 
 		static void n_SetLoggingEnabled_Z (IntPtr jnienv, IntPtr native__this, bool enabled)
 		{
-			global::QuabeLia.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.SetLoggingEnabled (enabled);
 		}
 #pragma warning restore 0169
@@ -524,7 +524,7 @@ namespace QuabeLia.BoundBeacon.Service
 
 		static void n_SetSampleIntervalMillis_J (IntPtr jnienv, IntPtr native__this, long interval)
 		{
-			global::QuabeLia.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Stats __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Stats> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.SetSampleIntervalMillis (interval);
 		}
 #pragma warning restore 0169

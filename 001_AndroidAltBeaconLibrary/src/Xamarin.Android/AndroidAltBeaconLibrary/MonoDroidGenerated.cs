@@ -3,7 +3,7 @@ using System.Reflection;
 
 using Android.Runtime;
 
-namespace QuabeLia.BoundBeacon.Service {
+namespace AltBeaconOrg.BoundBeacon.Service {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.altbeacon.beacon.service']/class[@name='BeaconService']"
 	[global::Android.Runtime.Register ("org/altbeacon/beacon/service/BeaconService", DoNotGenerateAcw=true)]
 	public class BeaconService : global::Android.App.Service {
@@ -35,12 +35,12 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		// Metadata.xml XPath field reference: path="/api/package[@name='org.altbeacon.beacon.service']/class[@name='BeaconService']/field[@name='mCycledLeScanCallback']"
 		[Register ("mCycledLeScanCallback")]
-		protected unsafe global::QuabeLia.BoundBeacon.Service.Scanner.ICycledLeScanCallback MCycledLeScanCallback {
+		protected unsafe global::AltBeaconOrg.BoundBeacon.Service.Scanner.ICycledLeScanCallback MCycledLeScanCallback {
 			get {
 				if (MCycledLeScanCallback_jfieldId == IntPtr.Zero)
 					MCycledLeScanCallback_jfieldId = JNIEnv.GetFieldID (class_ref, "mCycledLeScanCallback", "Lorg/altbeacon/beacon/service/scanner/CycledLeScanCallback;");
 				IntPtr __ret = JNIEnv.GetObjectField (Handle, MCycledLeScanCallback_jfieldId);
-				return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Scanner.ICycledLeScanCallback> (__ret, JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Scanner.ICycledLeScanCallback> (__ret, JniHandleOwnership.TransferLocalRef);
 			}
 			set {
 				if (MCycledLeScanCallback_jfieldId == IntPtr.Zero)
@@ -109,7 +109,7 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static IntPtr n_OnBind_Landroid_content_Intent_ (IntPtr jnienv, IntPtr native__this, IntPtr native_intent)
 		{
-			global::QuabeLia.BoundBeacon.Service.BeaconService __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.BeaconService> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.BeaconService __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.BeaconService> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::Android.Content.Intent intent = global::Java.Lang.Object.GetObject<global::Android.Content.Intent> (native_intent, JniHandleOwnership.DoNotTransfer);
 			global::Android.OS.IBinder __ret = __this.OnBind (intent);
 			IntPtr __retVal = JNIEnv.ToLocalJniHandle (__ret);
@@ -148,7 +148,7 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static void n_SetScanPeriods_JJZ (IntPtr jnienv, IntPtr native__this, long scanPeriod, long betweenScanPeriod, bool backgroundFlag)
 		{
-			global::QuabeLia.BoundBeacon.Service.BeaconService __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.BeaconService> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.BeaconService __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.BeaconService> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.SetScanPeriods (scanPeriod, betweenScanPeriod, backgroundFlag);
 		}
 #pragma warning restore 0169
@@ -184,9 +184,9 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static void n_StartMonitoringBeaconsInRegion_Lorg_altbeacon_beacon_Region_Lorg_altbeacon_beacon_service_Callback_ (IntPtr jnienv, IntPtr native__this, IntPtr native_region, IntPtr native__callback)
 		{
-			global::QuabeLia.BoundBeacon.Service.BeaconService __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.BeaconService> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.Service.Callback p0 = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Callback> (native__callback, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.BeaconService __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.BeaconService> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Callback p0 = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Callback> (native__callback, JniHandleOwnership.DoNotTransfer);
 			__this.StartMonitoringBeaconsInRegion (region, p0);
 		}
 #pragma warning restore 0169
@@ -194,7 +194,7 @@ namespace QuabeLia.BoundBeacon.Service {
 		static IntPtr id_startMonitoringBeaconsInRegion_Lorg_altbeacon_beacon_Region_Lorg_altbeacon_beacon_service_Callback_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon.service']/class[@name='BeaconService']/method[@name='startMonitoringBeaconsInRegion' and count(parameter)=2 and parameter[1][@type='org.altbeacon.beacon.Region'] and parameter[2][@type='org.altbeacon.beacon.service.Callback']]"
 		[Register ("startMonitoringBeaconsInRegion", "(Lorg/altbeacon/beacon/Region;Lorg/altbeacon/beacon/service/Callback;)V", "GetStartMonitoringBeaconsInRegion_Lorg_altbeacon_beacon_Region_Lorg_altbeacon_beacon_service_Callback_Handler")]
-		public virtual unsafe void StartMonitoringBeaconsInRegion (global::QuabeLia.BoundBeacon.Region region, global::QuabeLia.BoundBeacon.Service.Callback callback)
+		public virtual unsafe void StartMonitoringBeaconsInRegion (global::AltBeaconOrg.BoundBeacon.Region region, global::AltBeaconOrg.BoundBeacon.Service.Callback callback)
 		{
 			if (id_startMonitoringBeaconsInRegion_Lorg_altbeacon_beacon_Region_Lorg_altbeacon_beacon_service_Callback_ == IntPtr.Zero)
 				id_startMonitoringBeaconsInRegion_Lorg_altbeacon_beacon_Region_Lorg_altbeacon_beacon_service_Callback_ = JNIEnv.GetMethodID (class_ref, "startMonitoringBeaconsInRegion", "(Lorg/altbeacon/beacon/Region;Lorg/altbeacon/beacon/service/Callback;)V");
@@ -221,9 +221,9 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static void n_StartRangingBeaconsInRegion_Lorg_altbeacon_beacon_Region_Lorg_altbeacon_beacon_service_Callback_ (IntPtr jnienv, IntPtr native__this, IntPtr native_region, IntPtr native__callback)
 		{
-			global::QuabeLia.BoundBeacon.Service.BeaconService __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.BeaconService> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.Service.Callback p0 = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Callback> (native__callback, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.BeaconService __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.BeaconService> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Callback p0 = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Callback> (native__callback, JniHandleOwnership.DoNotTransfer);
 			__this.StartRangingBeaconsInRegion (region, p0);
 		}
 #pragma warning restore 0169
@@ -231,7 +231,7 @@ namespace QuabeLia.BoundBeacon.Service {
 		static IntPtr id_startRangingBeaconsInRegion_Lorg_altbeacon_beacon_Region_Lorg_altbeacon_beacon_service_Callback_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon.service']/class[@name='BeaconService']/method[@name='startRangingBeaconsInRegion' and count(parameter)=2 and parameter[1][@type='org.altbeacon.beacon.Region'] and parameter[2][@type='org.altbeacon.beacon.service.Callback']]"
 		[Register ("startRangingBeaconsInRegion", "(Lorg/altbeacon/beacon/Region;Lorg/altbeacon/beacon/service/Callback;)V", "GetStartRangingBeaconsInRegion_Lorg_altbeacon_beacon_Region_Lorg_altbeacon_beacon_service_Callback_Handler")]
-		public virtual unsafe void StartRangingBeaconsInRegion (global::QuabeLia.BoundBeacon.Region region, global::QuabeLia.BoundBeacon.Service.Callback callback)
+		public virtual unsafe void StartRangingBeaconsInRegion (global::AltBeaconOrg.BoundBeacon.Region region, global::AltBeaconOrg.BoundBeacon.Service.Callback callback)
 		{
 			if (id_startRangingBeaconsInRegion_Lorg_altbeacon_beacon_Region_Lorg_altbeacon_beacon_service_Callback_ == IntPtr.Zero)
 				id_startRangingBeaconsInRegion_Lorg_altbeacon_beacon_Region_Lorg_altbeacon_beacon_service_Callback_ = JNIEnv.GetMethodID (class_ref, "startRangingBeaconsInRegion", "(Lorg/altbeacon/beacon/Region;Lorg/altbeacon/beacon/service/Callback;)V");
@@ -258,8 +258,8 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static void n_StopMonitoringBeaconsInRegion_Lorg_altbeacon_beacon_Region_ (IntPtr jnienv, IntPtr native__this, IntPtr native_region)
 		{
-			global::QuabeLia.BoundBeacon.Service.BeaconService __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.BeaconService> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.BeaconService __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.BeaconService> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
 			__this.StopMonitoringBeaconsInRegion (region);
 		}
 #pragma warning restore 0169
@@ -267,7 +267,7 @@ namespace QuabeLia.BoundBeacon.Service {
 		static IntPtr id_stopMonitoringBeaconsInRegion_Lorg_altbeacon_beacon_Region_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon.service']/class[@name='BeaconService']/method[@name='stopMonitoringBeaconsInRegion' and count(parameter)=1 and parameter[1][@type='org.altbeacon.beacon.Region']]"
 		[Register ("stopMonitoringBeaconsInRegion", "(Lorg/altbeacon/beacon/Region;)V", "GetStopMonitoringBeaconsInRegion_Lorg_altbeacon_beacon_Region_Handler")]
-		public virtual unsafe void StopMonitoringBeaconsInRegion (global::QuabeLia.BoundBeacon.Region region)
+		public virtual unsafe void StopMonitoringBeaconsInRegion (global::AltBeaconOrg.BoundBeacon.Region region)
 		{
 			if (id_stopMonitoringBeaconsInRegion_Lorg_altbeacon_beacon_Region_ == IntPtr.Zero)
 				id_stopMonitoringBeaconsInRegion_Lorg_altbeacon_beacon_Region_ = JNIEnv.GetMethodID (class_ref, "stopMonitoringBeaconsInRegion", "(Lorg/altbeacon/beacon/Region;)V");
@@ -293,8 +293,8 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static void n_StopRangingBeaconsInRegion_Lorg_altbeacon_beacon_Region_ (IntPtr jnienv, IntPtr native__this, IntPtr native_region)
 		{
-			global::QuabeLia.BoundBeacon.Service.BeaconService __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.BeaconService> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.BeaconService __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.BeaconService> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
 			__this.StopRangingBeaconsInRegion (region);
 		}
 #pragma warning restore 0169
@@ -302,7 +302,7 @@ namespace QuabeLia.BoundBeacon.Service {
 		static IntPtr id_stopRangingBeaconsInRegion_Lorg_altbeacon_beacon_Region_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon.service']/class[@name='BeaconService']/method[@name='stopRangingBeaconsInRegion' and count(parameter)=1 and parameter[1][@type='org.altbeacon.beacon.Region']]"
 		[Register ("stopRangingBeaconsInRegion", "(Lorg/altbeacon/beacon/Region;)V", "GetStopRangingBeaconsInRegion_Lorg_altbeacon_beacon_Region_Handler")]
-		public virtual unsafe void StopRangingBeaconsInRegion (global::QuabeLia.BoundBeacon.Region region)
+		public virtual unsafe void StopRangingBeaconsInRegion (global::AltBeaconOrg.BoundBeacon.Region region)
 		{
 			if (id_stopRangingBeaconsInRegion_Lorg_altbeacon_beacon_Region_ == IntPtr.Zero)
 				id_stopRangingBeaconsInRegion_Lorg_altbeacon_beacon_Region_ = JNIEnv.GetMethodID (class_ref, "stopRangingBeaconsInRegion", "(Lorg/altbeacon/beacon/Region;)V");
@@ -341,7 +341,7 @@ namespace QuabeLia.BoundBeacon.Service {
 			static IntPtr id_ctor_Lorg_altbeacon_beacon_service_BeaconService_;
 			// Metadata.xml XPath constructor reference: path="/api/package[@name='org.altbeacon.beacon.service']/class[@name='BeaconService.BeaconBinder']/constructor[@name='BeaconService.BeaconBinder' and count(parameter)=1 and parameter[1][@type='org.altbeacon.beacon.service.BeaconService']]"
 			[Register (".ctor", "(Lorg/altbeacon/beacon/service/BeaconService;)V", "")]
-			public unsafe BeaconBinder (global::QuabeLia.BoundBeacon.Service.BeaconService __self) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
+			public unsafe BeaconBinder (global::AltBeaconOrg.BoundBeacon.Service.BeaconService __self) : base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 			{
 				if (Handle != IntPtr.Zero)
 					return;
@@ -377,15 +377,15 @@ namespace QuabeLia.BoundBeacon.Service {
 
 			static IntPtr n_GetService (IntPtr jnienv, IntPtr native__this)
 			{
-				global::QuabeLia.BoundBeacon.Service.BeaconService.BeaconBinder __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.BeaconService.BeaconBinder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-				global::QuabeLia.BoundBeacon.Service.BeaconService __ret = __this.Service;
+				global::AltBeaconOrg.BoundBeacon.Service.BeaconService.BeaconBinder __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.BeaconService.BeaconBinder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+				global::AltBeaconOrg.BoundBeacon.Service.BeaconService __ret = __this.Service;
 				return JNIEnv.ToLocalJniHandle (__ret);
 			}
 #pragma warning restore 0169
 
 			static IntPtr id_getService;
 			// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon.service']/class[@name='BeaconService.BeaconBinder']/method[@name='getService' and count(parameter)=0]"
-			public virtual unsafe global::QuabeLia.BoundBeacon.Service.BeaconService Service {
+			public virtual unsafe global::AltBeaconOrg.BoundBeacon.Service.BeaconService Service {
 				[Register ("getService", "()Lorg/altbeacon/beacon/service/BeaconService;", "GetGetServiceHandler")]
 				get {
 					if (id_getService == IntPtr.Zero)
@@ -393,9 +393,9 @@ namespace QuabeLia.BoundBeacon.Service {
 					try {
 
 						if (GetType () == ThresholdType)
-							return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.BeaconService> (JNIEnv.CallObjectMethod (Handle, id_getService), JniHandleOwnership.TransferLocalRef);
+							return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.BeaconService> (JNIEnv.CallObjectMethod (Handle, id_getService), JniHandleOwnership.TransferLocalRef);
 						else
-							return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.BeaconService> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getService", "()Lorg/altbeacon/beacon/service/BeaconService;")), JniHandleOwnership.TransferLocalRef);
+							return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.BeaconService> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getService", "()Lorg/altbeacon/beacon/service/BeaconService;")), JniHandleOwnership.TransferLocalRef);
 					} finally {
 					}
 				}

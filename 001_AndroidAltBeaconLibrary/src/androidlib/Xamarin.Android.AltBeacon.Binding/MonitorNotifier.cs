@@ -2,12 +2,12 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace QuabeLia.BoundBeacon {
+namespace AltBeaconOrg.BoundBeacon {
 
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.altbeacon.beacon']/interface[@name='MonitorNotifier']"
 	[Register ("org/altbeacon/beacon/MonitorNotifier", DoNotGenerateAcw=true)]
 	[global::System.Obsolete ("Use the 'MonitorNotifier' type. This type will be removed in a future release.")]
-	public abstract class MonitorNotifierConsts : global::QuabeLia.BoundBeacon.MonitorNotifier {
+	public abstract class MonitorNotifierConsts : global::AltBeaconOrg.BoundBeacon.MonitorNotifier {
 		private MonitorNotifierConsts ()
 		{
 		}

@@ -2,9 +2,9 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 
-namespace QuabeLia.BoundBeacon {
+namespace AltBeaconOrg.BoundBeacon {
 	[global::Android.Runtime.Register ("org/altbeacon/beacon/MonitorNotifier", DoNotGenerateAcw=true)]
-	internal class IMonitorNotifierInvoker : global::Java.Lang.Object, global::QuabeLia.BoundBeacon.IMonitorNotifier {
+	internal class IMonitorNotifierInvoker : global::Java.Lang.Object, global::AltBeaconOrg.BoundBeacon.IMonitorNotifier {
 
 		static IntPtr java_class_ref = JNIEnv.FindClass ("org/altbeacon/beacon/MonitorNotifier");
 
@@ -12,7 +12,7 @@ namespace QuabeLia.BoundBeacon {
 
 		public static new IMonitorNotifier GetObject (IntPtr handle, JniHandleOwnership transfer)
 		{
-			return global::Java.Lang.Object.GetObject<QuabeLia.BoundBeacon.IMonitorNotifier> (handle, transfer);
+			return global::Java.Lang.Object.GetObject<AltBeaconOrg.BoundBeacon.IMonitorNotifier> (handle, transfer);
 		}
 
 		static IntPtr Validate (IntPtr handle)
@@ -57,14 +57,14 @@ namespace QuabeLia.BoundBeacon {
 
 		static void n_DidDetermineStateForRegion_ILorg_altbeacon_beacon_Region_ (IntPtr jnienv, IntPtr native__this, int state, IntPtr native_region)
 		{
-			global::QuabeLia.BoundBeacon.IMonitorNotifier __this = global::Java.Lang.Object.GetObject<QuabeLia.BoundBeacon.IMonitorNotifier> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.IMonitorNotifier __this = global::Java.Lang.Object.GetObject<AltBeaconOrg.BoundBeacon.IMonitorNotifier> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
 			__this.DidDetermineStateForRegion (state, region);
 		}
 #pragma warning restore 0169
 
 		IntPtr id_didDetermineStateForRegion_ILorg_altbeacon_beacon_Region_;
-		public unsafe void DidDetermineStateForRegion (int state, global::QuabeLia.BoundBeacon.Region region)
+		public unsafe void DidDetermineStateForRegion (int state, global::AltBeaconOrg.BoundBeacon.Region region)
 		{
 			if (id_didDetermineStateForRegion_ILorg_altbeacon_beacon_Region_ == IntPtr.Zero)
 				id_didDetermineStateForRegion_ILorg_altbeacon_beacon_Region_ = JNIEnv.GetMethodID (class_ref, "didDetermineStateForRegion", "(ILorg/altbeacon/beacon/Region;)V");
@@ -85,14 +85,14 @@ namespace QuabeLia.BoundBeacon {
 
 		static void n_DidEnterRegion_Lorg_altbeacon_beacon_Region_ (IntPtr jnienv, IntPtr native__this, IntPtr native_region)
 		{
-			global::QuabeLia.BoundBeacon.IMonitorNotifier __this = global::Java.Lang.Object.GetObject<QuabeLia.BoundBeacon.IMonitorNotifier> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.IMonitorNotifier __this = global::Java.Lang.Object.GetObject<AltBeaconOrg.BoundBeacon.IMonitorNotifier> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
 			__this.DidEnterRegion (region);
 		}
 #pragma warning restore 0169
 
 		IntPtr id_didEnterRegion_Lorg_altbeacon_beacon_Region_;
-		public unsafe void DidEnterRegion (global::QuabeLia.BoundBeacon.Region region)
+		public unsafe void DidEnterRegion (global::AltBeaconOrg.BoundBeacon.Region region)
 		{
 			if (id_didEnterRegion_Lorg_altbeacon_beacon_Region_ == IntPtr.Zero)
 				id_didEnterRegion_Lorg_altbeacon_beacon_Region_ = JNIEnv.GetMethodID (class_ref, "didEnterRegion", "(Lorg/altbeacon/beacon/Region;)V");
@@ -112,14 +112,14 @@ namespace QuabeLia.BoundBeacon {
 
 		static void n_DidExitRegion_Lorg_altbeacon_beacon_Region_ (IntPtr jnienv, IntPtr native__this, IntPtr native_region)
 		{
-			global::QuabeLia.BoundBeacon.IMonitorNotifier __this = global::Java.Lang.Object.GetObject<QuabeLia.BoundBeacon.IMonitorNotifier> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.IMonitorNotifier __this = global::Java.Lang.Object.GetObject<AltBeaconOrg.BoundBeacon.IMonitorNotifier> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
 			__this.DidExitRegion (region);
 		}
 #pragma warning restore 0169
 
 		IntPtr id_didExitRegion_Lorg_altbeacon_beacon_Region_;
-		public unsafe void DidExitRegion (global::QuabeLia.BoundBeacon.Region region)
+		public unsafe void DidExitRegion (global::AltBeaconOrg.BoundBeacon.Region region)
 		{
 			if (id_didExitRegion_Lorg_altbeacon_beacon_Region_ == IntPtr.Zero)
 				id_didExitRegion_Lorg_altbeacon_beacon_Region_ = JNIEnv.GetMethodID (class_ref, "didExitRegion", "(Lorg/altbeacon/beacon/Region;)V");

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using Android.Runtime;
 using Java.Interop;
 
-namespace QuabeLia.BoundBeacon {
+namespace AltBeaconOrg.BoundBeacon {
 
 	[global::Android.Runtime.Register ("org/altbeacon/beacon/RangeNotifier", DoNotGenerateAcw=true)]
-	internal class IRangeNotifierInvoker : global::Java.Lang.Object, global::QuabeLia.BoundBeacon.IRangeNotifier {
+	internal class IRangeNotifierInvoker : global::Java.Lang.Object, global::AltBeaconOrg.BoundBeacon.IRangeNotifier {
 
 		static IntPtr java_class_ref = JNIEnv.FindClass ("org/altbeacon/beacon/RangeNotifier");
 
@@ -14,7 +14,7 @@ namespace QuabeLia.BoundBeacon {
 
 		public static new IRangeNotifier GetObject (IntPtr handle, JniHandleOwnership transfer)
 		{
-			return global::Java.Lang.Object.GetObject<QuabeLia.BoundBeacon.IRangeNotifier> (handle, transfer);
+			return global::Java.Lang.Object.GetObject<AltBeaconOrg.BoundBeacon.IRangeNotifier> (handle, transfer);
 		}
 
 		static IntPtr Validate (IntPtr handle)
@@ -59,19 +59,19 @@ namespace QuabeLia.BoundBeacon {
 
 		static void n_DidRangeBeaconsInRegion_Ljava_util_Collection_Lorg_altbeacon_beacon_Region_ (IntPtr jnienv, IntPtr native__this, IntPtr native_beacons, IntPtr native_region)
 		{
-			global::QuabeLia.BoundBeacon.IRangeNotifier __this = global::Java.Lang.Object.GetObject<QuabeLia.BoundBeacon.IRangeNotifier> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::System.Collections.Generic.ICollection<global::QuabeLia.BoundBeacon.Beacon> beacons = global::Android.Runtime.JavaCollection<global::QuabeLia.BoundBeacon.Beacon>.FromJniHandle (native_beacons, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.IRangeNotifier __this = global::Java.Lang.Object.GetObject<AltBeaconOrg.BoundBeacon.IRangeNotifier> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::System.Collections.Generic.ICollection<global::AltBeaconOrg.BoundBeacon.Beacon> beacons = global::Android.Runtime.JavaCollection<global::AltBeaconOrg.BoundBeacon.Beacon>.FromJniHandle (native_beacons, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
 			__this.DidRangeBeaconsInRegion (beacons, region);
 		}
 #pragma warning restore 0169
 
 		IntPtr id_didRangeBeaconsInRegion_Ljava_util_Collection_Lorg_altbeacon_beacon_Region_;
-		public unsafe void DidRangeBeaconsInRegion (global::System.Collections.Generic.ICollection<global::QuabeLia.BoundBeacon.Beacon> beacons, global::QuabeLia.BoundBeacon.Region region)
+		public unsafe void DidRangeBeaconsInRegion (global::System.Collections.Generic.ICollection<global::AltBeaconOrg.BoundBeacon.Beacon> beacons, global::AltBeaconOrg.BoundBeacon.Region region)
 		{
 			if (id_didRangeBeaconsInRegion_Ljava_util_Collection_Lorg_altbeacon_beacon_Region_ == IntPtr.Zero)
 				id_didRangeBeaconsInRegion_Ljava_util_Collection_Lorg_altbeacon_beacon_Region_ = JNIEnv.GetMethodID (class_ref, "didRangeBeaconsInRegion", "(Ljava/util/Collection;Lorg/altbeacon/beacon/Region;)V");
-			IntPtr native_beacons = global::Android.Runtime.JavaCollection<global::QuabeLia.BoundBeacon.Beacon>.ToLocalJniHandle (beacons);
+			IntPtr native_beacons = global::Android.Runtime.JavaCollection<global::AltBeaconOrg.BoundBeacon.Beacon>.ToLocalJniHandle (beacons);
 			JValue* __args = stackalloc JValue [2];
 			__args [0] = new JValue (native_beacons);
 			__args [1] = new JValue (region);

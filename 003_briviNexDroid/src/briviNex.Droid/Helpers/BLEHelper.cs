@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Android.OS;
-using QuabeLia.BoundBeacon;
+using AltBeaconOrg.BoundBeacon;
 using Android.Util;
 using Android.Bluetooth;
 using Android.Bluetooth.LE;

@@ -3,7 +3,7 @@ using JavaObject = Java.Lang.Object;
 using Android.Runtime;
 using Android.Content;
 using Android.OS;
-namespace QuabeLia.BoundBeacon.Service
+namespace AltBeaconOrg.BoundBeacon.Service
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.altbeacon.beacon.service']/class[@name='Callback']"
 	[global::Android.Runtime.Register ("org/altbeacon/beacon/service/Callback", DoNotGenerateAcw=true)]
@@ -69,7 +69,7 @@ namespace QuabeLia.BoundBeacon.Service
 
 		private static IntPtr n_GetIntent (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.Callback __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Callback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Callback __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Callback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return JNIEnv.ToLocalJniHandle (__this.Intent);
 		}
 #pragma warning restore 0169
@@ -103,7 +103,7 @@ namespace QuabeLia.BoundBeacon.Service
 
 		private static bool n_Call_Landroid_content_Context_Ljava_lang_String_Landroid_os_Parcelable_ (IntPtr jnienv, IntPtr native__this, IntPtr native_context, IntPtr native_dataName, IntPtr native_data)
 		{
-			global::QuabeLia.BoundBeacon.Service.Callback __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Callback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Callback __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Callback> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			global::Android.Content.Context context = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_context, JniHandleOwnership.DoNotTransfer);
 			string dataName = JNIEnv.GetString (native_dataName, JniHandleOwnership.DoNotTransfer);
 			global::Android.OS.IParcelable data = global::Java.Lang.Object.GetObject<global::Android.OS.IParcelable> (native_data, JniHandleOwnership.DoNotTransfer);

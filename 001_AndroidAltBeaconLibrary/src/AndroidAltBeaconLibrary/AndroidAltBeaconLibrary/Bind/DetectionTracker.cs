@@ -2,7 +2,7 @@ using System;
 using JavaObject = Java.Lang.Object;
 using Android.Runtime;
 using Android.Content;
-namespace QuabeLia.BoundBeacon.Service {
+namespace AltBeaconOrg.BoundBeacon.Service {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.altbeacon.beacon.service']/class[@name='DetectionTracker']"
 	[global::Android.Runtime.Register ("org/altbeacon/beacon/service/DetectionTracker", DoNotGenerateAcw=true)]
 	public class DetectionTracker : global::Java.Lang.Object {
@@ -27,13 +27,13 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static IntPtr id_getInstance;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon.service']/class[@name='DetectionTracker']/method[@name='getInstance' and count(parameter)=0]"
-		public static unsafe global::QuabeLia.BoundBeacon.Service.DetectionTracker Instance {
+		public static unsafe global::AltBeaconOrg.BoundBeacon.Service.DetectionTracker Instance {
 			[Register ("getInstance", "()Lorg/altbeacon/beacon/service/DetectionTracker;", "GetGetInstanceHandler")]
 			get {
 				if (id_getInstance == IntPtr.Zero)
 					id_getInstance = JNIEnv.GetStaticMethodID (class_ref, "getInstance", "()Lorg/altbeacon/beacon/service/DetectionTracker;");
 				try {
-					return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.DetectionTracker> (JNIEnv.CallStaticObjectMethod  (class_ref, id_getInstance), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.DetectionTracker> (JNIEnv.CallStaticObjectMethod  (class_ref, id_getInstance), JniHandleOwnership.TransferLocalRef);
 				} finally {
 				}
 			}
@@ -50,7 +50,7 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		private static long n_GetLastDetectionTime (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.DetectionTracker __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.DetectionTracker> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.DetectionTracker __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.DetectionTracker> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.LastDetectionTime;
 		}
 #pragma warning restore 0169
@@ -84,7 +84,7 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		private static void n_RecordDetection (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.DetectionTracker __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.DetectionTracker> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.DetectionTracker __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.DetectionTracker> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.RecordDetection ();
 		}
 #pragma warning restore 0169

@@ -2,7 +2,7 @@ using System;
 using JavaObject = Java.Lang.Object;
 using Android.Runtime;
 using Android.Content;
-namespace QuabeLia.BoundBeacon.Service {
+namespace AltBeaconOrg.BoundBeacon.Service {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.altbeacon.beacon.service']/class[@name='ExtraDataBeaconTracker']"
 	[global::Android.Runtime.Register ("org/altbeacon/beacon/service/ExtraDataBeaconTracker", DoNotGenerateAcw=true)]
 	public class ExtraDataBeaconTracker : global::Java.Lang.Object {
@@ -90,9 +90,9 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		private static IntPtr n_Track_Lorg_altbeacon_beacon_Beacon_ (IntPtr jnienv, IntPtr native__this, IntPtr native_beacon)
 		{
-			global::QuabeLia.BoundBeacon.Service.ExtraDataBeaconTracker __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.ExtraDataBeaconTracker> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.Beacon beacon = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (native_beacon, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.Beacon __ret = __this.Track (beacon);
+			global::AltBeaconOrg.BoundBeacon.Service.ExtraDataBeaconTracker __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.ExtraDataBeaconTracker> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon beacon = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (native_beacon, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon __ret = __this.Track (beacon);
 			return JNIEnv.ToLocalJniHandle (__ret);
 		}
 #pragma warning restore 0169
@@ -100,7 +100,7 @@ namespace QuabeLia.BoundBeacon.Service {
 		static IntPtr id_track_Lorg_altbeacon_beacon_Beacon_;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon.service']/class[@name='ExtraDataBeaconTracker']/method[@name='track' and count(parameter)=1 and parameter[1][@type='org.altbeacon.beacon.Beacon']]"
 		[Register ("track", "(Lorg/altbeacon/beacon/Beacon;)Lorg/altbeacon/beacon/Beacon;", "GetTrack_Lorg_altbeacon_beacon_Beacon_Handler")]
-		public virtual unsafe global::QuabeLia.BoundBeacon.Beacon Track (global::QuabeLia.BoundBeacon.Beacon beacon)
+		public virtual unsafe global::AltBeaconOrg.BoundBeacon.Beacon Track (global::AltBeaconOrg.BoundBeacon.Beacon beacon)
 		{
 			if (id_track_Lorg_altbeacon_beacon_Beacon_ == IntPtr.Zero)
 				id_track_Lorg_altbeacon_beacon_Beacon_ = JNIEnv.GetMethodID (class_ref, "track", "(Lorg/altbeacon/beacon/Beacon;)Lorg/altbeacon/beacon/Beacon;");
@@ -108,11 +108,11 @@ namespace QuabeLia.BoundBeacon.Service {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (beacon);
 
-				global::QuabeLia.BoundBeacon.Beacon __ret;
+				global::AltBeaconOrg.BoundBeacon.Beacon __ret;
 				if (((object) this).GetType () == ThresholdType)
-					__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (JNIEnv.CallObjectMethod  (((global::Java.Lang.Object) this).Handle, id_track_Lorg_altbeacon_beacon_Beacon_, __args), JniHandleOwnership.TransferLocalRef);
+					__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (JNIEnv.CallObjectMethod  (((global::Java.Lang.Object) this).Handle, id_track_Lorg_altbeacon_beacon_Beacon_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					__ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (JNIEnv.CallNonvirtualObjectMethod  (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "track", "(Lorg/altbeacon/beacon/Beacon;)Lorg/altbeacon/beacon/Beacon;"), __args), JniHandleOwnership.TransferLocalRef);
+					__ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (JNIEnv.CallNonvirtualObjectMethod  (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "track", "(Lorg/altbeacon/beacon/Beacon;)Lorg/altbeacon/beacon/Beacon;"), __args), JniHandleOwnership.TransferLocalRef);
 				return __ret;
 			} finally {
 			}

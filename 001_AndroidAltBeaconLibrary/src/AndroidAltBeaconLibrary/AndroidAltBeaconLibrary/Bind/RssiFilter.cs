@@ -2,23 +2,23 @@ using System;
 using Android.Runtime;
 using Java.Interop;
 using Java.Lang;
-namespace QuabeLia.BoundBeacon.Service
+namespace AltBeaconOrg.BoundBeacon.Service
 {
     // Metadata.xml XPath interface reference: path="/api/package[@name='org.altbeacon.beacon.service']/interface[@name='RssiFilter']"
-    [Register("org/altbeacon/beacon/service/RssiFilter", "", "QuabeLia.BoundBeacon.Service.IRssiFilterInvoker")]
+    [Register("org/altbeacon/beacon/service/RssiFilter", "", "AltBeaconOrg.BoundBeacon.Service.IRssiFilterInvoker")]
     public interface IRssiFilter : IJavaObject
     {
 
         // Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon.service']/interface[@name='RssiFilter']/method[@name='addMeasurement' and count(parameter)=1 and parameter[1][@type='java.lang.Integer']]"
-        [Register("addMeasurement", "(Ljava/lang/Integer;)V", "GetAddMeasurement_Ljava_lang_Integer_Handler:QuabeLia.BoundBeacon.Service.IRssiFilterInvoker, AndroidAltBeaconLibrary")]
+        [Register("addMeasurement", "(Ljava/lang/Integer;)V", "GetAddMeasurement_Ljava_lang_Integer_Handler:AltBeaconOrg.BoundBeacon.Service.IRssiFilterInvoker, AndroidAltBeaconLibrary")]
         void AddMeasurement(Integer p0);
 
         // Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon.service']/interface[@name='RssiFilter']/method[@name='calculateRssi' and count(parameter)=0]"
-        [Register("calculateRssi", "()D", "GetCalculateRssiHandler:QuabeLia.BoundBeacon.Service.IRssiFilterInvoker, AndroidAltBeaconLibrary")]
+        [Register("calculateRssi", "()D", "GetCalculateRssiHandler:AltBeaconOrg.BoundBeacon.Service.IRssiFilterInvoker, AndroidAltBeaconLibrary")]
         double CalculateRssi();
 
         // Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.beacon.service']/interface[@name='RssiFilter']/method[@name='noMeasurementsAvailable' and count(parameter)=0]"
-        [Register("noMeasurementsAvailable", "()Z", "GetNoMeasurementsAvailableHandler:QuabeLia.BoundBeacon.Service.IRssiFilterInvoker, AndroidAltBeaconLibrary")]
+        [Register("noMeasurementsAvailable", "()Z", "GetNoMeasurementsAvailableHandler:AltBeaconOrg.BoundBeacon.Service.IRssiFilterInvoker, AndroidAltBeaconLibrary")]
         bool NoMeasurementsAvailable();
 
     }
@@ -79,7 +79,7 @@ namespace QuabeLia.BoundBeacon.Service
 
         private static void n_AddMeasurement_Ljava_lang_Integer_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
         {
-            global::QuabeLia.BoundBeacon.Service.IRssiFilter __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.IRssiFilter>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+            global::AltBeaconOrg.BoundBeacon.Service.IRssiFilter __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.IRssiFilter>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             global::Java.Lang.Integer p0 = global::Java.Lang.Object.GetObject<global::Java.Lang.Integer>(native_p0, JniHandleOwnership.DoNotTransfer);
             __this.AddMeasurement(p0);
         }
@@ -106,7 +106,7 @@ namespace QuabeLia.BoundBeacon.Service
 
         private static double n_CalculateRssi(IntPtr jnienv, IntPtr native__this)
         {
-            global::QuabeLia.BoundBeacon.Service.IRssiFilter __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.IRssiFilter>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+            global::AltBeaconOrg.BoundBeacon.Service.IRssiFilter __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.IRssiFilter>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             return __this.CalculateRssi();
         }
 #pragma warning restore 0169
@@ -131,7 +131,7 @@ namespace QuabeLia.BoundBeacon.Service
 
         private static bool n_NoMeasurementsAvailable(IntPtr jnienv, IntPtr native__this)
         {
-            global::QuabeLia.BoundBeacon.Service.IRssiFilter __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.IRssiFilter>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+            global::AltBeaconOrg.BoundBeacon.Service.IRssiFilter __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.IRssiFilter>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             return __this.NoMeasurementsAvailable();
         }
 #pragma warning restore 0169

@@ -1,11 +1,11 @@
 using System;
 using Android.Runtime;
 using Android.OS;
-using QuabeLia.BoundBeacon;
+using AltBeaconOrg.BoundBeacon;
 using Java.IO;
 using Java.Lang;
 
-namespace QuabeLia.BoundBeacon.Service
+namespace AltBeaconOrg.BoundBeacon.Service
 {
 	[Register("org/altbeacon/beacon/service/StartRMData", DoNotGenerateAcw = true)]
 	public class StartRMData : Java.Lang.Object, IParcelable, ISerializable

@@ -1,7 +1,7 @@
 using System;
 using Android.Runtime;
 
-namespace QuabeLia.Bluetooth
+namespace AltBeaconOrg.Bluetooth
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.altbeacon.bluetooth']/class[@name='Pdu']"
 	[global::Android.Runtime.Register ("org/altbeacon/bluetooth/Pdu", DoNotGenerateAcw=true)]
@@ -68,7 +68,7 @@ namespace QuabeLia.Bluetooth
 
 		static int n_GetActualLength (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.Bluetooth.Pdu __this = global::Java.Lang.Object.GetObject<global::QuabeLia.Bluetooth.Pdu> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.Bluetooth.Pdu __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.Bluetooth.Pdu> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.ActualLength;
 		}
 #pragma warning restore 0169
@@ -102,7 +102,7 @@ namespace QuabeLia.Bluetooth
 
 		static int n_GetDeclaredLength (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.Bluetooth.Pdu __this = global::Java.Lang.Object.GetObject<global::QuabeLia.Bluetooth.Pdu> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.Bluetooth.Pdu __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.Bluetooth.Pdu> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.DeclaredLength;
 		}
 #pragma warning restore 0169
@@ -136,7 +136,7 @@ namespace QuabeLia.Bluetooth
 
 		static int n_GetEndIndex (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.Bluetooth.Pdu __this = global::Java.Lang.Object.GetObject<global::QuabeLia.Bluetooth.Pdu> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.Bluetooth.Pdu __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.Bluetooth.Pdu> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.EndIndex;
 		}
 #pragma warning restore 0169
@@ -170,7 +170,7 @@ namespace QuabeLia.Bluetooth
 
 		static int n_GetStartIndex (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.Bluetooth.Pdu __this = global::Java.Lang.Object.GetObject<global::QuabeLia.Bluetooth.Pdu> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.Bluetooth.Pdu __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.Bluetooth.Pdu> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.StartIndex;
 		}
 #pragma warning restore 0169
@@ -204,7 +204,7 @@ namespace QuabeLia.Bluetooth
 
 		static sbyte n_GetType (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.Bluetooth.Pdu __this = global::Java.Lang.Object.GetObject<global::QuabeLia.Bluetooth.Pdu> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.Bluetooth.Pdu __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.Bluetooth.Pdu> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.Type;
 		}
 #pragma warning restore 0169
@@ -230,7 +230,7 @@ namespace QuabeLia.Bluetooth
 		static IntPtr id_parse_arrayBI;
 		// Metadata.xml XPath method reference: path="/api/package[@name='org.altbeacon.bluetooth']/class[@name='Pdu']/method[@name='parse' and count(parameter)=2 and parameter[1][@type='byte[]'] and parameter[2][@type='int']]"
 		[Register ("parse", "([BI)Lorg/altbeacon/bluetooth/Pdu;", "")]
-		public static unsafe global::QuabeLia.Bluetooth.Pdu Parse (byte[] bytes, int startIndex)
+		public static unsafe global::AltBeaconOrg.Bluetooth.Pdu Parse (byte[] bytes, int startIndex)
 		{
 			if (id_parse_arrayBI == IntPtr.Zero)
 				id_parse_arrayBI = JNIEnv.GetStaticMethodID (class_ref, "parse", "([BI)Lorg/altbeacon/bluetooth/Pdu;");
@@ -239,7 +239,7 @@ namespace QuabeLia.Bluetooth
 				JValue* __args = stackalloc JValue [2];
 				__args [0] = new JValue (native_bytes);
 				__args [1] = new JValue (startIndex);
-				global::QuabeLia.Bluetooth.Pdu __ret = global::Java.Lang.Object.GetObject<global::QuabeLia.Bluetooth.Pdu> (JNIEnv.CallStaticObjectMethod  (class_ref, id_parse_arrayBI, __args), JniHandleOwnership.TransferLocalRef);
+				global::AltBeaconOrg.Bluetooth.Pdu __ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.Bluetooth.Pdu> (JNIEnv.CallStaticObjectMethod  (class_ref, id_parse_arrayBI, __args), JniHandleOwnership.TransferLocalRef);
 				return __ret;
 			} finally {
 				if (bytes != null) {

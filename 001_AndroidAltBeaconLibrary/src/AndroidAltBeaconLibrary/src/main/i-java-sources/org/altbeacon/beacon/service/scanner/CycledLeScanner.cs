@@ -2,7 +2,7 @@ using System;
 
 using Android.Runtime;
 
-namespace QuabeLia.BoundBeacon.Service.Scanner {
+namespace AltBeaconOrg.BoundBeacon.Service.Scanner {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.altbeacon.beacon.service.scanner']/class[@name='CycledLeScanner']"
 	[global::Android.Runtime.Register ("org/altbeacon/beacon/service/scanner/CycledLeScanner", DoNotGenerateAcw=true)]
 	internal class CycledLeScannerInvoker : CycledLeScanner {

@@ -4,7 +4,7 @@ using Android.Runtime;
 
 #pragma warning disable 1591
 
-namespace QuabeLia.BoundBeacon.Service {
+namespace AltBeaconOrg.BoundBeacon.Service {
 	[global::Android.Runtime.Register ("org/altbeacon/beacon/service/MonitoringStatus", DoNotGenerateAcw=true)]
 	public class MonitoringStatus : global::Java.Lang.Object {
 		[global::Android.Runtime.Register ("STATUS_PRESERVATION_FILE_NAME")]
@@ -66,7 +66,7 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static long n_GetLastMonitoringStatusUpdateTime (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.LastMonitoringStatusUpdateTime;
 		}
 #pragma warning restore 0169
@@ -98,16 +98,16 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static void n_AddRegion_Lorg_altbeacon_beacon_Region_Lorg_altbeacon_beacon_service_Callback_ (IntPtr jnienv, IntPtr native__this, IntPtr native_region, IntPtr native__callback)
 		{
-			global::QuabeLia.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.Service.Callback _callback = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.Callback> (native__callback, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.Callback _callback = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.Callback> (native__callback, JniHandleOwnership.DoNotTransfer);
 			__this.AddRegion (region, _callback);
 		}
 #pragma warning restore 0169
 
 		static IntPtr id_addRegion_Lorg_altbeacon_beacon_Region_Lorg_altbeacon_beacon_service_Callback_;
 		[global::Android.Runtime.Register ("addRegion", "(Lorg/altbeacon/beacon/Region;Lorg/altbeacon/beacon/service/Callback;)V", "GetAddRegion_Lorg_altbeacon_beacon_Region_Lorg_altbeacon_beacon_service_Callback_Handler")]
-		public virtual unsafe void AddRegion (global::QuabeLia.BoundBeacon.Region region, global::QuabeLia.BoundBeacon.Service.Callback callback)
+		public virtual unsafe void AddRegion (global::AltBeaconOrg.BoundBeacon.Region region, global::AltBeaconOrg.BoundBeacon.Service.Callback callback)
 		{
 			if (id_addRegion_Lorg_altbeacon_beacon_Region_Lorg_altbeacon_beacon_service_Callback_ == IntPtr.Zero)
 				id_addRegion_Lorg_altbeacon_beacon_Region_Lorg_altbeacon_beacon_service_Callback_ = JNIEnv.GetMethodID (class_ref, "addRegion", "(Lorg/altbeacon/beacon/Region;Lorg/altbeacon/beacon/service/Callback;)V");
@@ -134,7 +134,7 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static void n_Clear (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.Clear ();
 		}
 #pragma warning restore 0169
@@ -157,14 +157,14 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static IntPtr id_getInstanceForApplication_Landroid_content_Context_;
 		[global::Android.Runtime.Register ("getInstanceForApplication", "(Landroid/content/Context;)Lorg/altbeacon/beacon/service/MonitoringStatus;", "")]
-		public static unsafe global::QuabeLia.BoundBeacon.Service.MonitoringStatus GetInstanceForApplication (global::Android.Content.Context context)
+		public static unsafe global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus GetInstanceForApplication (global::Android.Content.Context context)
 		{
 			if (id_getInstanceForApplication_Landroid_content_Context_ == IntPtr.Zero)
 				id_getInstanceForApplication_Landroid_content_Context_ = JNIEnv.GetStaticMethodID (class_ref, "getInstanceForApplication", "(Landroid/content/Context;)Lorg/altbeacon/beacon/service/MonitoringStatus;");
 			try {
 				JValue* __args = stackalloc JValue [1];
 				__args [0] = new JValue (context);
-				global::QuabeLia.BoundBeacon.Service.MonitoringStatus __ret = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.MonitoringStatus> (JNIEnv.CallStaticObjectMethod  (class_ref, id_getInstanceForApplication_Landroid_content_Context_, __args), JniHandleOwnership.TransferLocalRef);
+				global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus __ret = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus> (JNIEnv.CallStaticObjectMethod  (class_ref, id_getInstanceForApplication_Landroid_content_Context_, __args), JniHandleOwnership.TransferLocalRef);
 				return __ret;
 			} finally {
 			}
@@ -181,23 +181,23 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static IntPtr n_Regions (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			return JavaSet<global::QuabeLia.BoundBeacon.Region>.ToLocalJniHandle (__this.Regions ());
+			global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			return JavaSet<global::AltBeaconOrg.BoundBeacon.Region>.ToLocalJniHandle (__this.Regions ());
 		}
 #pragma warning restore 0169
 
 		static IntPtr id_regions;
 		[global::Android.Runtime.Register ("regions", "()Ljava/util/Set;", "GetRegionsHandler")]
-		public virtual unsafe global::System.Collections.Generic.ICollection<global::QuabeLia.BoundBeacon.Region> Regions ()
+		public virtual unsafe global::System.Collections.Generic.ICollection<global::AltBeaconOrg.BoundBeacon.Region> Regions ()
 		{
 			if (id_regions == IntPtr.Zero)
 				id_regions = JNIEnv.GetMethodID (class_ref, "regions", "()Ljava/util/Set;");
 			try {
 
 				if (((object) this).GetType () == ThresholdType)
-					return JavaSet<global::QuabeLia.BoundBeacon.Region>.FromJniHandle (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_regions), JniHandleOwnership.TransferLocalRef);
+					return JavaSet<global::AltBeaconOrg.BoundBeacon.Region>.FromJniHandle (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_regions), JniHandleOwnership.TransferLocalRef);
 				else
-					return JavaSet<global::QuabeLia.BoundBeacon.Region>.FromJniHandle (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "regions", "()Ljava/util/Set;")), JniHandleOwnership.TransferLocalRef);
+					return JavaSet<global::AltBeaconOrg.BoundBeacon.Region>.FromJniHandle (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "regions", "()Ljava/util/Set;")), JniHandleOwnership.TransferLocalRef);
 			} finally {
 			}
 		}
@@ -213,7 +213,7 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static int n_RegionsCount (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			return __this.RegionsCount ();
 		}
 #pragma warning restore 0169
@@ -245,15 +245,15 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static void n_RemoveRegion_Lorg_altbeacon_beacon_Region_ (IntPtr jnienv, IntPtr native__this, IntPtr native_region)
 		{
-			global::QuabeLia.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
 			__this.RemoveRegion (region);
 		}
 #pragma warning restore 0169
 
 		static IntPtr id_removeRegion_Lorg_altbeacon_beacon_Region_;
 		[global::Android.Runtime.Register ("removeRegion", "(Lorg/altbeacon/beacon/Region;)V", "GetRemoveRegion_Lorg_altbeacon_beacon_Region_Handler")]
-		public virtual unsafe void RemoveRegion (global::QuabeLia.BoundBeacon.Region region)
+		public virtual unsafe void RemoveRegion (global::AltBeaconOrg.BoundBeacon.Region region)
 		{
 			if (id_removeRegion_Lorg_altbeacon_beacon_Region_ == IntPtr.Zero)
 				id_removeRegion_Lorg_altbeacon_beacon_Region_ = JNIEnv.GetMethodID (class_ref, "removeRegion", "(Lorg/altbeacon/beacon/Region;)V");
@@ -279,7 +279,7 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static void n_RestoreMonitoringStatus (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.RestoreMonitoringStatus ();
 		}
 #pragma warning restore 0169
@@ -311,7 +311,7 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static void n_SaveMonitoringStatusIfOn (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.SaveMonitoringStatusIfOn ();
 		}
 #pragma warning restore 0169
@@ -343,7 +343,7 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static void n_StartStatusPreservation (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.StartStatusPreservation ();
 		}
 #pragma warning restore 0169
@@ -375,8 +375,8 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static IntPtr n_StateOf_Lorg_altbeacon_beacon_Region_ (IntPtr jnienv, IntPtr native__this, IntPtr native_region)
 		{
-			global::QuabeLia.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Region region = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Region> (native_region, JniHandleOwnership.DoNotTransfer);
 			IntPtr __ret = JNIEnv.ToLocalJniHandle (__this.StateOf (region));
 			return __ret;
 		}
@@ -384,7 +384,7 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static IntPtr id_stateOf_Lorg_altbeacon_beacon_Region_;
 		[global::Android.Runtime.Register ("stateOf", "(Lorg/altbeacon/beacon/Region;)Lorg/altbeacon/beacon/service/RegionMonitoringState;", "GetStateOf_Lorg_altbeacon_beacon_Region_Handler")]
-		public virtual unsafe global::QuabeLia.BoundBeacon.Service.RegionMonitoringState StateOf (global::QuabeLia.BoundBeacon.Region region)
+		public virtual unsafe global::AltBeaconOrg.BoundBeacon.Service.RegionMonitoringState StateOf (global::AltBeaconOrg.BoundBeacon.Region region)
 		{
 			if (id_stateOf_Lorg_altbeacon_beacon_Region_ == IntPtr.Zero)
 				id_stateOf_Lorg_altbeacon_beacon_Region_ = JNIEnv.GetMethodID (class_ref, "stateOf", "(Lorg/altbeacon/beacon/Region;)Lorg/altbeacon/beacon/service/RegionMonitoringState;");
@@ -393,9 +393,9 @@ namespace QuabeLia.BoundBeacon.Service {
 				__args [0] = new JValue (region);
 
 				if (((object) this).GetType () == ThresholdType)
-					return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.RegionMonitoringState> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_stateOf_Lorg_altbeacon_beacon_Region_, __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.RegionMonitoringState> (JNIEnv.CallObjectMethod (((global::Java.Lang.Object) this).Handle, id_stateOf_Lorg_altbeacon_beacon_Region_, __args), JniHandleOwnership.TransferLocalRef);
 				else
-					return global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.RegionMonitoringState> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "stateOf", "(Lorg/altbeacon/beacon/Region;)Lorg/altbeacon/beacon/service/RegionMonitoringState;"), __args), JniHandleOwnership.TransferLocalRef);
+					return global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.RegionMonitoringState> (JNIEnv.CallNonvirtualObjectMethod (((global::Java.Lang.Object) this).Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "stateOf", "(Lorg/altbeacon/beacon/Region;)Lorg/altbeacon/beacon/service/RegionMonitoringState;"), __args), JniHandleOwnership.TransferLocalRef);
 			} finally {
 			}
 		}
@@ -411,7 +411,7 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static void n_StopStatusPreservation (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.StopStatusPreservation ();
 		}
 #pragma warning restore 0169
@@ -443,7 +443,7 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static void n_UpdateMonitoringStatusTime_J (IntPtr jnienv, IntPtr native__this, long time)
 		{
-			global::QuabeLia.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.UpdateMonitoringStatusTime (time);
 		}
 #pragma warning restore 0169
@@ -476,15 +476,15 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static void n_UpdateNewlyInsideInRegionsContaining_Lorg_altbeacon_beacon_Beacon_ (IntPtr jnienv, IntPtr native__this, IntPtr native_beacon)
 		{
-			global::QuabeLia.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
-			global::QuabeLia.BoundBeacon.Beacon beacon = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Beacon> (native_beacon, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Beacon beacon = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Beacon> (native_beacon, JniHandleOwnership.DoNotTransfer);
 			__this.UpdateNewlyInsideInRegionsContaining (beacon);
 		}
 #pragma warning restore 0169
 
 		static IntPtr id_updateNewlyInsideInRegionsContaining_Lorg_altbeacon_beacon_Beacon_;
 		[global::Android.Runtime.Register ("updateNewlyInsideInRegionsContaining", "(Lorg/altbeacon/beacon/Beacon;)V", "GetUpdateNewlyInsideInRegionsContaining_Lorg_altbeacon_beacon_Beacon_Handler")]
-		public virtual unsafe void UpdateNewlyInsideInRegionsContaining (global::QuabeLia.BoundBeacon.Beacon beacon)
+		public virtual unsafe void UpdateNewlyInsideInRegionsContaining (global::AltBeaconOrg.BoundBeacon.Beacon beacon)
 		{
 			if (id_updateNewlyInsideInRegionsContaining_Lorg_altbeacon_beacon_Beacon_ == IntPtr.Zero)
 				id_updateNewlyInsideInRegionsContaining_Lorg_altbeacon_beacon_Beacon_ = JNIEnv.GetMethodID (class_ref, "updateNewlyInsideInRegionsContaining", "(Lorg/altbeacon/beacon/Beacon;)V");
@@ -510,7 +510,7 @@ namespace QuabeLia.BoundBeacon.Service {
 
 		static void n_UpdateNewlyOutside (IntPtr jnienv, IntPtr native__this)
 		{
-			global::QuabeLia.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::QuabeLia.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
+			global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus __this = global::Java.Lang.Object.GetObject<global::AltBeaconOrg.BoundBeacon.Service.MonitoringStatus> (jnienv, native__this, JniHandleOwnership.DoNotTransfer);
 			__this.UpdateNewlyOutside ();
 		}
 #pragma warning restore 0169

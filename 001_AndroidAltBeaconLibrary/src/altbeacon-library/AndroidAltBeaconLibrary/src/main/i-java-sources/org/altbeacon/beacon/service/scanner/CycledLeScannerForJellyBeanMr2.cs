@@ -1,7 +1,7 @@
 using System;
 using Android.Runtime;
 
-namespace QuabeLia.BoundBeacon.Service.Scanner {
+namespace AltBeaconOrg.BoundBeacon.Service.Scanner {
 	/// <summary>
 	/// <para>Android Implementation for using the new LE scanning APIs to support beacon detection on Android version 4.3 and above.</para>
 	/// </summary>
@@ -27,7 +27,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner {
 
 		static IntPtr id_ctor_Landroid_content_Context_JJZLorg_altbeacon_beacon_service_scanner_CycledLeScanCallback_Lorg_altbeacon_bluetooth_BluetoothCrashResolver_;
 		[Register (".ctor", "(Landroid/content/Context;JJZLorg/altbeacon/beacon/service/scanner/CycledLeScanCallback;Lorg/altbeacon/bluetooth/BluetoothCrashResolver;)V", "")]
-		public unsafe CycledLeScannerForJellyBeanMr2 (global::Android.Content.Context context, long scanPeriod, long betweenScanPeriod, bool backgroundFlag, ICycledLeScanCallback cycledLeScanCallback, global::QuabeLia.Bluetooth.BluetoothCrashResolver crashResolver)
+		public unsafe CycledLeScannerForJellyBeanMr2 (global::Android.Content.Context context, long scanPeriod, long betweenScanPeriod, bool backgroundFlag, ICycledLeScanCallback cycledLeScanCallback, global::AltBeaconOrg.Bluetooth.BluetoothCrashResolver crashResolver)
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			if (Handle != IntPtr.Zero)

@@ -1,9 +1,9 @@
 using System;
 using Android.Runtime;
-using QuabeLia.Bluetooth;
+using AltBeaconOrg.Bluetooth;
 using Android.Bluetooth;
 
-namespace QuabeLia.BoundBeacon.Service.Scanner {
+namespace AltBeaconOrg.BoundBeacon.Service.Scanner {
 	/// <summary>
 	/// <para>Android implementation for using the new scanning APIs introduced in Lollipop
 	///  to support beacon detection on Android version 5.0 and above.</para>
@@ -30,7 +30,7 @@ namespace QuabeLia.BoundBeacon.Service.Scanner {
 
 		static IntPtr id_ctor_Landroid_content_Context_JJZLorg_altbeacon_beacon_service_scanner_CycledLeScanCallback_Lorg_altbeacon_bluetooth_BluetoothCrashResolver_;
 		[Register (".ctor", "(Landroid/content/Context;JJZLorg/altbeacon/beacon/service/scanner/CycledLeScanCallback;Lorg/altbeacon/bluetooth/BluetoothCrashResolver;)V", "")]
-		public unsafe CycledLeScannerForLollipop (global::Android.Content.Context context, long scanPeriod, long betweenScanPeriod, bool backgroundFlag, ICycledLeScanCallback cycledLeScanCallback, global::QuabeLia.Bluetooth.BluetoothCrashResolver crashResolver)
+		public unsafe CycledLeScannerForLollipop (global::Android.Content.Context context, long scanPeriod, long betweenScanPeriod, bool backgroundFlag, ICycledLeScanCallback cycledLeScanCallback, global::AltBeaconOrg.Bluetooth.BluetoothCrashResolver crashResolver)
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			if (Handle != IntPtr.Zero)

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using Android.Runtime;
 
-namespace QuabeLia.BoundBeacon.Service.Scanner {
+namespace AltBeaconOrg.BoundBeacon.Service.Scanner {
 	// Metadata.xml XPath class reference: path="/api/package[@name='org.altbeacon.beacon.service.scanner']/class[@name='DistinctPacketDetector']"
 	[global::Android.Runtime.Register("org/altbeacon/beacon/service/scanner/DistinctPacketDetector", DoNotGenerateAcw=true)]
 	public class DistinctPacketDetector : Java.Lang.Object {
