@@ -16,7 +16,7 @@ namespace Xamarin.Forms
         }
 
         public Command(Action execute, Func<bool> canExecute = null)
-            : this(o => execute(), canExecute == null ? null : (Func<object, bool>)(o => canExecute()))
+            : this(o => execute(), canExecute == null ? null : o => canExecute())
         {
             if (execute == null)
                 throw new ArgumentNullException(nameof(execute));
@@ -34,7 +34,7 @@ namespace Xamarin.Forms
     public sealed class Command<T> : Command
     {
         public Command(Action<T> execute, Func<T, bool> canExecute = null)
-            : base(o => execute((T)o), canExecute == null ? null : (Func<object, bool>)(o => canExecute((T)o)))
+            : base(o => execute((T)o), canExecute == null ? null : o => canExecute((T)o))
         {
         }
     }

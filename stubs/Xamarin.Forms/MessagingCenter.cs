@@ -73,7 +73,7 @@ namespace Xamarin.Forms
             var subscription = new Subscription
             {
                 Subscriber = new WeakReference(subscriber),
-                SourceFilter = source == null ? null : (Func<object, bool>)(s => ReferenceEquals(s, source)),
+                SourceFilter = source == null ? null : s => ReferenceEquals(s, source),
             };
             // A callback on the subscriber itself is held weakly with it; any other is held strongly, as Xamarin.Forms does.
             if (callback.Target == subscriber)

@@ -37,7 +37,7 @@ namespace briviNex.Core.Management
         {
             var data = await _cacheManager.GetCacheItems<IAskEnquiry>();
 
-            if (CacheExpired((IEnumerable<IAskEnquiry>)data) | refresh)
+            if (CacheExpired(data) | refresh)
             {
                 var service = AppContainer.Container.Resolve<IIAskGetService>();
                 _serviceQueue.QueueForegroundCachingService(service);

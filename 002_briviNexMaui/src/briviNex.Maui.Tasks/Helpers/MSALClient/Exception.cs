@@ -9,7 +9,7 @@ namespace briviNex.Maui.Helpers.MSALClient
         {
             if (predicate())
             {
-                throw new TException { Source = message } as TException;
+                throw new TException { Source = message };
             }
         }
     }

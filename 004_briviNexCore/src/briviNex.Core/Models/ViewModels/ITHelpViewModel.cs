@@ -213,7 +213,7 @@ namespace briviNex.Core.Models.ViewModels
         {
             IsLoading = _itHelpManager.IsRefreshing || _twitterFeedManager.IsRefreshing;
             SiteData = await _itHelpManager.GetData();
-            Tweets = new ObservableCollection<Tweet>(await ((IBaseMultipleManager<Tweet>)_twitterFeedManager).GetData());
+            Tweets = new ObservableCollection<Tweet>(await _twitterFeedManager.GetData());
             BuildMarkupFromTemplate(Tweets);
             EvaluateData();
         }

@@ -148,7 +148,7 @@ namespace briviNex.UI.Pages.TimeTable
 
         private DateTime GetPreviousMonday(DateTime theDate)
         {
-            int diff = ((int)((7 + (int)theDate.DayOfWeek - 1) % 7));
+            int diff = (7 + (int)theDate.DayOfWeek - 1) % 7;
             return theDate.AddDays(-1 * diff).Date;
         }
         
