@@ -22,9 +22,7 @@ namespace briviNex.Core.Helpers.Extensions
         {
             var timeSpan = TimeSpan.Parse(DateTime.Parse(target, new CultureInfo("en-GB")).Subtract(DateTime.Today).ToString());
 
-            var timeSince = timeSpan.Days > 0 ? timeSpan.Days.ToString() + " days" : Math.Abs(timeSpan.Days).ToString() + " days ago";
-
-            return timeSince;
+            return timeSpan.Days > 0 ? timeSpan.Days.ToString() + " days" : Math.Abs(timeSpan.Days).ToString() + " days ago";
         }
     }
 }

@@ -20,9 +20,7 @@ namespace briviNex.UI
                 return null;
             }
 
-            var imageSource = ImageSource.FromResource(Source, (Assembly)null);
-
-            return imageSource;
+            return ImageSource.FromResource(Source, (Assembly)null);
         }
     }
 

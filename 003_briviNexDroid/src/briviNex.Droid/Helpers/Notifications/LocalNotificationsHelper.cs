@@ -93,8 +93,7 @@ namespace briviNex.Droid.Helpers.Notifications
 
         private AlarmManager GetAlarmManager()
         {
-            var alarmManager = global::Android.App.Application.Context.GetSystemService(global::Android.Content.Context.AlarmService) as AlarmManager;
-            return alarmManager;
+            return global::Android.App.Application.Context.GetSystemService(global::Android.Content.Context.AlarmService) as AlarmManager;
         }
 
         private string SerializeNotification(LocalNotification notification)
@@ -113,8 +112,7 @@ namespace briviNex.Droid.Helpers.Notifications
             var utcTime = TimeZoneInfo.ConvertTimeToUtc(notifyTime);
             var epochDifference = (new DateTime(1970, 1, 1) - DateTime.MinValue).TotalSeconds;
 
-            var utcAlarmTimeInMillis = utcTime.AddSeconds(-epochDifference).Ticks / TimeSpan.TicksPerMillisecond;
-            return utcAlarmTimeInMillis;
+            return utcTime.AddSeconds(-epochDifference).Ticks / TimeSpan.TicksPerMillisecond;
         }
     }
 }

@@ -9,8 +9,7 @@ namespace briviNex.Core.Services.Mock.SAM
 	{
 		public async override Task<List<string>> LoadMockData()
 		{
-            List<string> uuids = new List<string>();
-            return uuids;
+            return new List<string>();
 		}
 
 		public override string MessageType => "uk.ac.melvorix.ac.service.samsession.regions";

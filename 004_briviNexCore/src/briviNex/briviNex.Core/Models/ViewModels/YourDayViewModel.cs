@@ -422,8 +422,7 @@ namespace briviNex.Core.Models.ViewModels
         public async Task<SAMSession> GetSAMSession(string key)
         {
             IEnumerable<SAMSession> sessionList = await _samSessionManager.GetData(true);
-            SAMSession session = sessionList.FirstOrDefault(x => x.Session.Title.Contains(key));
-            return session;
+            return sessionList.FirstOrDefault(x => x.Session.Title.Contains(key));
         }
 
         /// <summary>
@@ -433,8 +432,7 @@ namespace briviNex.Core.Models.ViewModels
         public async Task<MoodleCourse> GetMoodleCourse(string key)
         {
             IEnumerable<MoodleCourse> courseList = await _moodleManager.GetCourses(false);
-            MoodleCourse course = courseList.FirstOrDefault(x => x.ShortName.Contains(key));
-            return course;
+            return courseList.FirstOrDefault(x => x.ShortName.Contains(key));
         }
     }
 }

@@ -9,9 +9,7 @@ namespace briviNex.Core.Services.Live
         {
             using (var client = new HttpClient(HttpHandler))
             {
-                var result = await client.DeleteAsync(Url);
-
-                return result;
+                return await client.DeleteAsync(Url);
             }
         }
     }

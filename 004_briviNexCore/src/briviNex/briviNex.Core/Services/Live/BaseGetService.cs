@@ -20,9 +20,7 @@ namespace briviNex.Core.Services.Live
             {
                 client.Timeout = new TimeSpan(0, 0, 15);
 
-                var result = await client.GetAsync(Url);
-
-                return result;
+                return await client.GetAsync(Url);
             }
         }
     }

@@ -11,8 +11,7 @@ namespace briviNex.Core.Services.Mock.FMHelpdesk
 
         public override async Task<List<FMHelpdeskBuilding>> LoadMockData()
         {
-            var data = await MockDataHelper.GetMockData<FMHelpdeskBuilding>(PrefixFilename($"FMHelpdeskFormData.BuildingsData.{SiteId}.json"));
-            return data;
+            return await MockDataHelper.GetMockData<FMHelpdeskBuilding>(PrefixFilename($"FMHelpdeskFormData.BuildingsData.{SiteId}.json"));
         }
 
         public override string MessageType => "uk.ac.melvorix.ac.service.fmhelpdeskformdatabuildingbysiteid";

@@ -11,8 +11,7 @@ namespace briviNex.Core.Services.Mock.FMHelpdesk
 
         public override async Task<List<FMHelpdeskFloor>> LoadMockData()
         {
-            var data = await MockDataHelper.GetMockData<FMHelpdeskFloor>(PrefixFilename($"FMHelpdeskFormData.FloorsData.{BuildingId}.json"));
-            return data;
+            return await MockDataHelper.GetMockData<FMHelpdeskFloor>(PrefixFilename($"FMHelpdeskFormData.FloorsData.{BuildingId}.json"));
         }
 
         public override string MessageType => "uk.ac.melvorix.ac.service.fmhelpdeskformdatafloorsbybuildingid";

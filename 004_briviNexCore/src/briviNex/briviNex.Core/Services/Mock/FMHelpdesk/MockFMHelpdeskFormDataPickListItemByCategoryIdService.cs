@@ -11,8 +11,7 @@ namespace briviNex.Core.Services.Mock.FMHelpdesk
 
         public override async Task<List<FMHelpdeskPickListItem>> LoadMockData()
         {
-            var data = await MockDataHelper.GetMockData<FMHelpdeskPickListItem>(PrefixFilename($"FMHelpdeskFormData.PickListItems.{CategoryId}.json"));
-            return data;
+            return await MockDataHelper.GetMockData<FMHelpdeskPickListItem>(PrefixFilename($"FMHelpdeskFormData.PickListItems.{CategoryId}.json"));
         }
 
         public override string MessageType => "uk.ac.melvorix.ac.service.fmhelpdeskformdatapicklistitembycategoryid";

@@ -11,8 +11,7 @@ namespace briviNex.Core.Services.Mock.FMHelpdesk
 
         public override async Task<List<FMHelpdeskRoom>> LoadMockData()
         {
-            var data = await MockDataHelper.GetMockData<FMHelpdeskRoom>(PrefixFilename($"FMHelpdeskFormData.RoomsData.{FloorId}.json"));
-            return data;
+            return await MockDataHelper.GetMockData<FMHelpdeskRoom>(PrefixFilename($"FMHelpdeskFormData.RoomsData.{FloorId}.json"));
         }
 
         public override string MessageType => "uk.ac.melvorix.ac.service.fmhelpdeskformdataroomsbyfloorid";

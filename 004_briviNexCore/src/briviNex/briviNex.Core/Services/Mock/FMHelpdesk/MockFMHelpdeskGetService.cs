@@ -11,13 +11,11 @@ namespace briviNex.Core.Services.Mock.FMHelpdesk
         {
             try
             {
-                var data = await MockDataHelper.GetMockData<FMHelpdeskEnquiry>(AppendUserPrefixFilename("RMEstatesData.json"));
-                return data;
+                return await MockDataHelper.GetMockData<FMHelpdeskEnquiry>(AppendUserPrefixFilename("RMEstatesData.json"));
             }
             catch
             {
-                var data = await MockDataHelper.GetMockData<FMHelpdeskEnquiry>(PrefixFilename("RMEstatesData.json"));
-                return data;
+                return await MockDataHelper.GetMockData<FMHelpdeskEnquiry>(PrefixFilename("RMEstatesData.json"));
             }
         }
 
