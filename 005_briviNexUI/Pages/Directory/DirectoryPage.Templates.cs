@@ -1,4 +1,4 @@
-// What the C# layout in DirectoryPage.2.xaml.cs assigns and names but no file holds (XamlC made them from the page's
+// What the C# layout in DirectoryPage.Layout.cs assigns and names but no file holds (XamlC made them from the page's
 // XAML): its named views, and the row templates of the personal contacts and of the faculties' and departments'
 // contact points under their names (a ContactPointGroup's Name; a ContactPoint's Title and DisplayValue).
 using MELVORIX.Segmented.Control;
