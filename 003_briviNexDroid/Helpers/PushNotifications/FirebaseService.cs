@@ -118,7 +118,7 @@ namespace briviNex.Droid.Helpers.PushNotifications
 
             NotificationManager notificationManager = NotificationManager.FromContext(this);
 
-            if ((int)Android.OS.Build.VERSION.SdkInt >= 26)
+            if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.O)
             {
                 notificationManager.CreateNotificationChannel(new NotificationChannel(channelId, channelName, NotificationImportance.High));
             }
