@@ -274,13 +274,15 @@ namespace briviNex.Tests
         public void A_notice_announced_by_a_push_is_fetched_from_the_server_and_opens_from_its_notification(bool tappedWhileFetching)
         {
             AppSettings.ForcedDelay = tappedWhileFetching ? 2000 : 0;
+            IContainer running = null;
             var screens = RunWithNotifications(string.Format(SignIn, "student1") + "wait CS4001\ndo registered\ndo push\n" + (tappedWhileFetching ? "do fetching\n" : "do notified\ndo tap\n") +
                                                "wait Library extended opening\nback\n" + SignOut, shown => new Dictionary<string, Func<bool>>
             {
                 // Signed in, the phone's Firebase token is registered with the hub for the user's notices.
                 ["registered"] = () => shown.ToString().Contains($"[registration] {AppSettings.PushNotificationToken}: template_regular, device_android, userType_Student, userIdentifier_student1"),
-                ["push"] = Push("90198", "Library hours", "library"),
-                ["notified"] = () => shown.ToString().Contains("[notification] Library hours: Tap to read"),
+                ["push"] = () => (running = AppContainer.Container) != null && Push("90198", "Library hours", "library")(),
+                // The running app takes the notice in: its container, with its managers, stays.
+                ["notified"] = () => shown.ToString().Contains("[notification] Library hours: Tap to read") && AppContainer.Container == running,
                 ["tap"] = () => TapNotification("90198"),
                 // Tapped before the notice has come: a loading page waits for it.
                 ["fetching"] = () => AppContainer.Container.Resolve<IPushNotificationManager>().IsRefreshing && TapNotification("90198")
