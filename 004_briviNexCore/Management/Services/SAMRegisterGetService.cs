@@ -15,14 +15,16 @@ namespace briviNex.Core.Management.Services
             set
             {
                 _sessionRef = value;
-                Url = "https://sam.university.example/api/v1/v1/staff/" + AppSettings.UserLoginId + "/sessions/" + _sessionRef + "?pk=" + AppSettings.UserPublicKey + "&prk=" + AppSettings.UserPrivateKey;
+                Url = SessionUrl;
             }
         }
 
         public SAMRegisterGetService()
         {
-            Url = "https://sam.university.example/api/v1/v1/staff/" + AppSettings.UserLoginId + "/sessions/" + SessionRef + "?pk=" + AppSettings.UserPublicKey + "&prk=" + AppSettings.UserPrivateKey;
+            Url = SessionUrl;
         }
+
+        private string SessionUrl => "https://sam.university.example/api/v1/v1/staff/" + AppSettings.UserLoginId + "/sessions/" + _sessionRef + "?pk=" + AppSettings.UserPublicKey + "&prk=" + AppSettings.UserPrivateKey;
 
         public override string MessageType => SAMRegisterGetServiceMessageType;
     }
