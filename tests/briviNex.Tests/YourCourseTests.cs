@@ -281,11 +281,14 @@ namespace briviNex.Tests
             await Until(() => course.HasLeader && module.HasLeader && student.HasCourses && !course.IsLoading && !module.IsLoading && !student.IsLoading);
             Assert.True(course.FabAddVisible && module.FabRemoveVisible && student.FabAddVisible);
 
+            // One page at a time, as a user taps: each change's dashboard refresh is answered before the next change.
+            var queue = AppContainer.Container.Resolve<IConcurrencyQueue>();
             course.AddRemoveBookmark();
+            await Until(() => course.FabRemoveVisible && queue.ServiceQueue.Length == 0);
             module.AddRemoveBookmark();
+            await Until(() => module.FabAddVisible && queue.ServiceQueue.Length == 0);
             student.AddRemoveBookmark();
-            await Until(() => course.FabRemoveVisible && module.FabAddVisible && student.FabRemoveVisible
-                && !course.IsLoading && !module.IsLoading && !student.IsLoading);
+            await Until(() => student.FabRemoveVisible && queue.ServiceQueue.Length == 0);
         }
 
         static void AssertBookmarks(YourCourseStaffDashboardViewModel dashboard)
