@@ -1,7 +1,10 @@
 // Working replacement for Punchclock's OperationQueue: at most N operations run at once, and a waiting operation
 // with a higher priority starts before one with a lower priority (first come first served within a priority).
+// An operation starts on the thread that queued it (through its synchronisation context), so what it awaits comes
+// back to that thread: work queued from the main thread finishes there.
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace Punchclock
@@ -9,7 +12,8 @@ namespace Punchclock
     public class OperationQueue
     {
         readonly int maximumConcurrent;
-        readonly List<(int Priority, long Order, Func<Task> Operation, TaskCompletionSource<bool> Done)> waiting = new List<(int, long, Func<Task>, TaskCompletionSource<bool>)>();
+        readonly List<(int Priority, long Order, Func<Task> Operation, TaskCompletionSource<bool> Done, SynchronizationContext Context)> waiting =
+            new List<(int, long, Func<Task>, TaskCompletionSource<bool>, SynchronizationContext)>();
         long order;
         int running;
 
@@ -22,14 +26,14 @@ namespace Punchclock
         {
             var done = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
             lock (waiting)
-                waiting.Add((priority, order++, asyncOperation, done));
+                waiting.Add((priority, order++, asyncOperation, done, SynchronizationContext.Current));
             StartNext();
             return done.Task;
         }
 
         void StartNext()
         {
-            (int Priority, long Order, Func<Task> Operation, TaskCompletionSource<bool> Done) next;
+            (int Priority, long Order, Func<Task> Operation, TaskCompletionSource<bool> Done, SynchronizationContext Context) next;
             lock (waiting)
             {
                 if (running >= maximumConcurrent || waiting.Count == 0)
@@ -41,7 +45,7 @@ namespace Punchclock
                 waiting.Remove(next);
                 running++;
             }
-            Task.Run(async () =>
+            async void Run(object state)
             {
                 try
                 {
@@ -58,7 +62,11 @@ namespace Punchclock
                         running--;
                     StartNext();
                 }
-            });
+            }
+            if (next.Context != null)
+                next.Context.Post(Run, null);
+            else
+                Task.Run(() => Run(null));
         }
     }
 }

@@ -27,6 +27,7 @@ namespace Xamarin.Forms
         readonly Queue<(Action Work, bool IsTimer)> queue = new Queue<(Action, bool)>();
         readonly List<Uri> openedUris = new List<Uri>();
         List<Page> shownPages = new List<Page>();
+        bool disposed;
 
         public Screen(Application app, System.IO.TextWriter output)
         {
@@ -36,8 +37,23 @@ namespace Xamarin.Forms
             Device.PlatformServices = this;
         }
 
-        /// <summary>Hands the main thread back to whatever served it before the screen.</summary>
-        public void Dispose() => Device.PlatformServices = previousServices;
+        /// <summary>
+        /// Hands the main thread back to whatever served it before the screen. Work still queued for the screen, or queued
+        /// later by what the app had started, runs on the thread pool: the app's work goes on once the console stops reading.
+        /// </summary>
+        public void Dispose()
+        {
+            Device.PlatformServices = previousServices;
+            lock (queue)
+            {
+                disposed = true;
+                while (queue.Count > 0)
+                {
+                    var next = queue.Dequeue();
+                    Enqueue(next.Work, next.IsTimer);
+                }
+            }
+        }
 
         /// <summary>How long the queue must stay quiet before the screen prints, and the most a settle may take.</summary>
         public TimeSpan Quiet { get; set; } = TimeSpan.FromMilliseconds(300);
@@ -73,6 +89,12 @@ namespace Xamarin.Forms
         {
             lock (queue)
             {
+                if (disposed)
+                {
+                    if (!isTimer)
+                        ThreadPool.QueueUserWorkItem(_ => RunQueued(action));
+                    return;
+                }
                 queue.Enqueue((action, isTimer));
                 Monitor.PulseAll(queue);
             }
@@ -113,6 +135,18 @@ namespace Xamarin.Forms
             output.Flush();
         }
 
+        static void RunQueued(Action work)
+        {
+            try
+            {
+                work();
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine("Unhandled exception on the main thread: " + e);
+            }
+        }
+
         /// <summary>Runs queued work on this thread until nothing new has come for a while.</summary>
         public void Settle()
         {
@@ -134,14 +168,7 @@ namespace Xamarin.Forms
                     }
                     if (next.Work != null)
                     {
-                        try
-                        {
-                            next.Work();
-                        }
-                        catch (Exception e)
-                        {
-                            Console.Error.WriteLine("Unhandled exception on the main thread: " + e);
-                        }
+                        RunQueued(next.Work);
                         if (!next.IsTimer)
                             quietUntil = DateTime.UtcNow + Quiet;
                     }
