@@ -50,7 +50,7 @@ namespace briviNex.Core.Management
                 AppSettings.EnteredCompetition2020 = false;
                 await _cacheManager.ResetDatabase();
                 var notifyManager = AppContainer.Container.Resolve<INotificationManager>();
-                notifyManager.CancelAllNotifications();
+                notifyManager.CancelAllNotifications(true);
             }
             catch (Exception)
             {

@@ -58,7 +58,7 @@ namespace briviNex.Core.Management
 
         public void CancelAllNotifications(bool removeFromCache = false)
         {
-            _notifications.ForEach(x => CancelNotification(x.NotificationId, removeFromCache));
+            _notifications.ToList().ForEach(x => CancelNotification(x.NotificationId, removeFromCache));
         }
 
         private bool AddNotificationToCache(Notification notification)

@@ -42,6 +42,8 @@ namespace briviNex.Tests
             AppSettings.InTestMode = true;
             AppSettings.UserLoginId = ""; // signed out, whichever test ran before
             AppSettings.UserPersonType = null;
+            // Notifications still to come, kept for the signed-in user: signing out must leave none for the next user.
+            AppSettings.Notifications = "[{\"NotificationId\":1,\"NotifyTime\":\"2099-01-01T09:00:00\"},{\"NotificationId\":2,\"NotifyTime\":\"2099-01-02T09:00:00\"}]";
             GC.Collect();
             try
             {
@@ -54,6 +56,7 @@ namespace briviNex.Tests
                 Assert.Contains("[t-appdrawer-profile] Grid: Amy Patel", screens[6]);
                 Assert.Contains("== Welcome", screens[8]);
                 Assert.False(AppSettings.IsLoggedIn);
+                Assert.Equal("[]", AppSettings.Notifications);
             }
             finally
             {
