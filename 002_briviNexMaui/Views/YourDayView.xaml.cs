@@ -134,12 +134,4 @@ public partial class YourDayView : BaseView
 
         return new ViewCell { View = itemGrid };
     }
-
-    private static Color GetResourceColor(string key)
-    {
-        if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out var value))
-            return value as Color;
-
-        return null;
-    }
 }
